@@ -1,0 +1,86 @@
+using System.Web;
+using NorroRa.WebUI.WebGrid;
+using System.Web.UI.WebControls;
+
+internal partial class GridRenderer : CssStyleWriter
+{
+    internal void RenderPreviewRow(WebGridRow row, int columnCount, Unit indentWidth, int depth, StyleDefinition previewStyle)
+    {
+        WebGridTable table = row.Table;
+        string cssClass = "";
+        StyleDefinition rowStyle = table.ٿ;
+        WebGridFormatStyle formatStyle = new WebGridFormatStyle();
+        if (Layout.AlternatingColors && !Layout.AlternatingRowStyle.IsEmpty() && row.Position % 2 != 0)
+        {
+            if (Layout.AlternatingRowStyle.IsFontEmpty()) Layout.AlternatingRowStyle.Font.CopyFrom(formatStyle.Font);
+            cssClass = BuildStyleClass(Layout.AlternatingRowStyle, "AltRow");
+            formatStyle.CopyFrom((Style)Layout.AlternatingRowStyle);
+        }
+        else
+        {
+            cssClass = BuildStyleClass(rowStyle.Style, rowStyle.ClassName);
+            formatStyle.CopyFrom((Style)rowStyle.Style);
+        }
+        StyleDefinition tableStyle = table.پ;
+        if (tableStyle.ClassName != rowStyle.ClassName)
+        {
+            cssClass = cssClass + " " + BuildStyleClass(tableStyle.Style, tableStyle.ClassName);
+            formatStyle.CopyFrom((Style)tableStyle.Style);
+            formatStyle.MergeFrom(rowStyle.Style);
+        }
+        Append("</tr><tr type='PR' style='");
+        if (row.ٴ != null && !DisableHtmlEncoding)
+        {
+            if (row.ٴ.HasCollapsedParents() || !row.ٴ.Expanded || (row.ٴ.ݯ != null && row.ٴ.ݯ.aso == GroupMode.Collapsed))
+            {
+                if (!row.Parent.Expanded || !row.Parent.ݲ) Append("display: none;");
+            }
+        }
+        if (row.ݺ) Append("; display: none;");
+        Append("'");
+        if (table.SelfReferencingSettings.Enabled) Append(" srLevel='" + row.ݻ.ToString() + "' ");
+        Append(">");
+        string cellMarkup = RenderCellMarkup(table, (WebGridCell)null, true, true);
+        if (Layout.ࣂ && !table.IsRootTable)
+        {
+            Append("<td valign=top style='margin:0; padding:0; ");
+            if (table.PreviewRowSettings.DefaultExpanded) Append("height:100%;");
+            else Append("height:1px;");
+            Append("' ");
+            if (table.IsUseColumnSet)
+            {
+                Append("rowSpan=");
+                Append(table.CalculateRowCount(false).ToString());
+                Append(" ");
+            }
+            Append(">");
+            if (table.ParentTable.ڇ == RowHeaders.Yes) RenderTreeSpacer(indentWidth);
+            Append("");
+        }
+        Append("<td type='PRCell' colSpan=" + (table.PreviewRowSettings.Expandable ? columnCount + 1 : columnCount).ToString() + " ");
+        Append("class='" + cssClass + " " + BuildCellMarkup(table, (WebGridCell)null, true, true) + "' style='");
+        WriteFormatRulesIfEmitted(formatStyle);
+        if (DisableHtmlEncoding) Append(cellMarkup);
+        if (!table.PreviewRowSettings.DefaultExpanded) Append(";height: 1px;");
+        else if (!table.PreviewRowSettings.Height.IsEmpty) Append(";height: " + table.PreviewRowSettings.Height.ToString() + ";");
+        Append("padding-left:" + table.PreviewRowSettings.Indentation.ToString() + ";");
+        Append("'>");
+        Append("<span ");
+        Append("style='");
+        if (!table.PreviewRowSettings.DefaultExpanded) Append("display:none;");
+        Append("'>");
+        string previewText;
+        if (row.previewRowValueField == null) previewText = "&nbsp;";
+        else previewText = HttpUtility.HtmlEncode(row.PreviewRowValue.ToString());
+        if (DisableHtmlEncoding) previewText = "Preview Row";
+        if (previewText == "") previewText = "&nbsp;";
+        Append(previewText);
+        Append("</span>");
+        Append("</td>");
+        Append("</tr>");
+    }
+
+    internal void ClearTableState(WebGridTable table)
+    {
+    }
+}

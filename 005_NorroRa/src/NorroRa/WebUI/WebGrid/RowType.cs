@@ -1,0 +1,15 @@
+namespace NorroRa.WebUI.WebGrid
+{
+	/// <summary>
+	/// Specifies the row type.
+	/// </summary>
+	public enum RowType
+	{ 
+		/// <remarks/>
+		Record,
+		/// <remarks/>
+		NewRecord,
+		/// <remarks/>
+		GroupHeader
+	}
+}

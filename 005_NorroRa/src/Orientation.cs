@@ -1,0 +1,10 @@
+/// <summary>
+/// Specifies the orientation.
+/// </summary>
+internal enum Orientation
+{
+	/// <remarks/>
+	Vertical,
+	/// <remarks/>
+	Horizontal
+}

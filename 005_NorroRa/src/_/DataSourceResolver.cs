@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Specialized;
+using System.Data.Odbc;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+
+namespace Ӓ 
+{
+	internal abstract class DataSourceResolver
+	{	
+		internal StringCollection _slicer;
+		protected object dataSource;
+		protected string fullName;
+		protected Type type;
+
+		internal abstract object ResolveDataSet(object inObject);
+		internal abstract void RegisterKnownTypeNames();
+
+		internal DataSourceResolver() 
+		{
+			_slicer = new StringCollection();
+			RegisterKnownTypeNames();
+		}
+		internal virtual object _source
+		{
+			get 
+			{
+				return dataSource;
+			}
+			set
+			{
+				if (value == null)
+				{
+					dataSource = null;
+					fullName = null;
+					type = null;
+				}
+				else
+				{
+					if (checkIsValidDataSource(value))
+					{
+						dataSource = value;
+						fullName = dataSource.GetType().FullName;
+						type = dataSource.GetType();
+					}
+					else
+						throw new ArgumentException("DataSource type is invalid !");
+				}
+			}
+		}
+
+		internal virtual bool checkIsValidDataSource()
+		{
+			return _slicer.Contains(fullName);
+		}
+
+		internal virtual bool checkIsValidDataSource(object inVal)
+		{
+			bool isValid;
+			fullName = inVal.GetType().FullName;
+			isValid = _slicer.Contains(fullName);
+			fullName = null;
+			return isValid;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
+{
+	partial class ChartWalls
+	{
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		#region Component Designer generated code
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            this.SuspendLayout();
+            // 
+            // ChartWalls
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "ChartWalls";
+            this.Size = new System.Drawing.Size(530, 400);
+            this.ResumeLayout(false);
+		}
+
+		#endregion
+	}
+}
