@@ -6,6 +6,7 @@ namespace StyleEditorClassLib
     /// <summary>
     /// List of controls with a lookup by ID.
     /// </summary>
+    [Serializable]
     public class Controls:List<Control>
     {
         public Controls()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace StyleEditorClassLib
 {
+    [Serializable]
     public class ISComponents : List<Component>
     {
         public ISComponents()

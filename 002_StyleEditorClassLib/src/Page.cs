@@ -107,6 +107,7 @@ namespace StyleEditorClassLib
     /// <summary>
     /// List of pages with a lookup by file name.
     /// </summary>
+    [Serializable]
     public class Pages:List<Page>
     {
         public Pages()

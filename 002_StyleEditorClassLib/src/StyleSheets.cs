@@ -5,6 +5,7 @@ namespace StyleEditorClassLib
     /// <summary>
     /// A strongly-typed collection of <see cref="StyleSheet"/>
     /// </summary>
+	[System.Serializable]
 	public class StyleSheets : List<StyleSheet>
 	{
 		/// <summary>

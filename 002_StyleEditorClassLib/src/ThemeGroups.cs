@@ -6,6 +6,7 @@ namespace StyleEditorClassLib
 	/// <summary>
 	/// A strongly-typed collection of <see cref="ThemeGroup"/> objects.
 	/// </summary>
+	[Serializable]
 	public class ThemeGroups : List<ThemeGroup>
 	{
 		/// <summary>

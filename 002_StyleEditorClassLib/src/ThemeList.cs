@@ -65,6 +65,7 @@ namespace StyleEditorClassLib
         }
     }
 
+    [Serializable]
     public class ThemeList:List<ThemeListItem>
     {
         private string listFilePath;

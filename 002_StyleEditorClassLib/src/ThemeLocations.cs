@@ -6,6 +6,7 @@ namespace StyleEditorClassLib
     /// <summary>
     /// List of theme locations with a lookup by name.
     /// </summary>
+    [Serializable]
     public class ThemeLocations:List<ThemeLocation>
     {
         public ThemeLocations()

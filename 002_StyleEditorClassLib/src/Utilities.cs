@@ -23,7 +23,7 @@ namespace StyleEditorClassLib
         }
 
         /// <summary>
-        /// For each product key under the vendor key whose name ends in ".NET", picks the subkey
+        /// For each product key under the vendor key whose name ends in ".NET" (in any letter case: Mono gives key names in lower case), picks the subkey
         /// with WebUI.NETFrameworkFamily equal to 1 and the greatest name by ordinal string
         /// compare. For example, "3.0" beats "2.5". Returns null when the vendor key is absent.
         /// int.Parse throws if the value is not numeric.
@@ -39,7 +39,7 @@ namespace StyleEditorClassLib
             ss = regkey.GetSubKeyNames();
             foreach (string i in ss)
             {
-                if (i.EndsWith(".NET"))
+                if (i.EndsWith(".NET", StringComparison.OrdinalIgnoreCase))
                 {
                     regkey1 = regkey.OpenSubKey(i);
                     string[] subkeyname = regkey1.GetSubKeyNames();

@@ -45,12 +45,13 @@ namespace StyleEditorClassLib
                 settings.ValidationType = ValidationType.Schema;
                 settings.ValidationEventHandler += new ValidationEventHandler(settingsValidationEventHandler);
 
-                XmlReader reader = XmlReader.Create(xmlFileName, settings);
-
                 // Reading to the end is what drives validation; the handler flips _isDocumentValid
-                // as errors or warnings arrive.
-                while (reader.Read())
+                // as errors or warnings arrive. The reader is closed so the file can be saved over.
+                using (XmlReader reader = XmlReader.Create(xmlFileName, settings))
                 {
+                    while (reader.Read())
+                    {
+                    }
                 }
 
                 return _isDocumentValid;

@@ -4,8 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ
-{
 	#region Renderer
 	internal abstract partial class CssStyleWriter {
 		public System.Web.UI.HtmlTextWriter writer = null;
@@ -237,4 +235,3 @@ namespace Ӓ
 	#endregion
 
 
-}

@@ -4,8 +4,6 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-namespace Ӓ 
-{
 	internal abstract class DataSourceResolver
 	{	
 		internal StringCollection _slicer;
@@ -63,4 +61,3 @@ namespace Ӓ
 			return isValid;
 		}
 	}
-}

@@ -1,5 +1,3 @@
-namespace Ӓ
-{
 	using System;
 	using System.Collections;
 	using System.Data;
@@ -351,4 +349,3 @@ namespace Ӓ
 			}
 		}
 	}
-}

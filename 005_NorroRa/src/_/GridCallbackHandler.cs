@@ -4,8 +4,6 @@ using NorroRa.WebUI.WebGrid;
 using System.Xml;
 using System.Globalization;
 
-namespace Ӓ
-{
 	internal partial class GridCallbackHandler
 	{
 		///<summary>
@@ -346,4 +344,3 @@ namespace Ӓ
 			return text.Replace("$islb;","[");
 		}
 	}
-}

@@ -3,8 +3,6 @@ using System.Xml;
 using System.Drawing;
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ
-{
     internal partial class GridRenderer : CssStyleWriter
     {
         /// <summary>
@@ -409,4 +407,3 @@ namespace Ӓ
             RenderHierarchyCell(size, s, vertical, tr);
         }
     }
-}

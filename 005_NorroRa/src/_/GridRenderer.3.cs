@@ -14,8 +14,6 @@ using System.Data.SqlClient;
 using System.DirectoryServices;
 
 
-namespace Ӓ
-{
   internal partial class GridRenderer : CssStyleWriter
   {
     protected void RenderHierarchyCell(Unit width, bool noChildren, bool isLast, NorroRa.WebUI.WebGrid.WebGridRow row)
@@ -353,4 +351,3 @@ namespace Ӓ
       return this.CountColumnsWithStyle(table, key, style, "");
     }
   }
-}

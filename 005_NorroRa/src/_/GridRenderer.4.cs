@@ -1,7 +1,6 @@
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ {
     internal partial class GridRenderer : CssStyleWriter {
 
         protected int RenderIndentCells(WebGridTable table, string cssClass, WebGridFormatStyle style, string rowType) {
@@ -343,4 +342,3 @@ namespace Ӓ {
             }
         }
     }
-}

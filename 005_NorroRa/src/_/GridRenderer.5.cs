@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ
-{
 	internal partial class GridRenderer : CssStyleWriter
 	{
 		/// <summary>
@@ -245,4 +243,3 @@ namespace Ӓ
 		}
 
 	}
-}

@@ -4,8 +4,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ
-{
 	internal partial class GridRenderer : CssStyleWriter
 	{
 		protected void RenderGroupTotalRow(WebGridRow row)
@@ -326,4 +324,3 @@ namespace Ӓ
 			return true;
 		}
 	}
-}

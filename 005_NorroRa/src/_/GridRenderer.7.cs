@@ -5,10 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
-using Ӓ;
 
-namespace Ӓ
-{
 	internal partial class GridRenderer : CssStyleWriter
 	{
 		/// <summary>
@@ -813,4 +810,3 @@ namespace Ӓ
 			}
 		}
 	}
-}

@@ -1,7 +1,5 @@
 using System;
 
-namespace Ӓ
-{
   internal partial class GridRenderer : CssStyleWriter
   {
     protected void RenderHeaderCell(NorroRa.WebUI.WebGrid.WebGridColumn column, NorroRa.WebUI.WebGrid.WebGridTable table, bool isGroupColumn)
@@ -315,4 +313,3 @@ namespace Ӓ
       return BuildCellBorderStyle(table, null, layout, firstOption, secondOption, false);
     }
   }
-}

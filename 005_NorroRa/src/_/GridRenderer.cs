@@ -1,7 +1,5 @@
 #pragma warning disable 1591
 
-namespace Ӓ
-{
     using NorroRa.WebUI.WebGrid;
     using System.Web.UI.WebControls;
     
@@ -386,4 +384,3 @@ namespace Ӓ
             this.RenderFrameEnd();
         }
     }
-}

@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.DirectoryServices;
 
-namespace Ӓ
+namespace NorroRa.WebUI
 {
-	internal class IisVirtualDirectoryManager
+	public class IISManager
 	{
 		public static string VirDirSchemaName = "IIsWebVirtualDir";
 		public static string VirWebDirSchemaName = "IIsWebDirectory";
@@ -12,12 +12,12 @@ namespace Ӓ
 		
 		DirectoryEntry _misSystem;
 		
-			public IisVirtualDirectoryManager(string serverName)
+			public IISManager(string serverName)
 			{
 				_misAddress = serverName;
 			}
 
-			public IisVirtualDirectoryManager()
+			public IISManager()
 			{
 				_misAddress = "localhost";
 			}

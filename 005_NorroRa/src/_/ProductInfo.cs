@@ -2,8 +2,6 @@ using System;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 
-namespace Ӓ 
-{
 	internal class ProductInfo
 	{
 		public string GetProductName()
@@ -37,4 +35,3 @@ namespace Ӓ
 		internal byte[] SignatureBytes = null;
 	}
 
-}

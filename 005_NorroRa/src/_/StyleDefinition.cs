@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-namespace Ӓ 
-{
 	internal class StyleDefinition
 	{
 		public String ClassName;
@@ -11,4 +9,3 @@ namespace Ӓ
 		public NorroRa.WebUI.WebGrid.WebGridFormatStyle Style;
 		public bool UseParent;
 	}
-}

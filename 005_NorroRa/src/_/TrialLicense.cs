@@ -5,8 +5,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace Ӓ 
-{
 	internal  class TrialLicense
 	{
 		public DateTime StartDate;
@@ -161,4 +159,3 @@ namespace Ӓ
 			return _encoding.GetBytes(s);
 		}
 	}
-}

@@ -4,8 +4,6 @@ using System.Web;
 using System.Web.UI;
 using NorroRa.WebUI.WebGrid;
 
-namespace Ӓ
-{
 	/// <summary>
 	/// Renders the grid as HTML by picking a renderer from the requesting browser's name and major
 	/// version, and registers the scripts, styles, culture and language data the client side needs.
@@ -397,4 +395,3 @@ namespace Ӓ
 			}
 		}
 	}
-}

@@ -1261,7 +1261,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		private string GetVirtualPath(string path)
 		{
-			IisVirtualDirectoryManager tmpReg = new IisVirtualDirectoryManager();
+			IISManager tmpReg = new IISManager();
 			tmpReg.Connect();
 			string physicalPath = "";
 			string tmpDir = "";

@@ -10,6 +10,10 @@ namespace NorroRa.WebUI.WebGrid
 		/// <remarks/>
 		NewRecord,
 		/// <remarks/>
-		GroupHeader
+		GroupHeader,
+		/// <remarks/>
+		GroupFooter,
+		/// <remarks/>
+		Item = Record
 	}
 }

@@ -10,6 +10,8 @@ namespace NorroRa.WebUI.WebGrid
 		/// <remarks/>
 		LargeData,
 		/// <remarks/>
-		Custom
+		Custom,
+		/// <remarks/>
+		Disabled
 	}
 }

@@ -1598,7 +1598,7 @@ namespace NorroRa.WebUI.WebGrid
 			string fileSystemPath = "";
 			if(DesignMode)
 			{
-				IisVirtualDirectoryManager manager = new IisVirtualDirectoryManager();
+				IISManager manager = new IISManager();
 				manager.Connect();
 				string virtualDirectory = "";
 				int firstSlash = virtualPath.IndexOf("/", 0);

@@ -1,0 +1,17 @@
+namespace NorroRa.WebUI.WebGrid
+{
+	/// <summary>
+	/// Specifies whether new rows can be added.
+	/// </summary>
+	public enum AddNew
+	{
+		/// <remarks/>
+		Default,
+		/// <remarks/>
+		Yes,
+		/// <remarks/>
+		No,
+		/// <remarks/>
+		UseParentSetting = Default
+	}
+}

@@ -1,0 +1,13 @@
+namespace NorroRa.WebUI.WebGrid
+{
+	/// <summary>
+	/// Specifies the target window of a hyperlink column.
+	/// </summary>
+	public enum HyperlinkTarget
+	{
+		/// <remarks/>
+		UseBase,
+		/// <remarks/>
+		Blank
+	}
+}

@@ -1,0 +1,17 @@
+namespace NorroRa.WebUI.WebGrid
+{
+	/// <summary>
+	/// Specifies where a custom editor is kept.
+	/// </summary>
+	public enum PersistenceType
+	{
+		/// <remarks/>
+		GridLevel,
+		/// <remarks/>
+		DesignerLevel,
+		/// <remarks/>
+		ClientLevel,
+		/// <remarks/>
+		ControlLevel = GridLevel
+	}
+}

@@ -1,0 +1,17 @@
+namespace NorroRa.WebUI.WebGrid
+{
+	/// <summary>
+	/// Specifies whether row headers are shown.
+	/// </summary>
+	public enum RowHeaders
+	{
+		/// <remarks/>
+		Default,
+		/// <remarks/>
+		Yes,
+		/// <remarks/>
+		No,
+		/// <remarks/>
+		NotSet = Default
+	}
+}
