@@ -230,6 +230,24 @@ namespace NorroRa.WebUI.WebCombo {
 		}
 
 
+		/// <summary>
+		/// Names the Visual Studio that hosts this designer ("V2005", "V2008", "V2010"), read from
+		/// the version of its automation object; "Unknown" without one. The client-side event
+		/// editor calls this by reflection.
+		/// </summary>
+		public string GetVisualStudioVersion() {
+			Type dteType = Type.GetType("EnvDTE.DTE, envdte");
+			object dte = (dteType == null || Component.Site == null) ? null : Component.Site.GetService(dteType);
+			string version = dte == null ? null : Type.GetType("EnvDTE._DTE, envdte").GetProperty("Version").GetValue(dte, null) as string;
+			switch (version) {
+				case "8.0": return "V2005";
+				case "9.0": return "V2008";
+				case "10.0": return "V2010";
+			}
+			return "Unknown";
+		}
+
+
 	}//end WebComboDesigner class
 
 }//end namespace

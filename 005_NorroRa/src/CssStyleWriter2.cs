@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using NorroRa.WebUI.WebGrid;
 using System.Web.UI.WebControls;
+using Cursors = NorroRa.WebUI.WebGrid.WebGridCursor;
 
 /// <summary>
 /// WebGrid generator.

@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
+using Cursors = NorroRa.WebUI.WebGrid.WebGridCursor;
 
 internal partial class GridRenderer : CssStyleWriter
 {

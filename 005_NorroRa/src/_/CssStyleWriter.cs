@@ -3,6 +3,7 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorroRa.WebUI.WebGrid;
+using Cursors = NorroRa.WebUI.WebGrid.WebGridCursor;
 
 	#region Renderer
 	internal abstract partial class CssStyleWriter {

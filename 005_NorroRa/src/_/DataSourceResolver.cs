@@ -4,9 +4,9 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-	internal abstract class DataSourceResolver
+	internal abstract class DataConverterBase
 	{	
-		internal StringCollection _slicer;
+		internal StringCollection KnownTypeNames;
 		protected object dataSource;
 		protected string fullName;
 		protected Type type;
@@ -14,12 +14,12 @@ using System.Data.SqlClient;
 		internal abstract object ResolveDataSet(object inObject);
 		internal abstract void RegisterKnownTypeNames();
 
-		internal DataSourceResolver() 
+		internal DataConverterBase() 
 		{
-			_slicer = new StringCollection();
+			KnownTypeNames = new StringCollection();
 			RegisterKnownTypeNames();
 		}
-		internal virtual object _source
+		internal virtual object Source
 		{
 			get 
 			{
@@ -49,14 +49,14 @@ using System.Data.SqlClient;
 
 		internal virtual bool checkIsValidDataSource()
 		{
-			return _slicer.Contains(fullName);
+			return KnownTypeNames.Contains(fullName);
 		}
 
 		internal virtual bool checkIsValidDataSource(object inVal)
 		{
 			bool isValid;
 			fullName = inVal.GetType().FullName;
-			isValid = _slicer.Contains(fullName);
+			isValid = KnownTypeNames.Contains(fullName);
 			fullName = null;
 			return isValid;
 		}

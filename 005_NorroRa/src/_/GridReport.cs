@@ -7,10 +7,9 @@ using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 using NorroRa.WebUI.WebGrid;
 using DocumentOrientation = DataDynamics.ActiveReports.Document.PageOrientation;
+using Margins = DataDynamics.ActiveReports.Document.Margins;
 using FontInfo = System.Web.UI.WebControls.FontInfo;
 
-namespace Ӓ
-{
 /// <summary>
 /// Builds an ActiveReports layout at run time from a grid table's columns or column sets. Grouped
 /// columns become group headers and never appear as detail or total columns.
@@ -368,7 +367,7 @@ internal class GridReport : ActiveReport
 
 	  // A grand-total footer is added in both cases, hidden when the grid footer is off. This way
 	  // RpFooter is never null.
-	  if (!table.FooterVisible)
+	  if (!table.IsColumnFootersVisible)
 	  {
 	        Sections.Add(SectionType.ReportFooter, "ReportFooter");
 	        RpFooter = (ReportFooter)Sections["ReportFooter"];
@@ -457,7 +456,7 @@ internal class GridReport : ActiveReport
 
 				foreach(WebGridRowLayout wRow in wSet.Layout)
 				{
-					if (wRow.Spanned != WebGridSpanMode.None)
+					if (wRow.Spanned != RowLayoutSpan.None)
 						continue;
 					if (wRow.ColumnMember != "")
 					{
@@ -706,7 +705,7 @@ internal class GridReport : ActiveReport
 	       {
 	      	  foreach(WebGridRowLayout wRow in wSet.Layout)
    	      	    {
-	      	        if(wRow.Spanned != WebGridSpanMode.None) continue;
+	      	        if(wRow.Spanned != RowLayoutSpan.None) continue;
 	      	        // Null and empty members are skipped, so only cells bound to a visible,
 	      	        // ungrouped column get a text box.
 	      	        if(wRow.ColumnMember == null) continue;
@@ -801,7 +800,7 @@ internal class GridReport : ActiveReport
         foreach(WebGridRowLayout wRow in wSet.Layout)
         {
          if(wRow.Column == null) continue;
-         if(wRow.Spanned != WebGridSpanMode.None || !IsColumn(wRow.ColumnMember)) continue;
+         if(wRow.Spanned != RowLayoutSpan.None || !IsColumn(wRow.ColumnMember)) continue;
          if(!wRow.Column.Visible || wRow.ColumnMember == null) continue;
          if(wRow.ColumnMember == "") continue;
          if(wRow.Column.AggregateFunction == AggregateFunctions.None) continue;
@@ -970,7 +969,7 @@ internal class GridReport : ActiveReport
 	     {
 	        foreach(WebGridRowLayout wRow in wSet.Layout)
 	        {
-	   		 if(wRow.Column == null || wRow.Spanned != WebGridSpanMode.None || !IsColumn(wRow.ColumnMember)) continue;
+	   		 if(wRow.Column == null || wRow.Spanned != RowLayoutSpan.None || !IsColumn(wRow.ColumnMember)) continue;
 	   		 if(!wRow.Column.Visible || wRow.ColumnMember == null) continue;
 	   		 if(wRow.ColumnMember == "" || wRow.Column.AggregateFunction == AggregateFunctions.None) continue;
 
@@ -1060,5 +1059,4 @@ internal class GridReport : ActiveReport
 	  // Sections grow and shrink with their content, so wrapped multi-line text is not clipped.
 	  s.CanGrow = true;s.CanShrink = true;
 	}
-}
 }

@@ -2,10 +2,9 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-namespace Ӓ {
 	internal partial class LicenseInfoForm : System.Windows.Forms.Form {
 		private System.ComponentModel.Container components = null;
-		internal NorroRa.WebUI.WebGrid.WebGrid.LicenseType licenseType = NorroRa.WebUI.WebGrid.WebGrid.LicenseType.NoLicense;
+		internal NorroRa.WebUI.WebGrid.WebGrid.LicenseStat licenseType = NorroRa.WebUI.WebGrid.WebGrid.LicenseStat.NoLicense;
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Label productNameLabel;
 		private System.Windows.Forms.Label descriptionLabel;
@@ -49,7 +48,7 @@ namespace Ӓ {
 			productNameLabel.Text = grid.ProductInfo.GetProductName() + " " + grid.ProductInfo.LicenseFile;
 			versionLabel.Text = "Version " + grid.ProductInfo.ProductKey + " Build " + grid.ProductInfo.ProductVersion;
 			if ( grid.ProductInfo.LicenseKey == "Beta" ) versionLabel.Text += " (Beta)";
-			if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseType.Full ) {
+			if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseStat.Full ) {
 				RegistryKey vendorKey = Registry.LocalMachine.OpenSubKey( "Software\\Intersoft Solutions" );
 				if ( vendorKey != null ) {
 					try {
@@ -63,7 +62,7 @@ namespace Ӓ {
 						licenseStatusLabel.Text = string.Intern( StringCodec.TextDecoder.Decode("", 217683633) );
 					}
 				}
-			} else if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseType.Trial ) {
+			} else if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseStat.Trial ) {
 				if ( grid.ProductInfo.LicenseKey == "Beta" ) {
 					userLabel.Text = "Beta User.";
 					organizationLabel.Text = "Beta Version.";
@@ -73,7 +72,7 @@ namespace Ӓ {
 					trialLicense.GetTrialInfo();
 					userLabel.Text = "Trial User.";
 					organizationLabel.Text = "Trial Version.";
-					grid.IsTrialExpired = trialLicense.IsExpired;
+					grid.trialExpired = trialLicense.IsExpired;
 					if ( trialLicense.IsExpired ) { licenseStatusLabel.Text = "Trial period has expired."; purchaseButton.Visible = true; } else licenseStatusLabel.Text = "This trial product will expire in " + trialLicense.Duration.Days + " day(s).";
 				}
 			} else {
@@ -91,4 +90,3 @@ namespace Ӓ {
 			System.Diagnostics.Process.Start( "http://www.dalvono.example" );
 		}
 	}
-}

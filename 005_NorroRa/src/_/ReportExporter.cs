@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 
-namespace Ӓ 
-{
 	internal class ReportExporter
 	{
 		public static void Change(String filename,string reportType, Hashtable customAttribute)
@@ -48,4 +46,3 @@ namespace Ӓ
 		{
 		}
 	}
-}

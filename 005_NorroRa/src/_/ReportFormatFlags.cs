@@ -1,7 +1,5 @@
 using System.Security.Cryptography;
 
-namespace Ӓ 
-{
 	internal class ReportFormatFlags
 	{
 		public static bool Excel = true;
@@ -14,4 +12,3 @@ namespace Ӓ
 
 		public static bool Other_Format = false;
 	}
-}

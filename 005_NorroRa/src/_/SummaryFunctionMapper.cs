@@ -1,8 +1,6 @@
 using System.Web;
 using System.Web.UI;
 
-namespace Ӓ 
-{
     internal class SummaryFunctionMapper
     {
 		public static DataDynamics.ActiveReports.SummaryFunc GetSummaryFunction(NorroRa.WebUI.WebGrid.AggregateFunctions func)
@@ -29,5 +27,3 @@ namespace Ӓ
 			return _f;
 		}
     }
-
-}

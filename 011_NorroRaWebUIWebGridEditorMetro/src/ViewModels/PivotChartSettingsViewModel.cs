@@ -2,7 +2,6 @@ using NorroRa.WebUI.Editor.Metro;
 using Intersoft.Client.Framework.Input;
 using System.Windows;
 using System.Collections;
-using Intersoft.Client.Framework.ComponentModel;
 using NorroRa.WebUI.WebGrid.Chart;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Metro.ViewModels

@@ -5,7 +5,6 @@ using Intersoft.Client.UI.Navigation;
 using System;
 using System.Windows;
 using System.Collections;
-using Intersoft.Client.Framework.ComponentModel;
 using System.Windows.Controls;
 using NorroRa.WebUI.WebGrid.Editor.Metro;
 using System.Collections.Generic;

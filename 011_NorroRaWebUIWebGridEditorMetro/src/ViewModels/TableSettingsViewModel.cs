@@ -1,10 +1,10 @@
 using NorroRa.WebUI.Editor.Metro;
 using NorroRa.WebUI.Editor.Metro.Views;
+using PropertyManager = NorroRa.WebUI.Editor.Metro.Views.PropertyManager;
 using Intersoft.Client.Framework.Input;
 using NorroRa.WebUI.WebGrid.Editor.Metro.Views;
 using Intersoft.Client.UI.Navigation;
 using System.Windows;
-using Intersoft.Client.Framework.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Forms;
 

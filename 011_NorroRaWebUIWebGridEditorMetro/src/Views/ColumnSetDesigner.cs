@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Intersoft.Client.UI.Core;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 {

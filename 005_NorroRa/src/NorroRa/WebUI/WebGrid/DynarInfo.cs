@@ -10,6 +10,17 @@ namespace NorroRa.WebUI.WebGrid
 	/// </summary>
 	public class DynARInfo
 	{
+		/// <summary>
+		/// Settings for a report of the given type written into the given folder, under a new
+		/// time-stamped file name with that type's extension.
+		/// </summary>
+		public DynARInfo(string reportType, string reportPath)
+		{
+			ReportType = reportType;
+			ReportPath = reportPath;
+			ReportName = GridReportExporter.GetReportFileName(ReportType);
+		}
+
 		public PaperKind DynPaperKind = PaperKind.A4;
 		public PageOrientation DynPageOrientation = PageOrientation.Portrait;
 		public Margins DynMargins = new Margins(1, 1, 1, 1);

@@ -134,7 +134,7 @@ namespace NorroRa.WebUI.WebGrid
 			_dataSource = dataSource;
 			// All editing happens on this working copy. The edited grid changes only through
 			// ApplyChanges, which is why Cancel can simply dispose the copy.
-			_workingWebGrid.LayoutSettings.CopyFrom(webGrid.layoutSettings);
+			_workingWebGrid.LayoutSettings.CopyFrom(webGrid.LayoutSettings);
 			_workingWebGrid.AllowAutoDataCaching = webGrid.AllowAutoDataCaching;
 			_workingWebGrid.ID = webGrid.ID;
 			_workingWebGrid.Height = webGrid.Height;
@@ -396,7 +396,7 @@ namespace NorroRa.WebUI.WebGrid
 			switch (obj.GetType().Name)
 			{
 				case "LayoutSet":
-					LayoutSet scheme = this._workingWebGrid.layoutSettings;
+					LayoutSet scheme = this._workingWebGrid.LayoutSettings;
 					ShowPanel(scheme, this._webGridCollectionPanel, this._collectionPropertyGrid);
 					this._collectionToolBar.Visible = true;
 					break;
@@ -634,7 +634,7 @@ namespace NorroRa.WebUI.WebGrid
 			// Reset runs before the copy so that settings absent from the working copy do not
 			// remain on the edited grid.
 			grid.LayoutSettings.Reset();
-			grid.LayoutSettings.CopyFrom(_workingWebGrid.layoutSettings);
+			grid.LayoutSettings.CopyFrom(_workingWebGrid.LayoutSettings);
 			grid.AllowAutoDataCaching = _workingWebGrid.AllowAutoDataCaching;
 			grid.ID = _workingWebGrid.ID;
 			grid.Height = _workingWebGrid.Height;
@@ -1004,8 +1004,8 @@ namespace NorroRa.WebUI.WebGrid
 			root.Tag = _workingWebGrid;
 			this.treeView1.Nodes.Add(root);
 
-			LayoutSet webStyle = this._workingWebGrid.layoutSettings;
-			root.Nodes.Add(this.CreateNode("Layout Settings", 7, this._workingWebGrid.layoutSettings));
+			LayoutSet webStyle = this._workingWebGrid.LayoutSettings;
+			root.Nodes.Add(this.CreateNode("Layout Settings", 7, this._workingWebGrid.LayoutSettings));
 			// Image Settings
 			root.Nodes.Add(this.CreateNode("Image Settings", 19, webStyle.ImageSettings));
 			// ClientSide Events

@@ -228,6 +228,13 @@ namespace NorroRa.WebUI.WebGrid {
 		/// Bottom margin. Default value 0.3 inches.
 		/// </summary>
 		public float Bottom = 0.3f;
+
+		public Margins(float left, float top, float right, float bottom) {
+			Left = left;
+			Top = top;
+			Right = right;
+			Bottom = bottom;
+		}
 	}
 
 	#region NamedObjectBase

@@ -432,7 +432,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			if (IndexOf(webGridCustomEditor) == -1)
 			{
-				int index = ٶ(webGridCustomEditor);
+				int index = ItemAdd(webGridCustomEditor);
 				webGridCustomEditor.Index = index;
 				return index;
 			}
@@ -490,22 +490,22 @@ namespace NorroRa.WebUI.WebGrid
 
 		public void Insert(int index, WebGridCustomEditor webGridCustomEditor)
 		{
-			ٸ(index, webGridCustomEditor);
+			ItemInsert(index, webGridCustomEditor);
 		}
 
 		public void Remove(WebGridCustomEditor webGridCustomEditor)
 		{
-			ٻ(webGridCustomEditor);
+			ItemRemove(webGridCustomEditor);
 		}
 
 		protected void RemoveAtIndex(int index)
 		{
-			ټ(index);
+			ItemRemove(index);
 		}
 
 		public void Clear()
 		{
-			ٺ();
+			ItemClear();
 		}
 
 		internal int IndexOf(WebGridCustomEditor webGridCustomEditor)
@@ -580,9 +580,9 @@ namespace NorroRa.WebUI.WebGrid
 
 		public void OnAboutClick(object sender, EventArgs e)
 		{
-			Ӓ.ӓ aboutDialog = new Ӓ.ӓ();
-			aboutDialog.ӟ = grid.ӟ;
-			aboutDialog.Ӣ = grid;
+			LicenseInfoForm aboutDialog = new LicenseInfoForm();
+			aboutDialog.licenseType = grid.licenseStat;
+			aboutDialog.grid = grid;
 			aboutDialog.ShowDialog();
 			aboutDialog.Dispose();
 		}
@@ -601,6 +601,12 @@ namespace NorroRa.WebUI.WebGrid
 				base.IsDirty = true;
 			}
 			gridDesigner.Dispose();
+		}
+
+		// Opened to the grid's tables, which read the designer's data source to retrieve a structure.
+		internal new IEnumerable GetResolvedSelectedDataSource()
+		{
+			return base.GetResolvedSelectedDataSource();
 		}
 
 		public override bool AllowResize
@@ -654,25 +660,25 @@ namespace NorroRa.WebUI.WebGrid
 		public override string GetDesignTimeHtml()
 		{
 			grid = (WebGrid)base.Component;
-			grid.ӹ = this;
+			grid.designer = this;
 			_ = base.Component.Site.Name;
-			if (grid.ӟ != WebGrid.Ӭ.Licensed)
+			if (grid.licenseStat != WebGrid.LicenseStat.Full)
 			{
-				if (grid.ӟ != WebGrid.Ӭ.Trial)
+				if (grid.licenseStat != WebGrid.LicenseStat.Trial)
 				{
 					return "<span style='color:red; font-family: verdana; font-size: 8pt; font-weight:bold'> WebGrid.NET Enterprise Edition - Unlicensed version</span><br><span style='color:navy; font-family: verdana; font-size: 8pt'>The system is unable to find the license needed to run this component.</span><br><span style='color:navy; font-family: verdana; font-size: 8pt'>For more information about the License Agreement of this component, please visit http://www.vendor.example or send email to accounts@vendor.example</span>";
 				}
-				if (grid.Ԉ)
+				if (grid.trialExpired)
 				{
 					return "<span style='color:red; font-family: verdana; font-size: 8pt; font-weight:bold'> WebGrid.NET Enterprise Edition - Trial period has expired.</span><br><span style='color:navy; font-family: verdana; font-size: 8pt'>The system is unable to find the design time license needed to use this component.</span><br><span style='color:navy; font-family: verdana; font-size: 8pt'>For more information to order this product, please visit <a href='http://www.vendor.example'>http://www.vendor.example</a> or send your inquiry to sales@vendor.example</span>";
 				}
 			}
 			// On first display with no layout, the default layout file from the install folder is
 			// loaded and a component change is raised so the host saves the new settings.
-			if (grid.ӻ == null)
+			if (grid.layoutSet == null)
 			{
 				LoadDefaultLayout();
-				grid.ӻ.un = true;
+				grid.layoutSet.hasPendingChanges = true;
 				MemberDescriptor memberDescriptor = null;
 				base.RaiseComponentChanged(memberDescriptor, "", "");
 				UpdateDesignTimeHtml();
@@ -736,7 +742,7 @@ namespace NorroRa.WebUI.WebGrid
 			IEnumerable resolvedSelectedDataSource = GetResolvedSelectedDataSource();
 			if ((object)resolvedSelectedDataSource != null)
 			{
-				grid.RootTable.aof(new WebGridRowCollection());
+				grid.RootTable.SetRows(new WebGridRowCollection());
 			}
 		}
 	}

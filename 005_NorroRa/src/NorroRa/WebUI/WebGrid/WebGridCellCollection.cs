@@ -124,7 +124,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			if(this.IndexOfCell(webGridCell) == -1)
 			{
-				int i = ٶ((object)webGridCell);
+				int i = ItemAdd(webGridCell);
 				webGridCell.PositionIndex = i;
 				webGridCell.Row = this.Row;
 				return i;
@@ -177,7 +177,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			// Unlike Add, inserting sets neither Position nor Row, and later cells keep their old
 			// Position values.
-			this.ٸ((object)index, (object)webGridCell);
+			this.ItemInsert(index, webGridCell);
 		}
 
 		/// <summary>
@@ -186,7 +186,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <param name="webGridCell"></param>
 		public new void Remove(WebGridCell webGridCell)
 		{
-			this.ٻ((object)webGridCell);
+			this.ItemRemove(webGridCell);
 		}
 
 		/// <summary>
@@ -195,7 +195,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <param name="index">Gets the zero-based index of the WebGridCell to remove.</param>
 		protected void RemoveItemAt(int index)
 		{
-			base.ټ(index);
+			base.ItemRemove(index);
 		}
 
 		/// <summary>
@@ -203,7 +203,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public new void Clear()
 		{
-			base.ٺ();
+			base.ItemClear();
 		}
 		
 		internal int IndexOfCell(WebGridCell cell)

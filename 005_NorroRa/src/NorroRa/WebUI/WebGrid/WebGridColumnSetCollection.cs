@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using NorroRa.WinUI;
 
 using System.Runtime.Serialization;
 
@@ -110,7 +109,7 @@ namespace NorroRa.WebUI.WebGrid
 			int i = IndexOf( webGridColumnSet );
 			if(i == -1)
 			{
-				i = CustomAdd(webGridColumnSet);
+				i = ItemAdd(webGridColumnSet);
 				webGridColumnSet.Position = i;
 				webGridColumnSet.table = OwnerTable;
 				return i;
@@ -173,7 +172,7 @@ namespace NorroRa.WebUI.WebGrid
 		#region virtual void Insert(int index, ColumnSet columnSet)
 		public void Insert(int index, WebGridColumnSet webGridColumnSet)
 		{
-			CustomInsert(index, webGridColumnSet);
+			ItemInsert(index, webGridColumnSet);
 		}
 		#endregion
 		
@@ -184,21 +183,21 @@ namespace NorroRa.WebUI.WebGrid
 		#region virtual void Remove(ColumnSet columnSet)
 		public void Remove(WebGridColumnSet webGridColumnSet)
 		{
-			CustomRemove(webGridColumnSet);
+			ItemRemove(webGridColumnSet);
 		}
 		#endregion
 
 		#region virtual void RemoveItemAt(int index)
 		protected void RemoveItemAt(int index)
 		{
-			CustomRemove(index);
+			ItemRemove(index);
 		}
 		#endregion
 		
 		#region  virtual void Clear()
 		public void Clear()
 		{
-			CustomClear();
+			ItemClear();
 		}
 		#endregion
 		

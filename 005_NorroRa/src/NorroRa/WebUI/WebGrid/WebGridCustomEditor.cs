@@ -6,7 +6,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
-using NorroRa.Drawing2D;
 
 namespace NorroRa.WebUI.WebGrid
 {

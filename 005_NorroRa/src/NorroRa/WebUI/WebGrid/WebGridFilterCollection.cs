@@ -105,7 +105,7 @@ namespace NorroRa.WebUI.WebGrid
       // Adding the same instance twice is a no-op that returns -1, so Index is not overwritten.
       if (IndexOf(_WebGridFilter) == -1)
       {
-        int iRetValue = base.InsertItem(WebGridFilter);
+        int iRetValue = base.ItemAdd(WebGridFilter);
         // Index records the list position at insertion time; SortByIndex later restores this
         // order.
         WebGridFilter.Index = iRetValue;
@@ -152,17 +152,17 @@ namespace NorroRa.WebUI.WebGrid
     public void Insert(int index, WebGridFilter WebGridFilter)
     {
       // Unlike Add, Insert neither checks for duplicates nor sets Index or the table reference.
-      base.InsertItem(index, WebGridFilter);
+      base.ItemInsert(index, WebGridFilter);
     }
 
     public void Remove(WebGridFilter WebGridFilter)
     {
-      base.RemoveItem(WebGridFilter);
+      base.ItemRemove(WebGridFilter);
     }
 
     protected void RemoveItemAt(int index)
     {
-      base.RefreshIndex(index);
+      base.ItemRemove(index);
     }
 
     public void Clear()
@@ -175,7 +175,7 @@ namespace NorroRa.WebUI.WebGrid
         webGridFilter.Column.FilterType = ColumnFilterType.NotSet;
       }
 
-      base.ClearItem();
+      base.ItemClear();
     }
 
     public void SortByIndex()

@@ -176,7 +176,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		protected void OnRemoveAt(int index)
 		{
-			base.OnRemoveComplete (index);
+			base.OnRemoveComplete (index, null);
 		}
 
 		/// <inheritdoc />

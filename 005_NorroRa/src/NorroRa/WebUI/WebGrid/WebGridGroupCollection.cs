@@ -107,7 +107,7 @@ namespace NorroRa.WebUI.WebGrid
 			int existingIndex = this.IndexOfGroup(webGridGroup);
 			if (existingIndex == -1)
 			{
-				int newIndex = this.AddItem(webGridGroup);
+				int newIndex = this.ItemAdd(webGridGroup);
 				// Index is set to the list position at the moment of adding, so later inserts or
 				// removals can leave it stale until SortByIndex runs.
 				webGridGroup.Index = newIndex;
@@ -164,7 +164,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <param name="webGridGroup">The WebGridGroup to insert.</param>
 		public void Insert(int index,NorroRa.WebUI.WebGrid.WebGridGroup webGridGroup)
 		{
-			this.InsertItem(index,webGridGroup);	
+			this.ItemInsert(index,webGridGroup);	
 		}
 
 		/// <summary>
@@ -179,7 +179,7 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				webGridGroup.column.IsGrouped = false;
 			}
-			this.RemoveItem(webGridGroup);	
+			this.ItemRemove(webGridGroup);	
 		}
 
 		/// <summary>
@@ -193,7 +193,7 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				objCur.column.IsGrouped = false;
 			}
-			this.RemoveItemAt(index);
+			this.ItemRemove(index);
 		}
 
 		/// <summary>
@@ -201,7 +201,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public void Clear()
 		{
-			this.ClearItems();
+			this.ItemClear();
 		}
 
 		/// <summary>

@@ -110,7 +110,7 @@ namespace NorroRa.WebUI.WebGrid
 			// gets -1 instead of a position.
 			if (CollectionBaseIndexOf(webGridRow) == -1)
 			{
-				int position = CollectionBaseAdd(webGridRow);
+				int position = ItemAdd(webGridRow);
 				// Both position fields are set to the index the row was added at. For example,
 				// adding to a collection of three rows gives both fields the value 3.
 				webGridRow.Position = position;
@@ -175,7 +175,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			// Unlike Add, this does not check for duplicates and does not update the row's
 			// position fields.
-			CollectionBaseInsert(index, webGridRow);
+			ItemInsert(index, webGridRow);
 		}
 
 		/// <summary>
@@ -183,12 +183,12 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public void Remove(WebGridRow webGridRow)
 		{
-			CollectionBaseRemove(webGridRow);
+			ItemRemove(webGridRow);
 		}
 
 		protected void RemoveAtIndex(int nIndex)
 		{
-			CollectionBaseValidateFailed(nIndex);
+			ItemRemove(nIndex);
 		}
 
 		/// <summary>
@@ -196,7 +196,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public void Clear()
 		{
-			CollectionBaseClear();
+			ItemClear();
 		}
 
 

@@ -626,7 +626,7 @@ namespace NorroRa.WebUI.WebGrid
 		{ 
 			if(CollectionBaseIndexOf(webGridRowLayout) == -1)
 			{
-				int position = CollectionBaseAdd(webGridRowLayout);
+				int position = ItemAdd(webGridRowLayout);
 				// A layout takes its collection's owner column set when added, which is what lets
 				// Column and OwnerGrid resolve. Insert does not set this owner.
 				webGridRowLayout.OwnerColumnSet = OwnerColumnSet;
@@ -679,22 +679,22 @@ namespace NorroRa.WebUI.WebGrid
 		
 		public void Insert(int index, WebGridRowLayout webGridRowLayout)
 		{
-			CollectionBaseInsert(index, webGridRowLayout);
+			ItemInsert(index, webGridRowLayout);
 		}
 
 		public void Remove(WebGridRowLayout webGridRowLayout)
 		{
-			CollectionBaseRemove(webGridRowLayout);
+			ItemRemove(webGridRowLayout);
 		}	
 
 		protected void RemoveAtIndex(int nIndex) 
 		{
-			CollectionBaseValidateFailed (nIndex); 
+			ItemRemove(nIndex); 
 		}
 
 		public void Clear()
 		{
-			CollectionBaseClear();
+			ItemClear();
 		}
 	
 		internal int CollectionBaseIndexOf(WebGridRowLayout objWebGridRowLayout)

@@ -85,7 +85,7 @@ namespace NorroRa.WebUI.WebGrid
 			// nothing.
 			if (this.IndexOfTable(webGridTable) == -1) {
 				int val;
-				val = this.ٶ(webGridTable);
+				val = this.ItemAdd(webGridTable);
 				// These steps run after adding. Position takes the index just returned, and the
 				// sibling set then includes the new table.
 				webGridTable.layout = this.Layouts;
@@ -134,25 +134,25 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public void Insert(int index, WebGridTable webGridTable) {
 			webGridTable.layout = this.Layouts;
-			this.ٸ(index, webGridTable);
+			this.ItemInsert(index, webGridTable);
 		}
 		#endregion
 
 		#region҈ Remove(WebGridTable webGridTable)
 		public void Remove(WebGridTable webGridTable) {
-			this.ٻ(webGridTable);
+			this.ItemRemove(webGridTable);
 		}
 		#endregion
 
 		#region҈ Remove(int index)
 		protected void RemoveAtInternal(int index) {
-			this.ټ(index);
+			this.ItemRemove(index);
 		}
 		#endregion
 		
 		#region҈ Clear()
 		public void Clear() {
-			this.ٺ();
+			this.ItemClear();
 		}
 		#endregion
 

@@ -12,7 +12,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Runtime.Serialization;
 
-using NorroRa.Serialize;
 
 namespace NorroRa.WebUI.WebGrid
 {
@@ -90,7 +89,7 @@ namespace NorroRa.WebUI.WebGrid
 		public virtual int Add(WebGridTextItem webGridTextItem)  {
 			// An item already in the list gives -1 and is not added again.
 			if (this.IndexOfTextItem(webGridTextItem) == -1) {
-				return this.ٶ(webGridTextItem);	
+				return this.ItemAdd(webGridTextItem);	
 			}
 			return -1;
 		}
@@ -129,25 +128,25 @@ namespace NorroRa.WebUI.WebGrid
 		/// Unlike Add, no duplicate check is made here.
 		/// </summary>
 		public void Insert(int index, WebGridTextItem webGridTextItem) {
-			this.ٸ(index, webGridTextItem);
+			this.ItemInsert(index, webGridTextItem);
 		}
 		#endregion
 
 		#region҈ Remove(WebGridTextItem webGridTextItem)
 		public void Remove(WebGridTextItem webGridTextItem) {
-			this.ٻ(webGridTextItem);
+			this.ItemRemove(webGridTextItem);
 		}
 		#endregion
 
 		#region҈ Remove(int index)
 		protected void RemoveAtCore(int index) {
-			this.ټ(index);
+			this.ItemRemove(index);
 		}
 		#endregion
 		
 		#region҈ Clear()
 		public void Clear() {
-			this.ٺ();
+			this.ItemClear();
 		}
 		#endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI.WebControls;
+using Cursors = NorroRa.WebUI.WebGrid.WebGridCursor;
 
 namespace NorroRa.WebUI.WebGrid
 {
