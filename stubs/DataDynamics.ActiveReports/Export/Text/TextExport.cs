@@ -21,16 +21,30 @@ namespace DataDynamics.ActiveReports.Export.Text
 					text.Append('\f').AppendLine();
 				foreach (var row in table.Pages[p])
 				{
-					StringBuilder line = new StringBuilder();
+					int count = 0;
 					foreach (PageItem item in row)
+						count = Math.Max(count, item.Lines.Length);
+					for (int i = 0; i < count; i++)
 					{
-						int column = (int)Math.Round(item.Left * CharactersPerInch);
-						if (line.Length > 0 && line.Length >= column)
-							line.Append(' ');
-						line.Append(' ', Math.Max(0, column - line.Length));
-						line.Append(item.Text);
+						StringBuilder line = new StringBuilder();
+						foreach (PageItem item in row)
+						{
+							string part = i < item.Lines.Length ? item.Lines[i] : "";
+							int width = (int)Math.Round(item.Width * CharactersPerInch);
+							int column = (int)Math.Round(item.Left * CharactersPerInch);
+							if (item.Alignment == TextAlignment.Center)
+								column += Math.Max(0, (width - part.Length) / 2);
+							else if (item.Alignment == TextAlignment.Right)
+								column += Math.Max(0, width - part.Length);
+							if (part.Length == 0)
+								continue;
+							if (line.Length > 0 && line.Length >= column)
+								line.Append(' ');
+							line.Append(' ', Math.Max(0, column - line.Length));
+							line.Append(part);
+						}
+						text.AppendLine(line.ToString().TrimEnd());
 					}
-					text.AppendLine(line.ToString().TrimEnd());
 				}
 			}
 			File.WriteAllText(fileName, text.ToString(), new UTF8Encoding(false));

@@ -136,6 +136,10 @@ namespace NorroRa.WebUI.WebGrid
 		
 		private void _OnCloseCSDesigner(object sender, System.EventArgs e)
 		{
+			// The designer UI edits a copy of the column sets; it is handed back to the table here.
+			if (this._oCSDUI.CSCollection != null)
+				this.Table.ColumnSets.CopyFrom(this._oCSDUI.CSCollection);
+			this.Table.ColumnSetSettings.RowCount = this._oCSDUI.CSRowCount;
 			this.Close();
  
 			// Dispose is called explicitly after Close, so the form cannot be shown again.
