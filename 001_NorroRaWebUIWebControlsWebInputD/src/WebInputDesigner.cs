@@ -584,26 +584,10 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 		}
 
 		/// <summary>
-		/// Despite the name, this writes from the radio buttons into the clone, and only ever
-		/// enables an editor, never disables one.
-		/// </summary>
-		private void SetEditorData()
-		{
-			if(this.rdoEditorDateTime.Checked)
-			{
-				this.ctrl.DateTimeEditor.IsEnabled = true;
-			}
-			else if(this.rdoEditorNumber.Checked)
-			{
-				this.ctrl.CalculatorEditor.IsEnabled = true;
-			}
-		}
-
-		/// <summary>
 		/// Reads the clone into the radio buttons, DateTime first; if both editors are enabled,
 		/// DateTime wins.
 		/// </summary>
-		private void GetEditorData()
+		private void SetEditorData()
 		{
 			if(this.ctrl.DateTimeEditor.IsEnabled)
 			{
@@ -617,6 +601,15 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 			{
 				this.rdoEditorNone.Checked = true;
 			}
+		}
+
+		/// <summary>
+		/// Writes the editor chosen with the radio buttons into the clone; None turns both off.
+		/// </summary>
+		private void GetEditorData()
+		{
+			this.ctrl.DateTimeEditor.IsEnabled = this.rdoEditorDateTime.Checked;
+			this.ctrl.CalculatorEditor.IsEnabled = this.rdoEditorNumber.Checked;
 		}
 
 		private void SetDisplayFormatVisualization()
@@ -821,6 +814,7 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 					if(ex is NorroRaException)
 					{
 						this.btnOK.DialogResult = DialogResult.None;
+						this.DialogResult = DialogResult.None;
 						MessageBox.Show(this,ex.Message,"Error",MessageBoxButtons.OK);
 					}
 					else

@@ -164,17 +164,17 @@ internal partial class GridCallbackHandler
                     // Semicolons in the sub id become underscores, and the result is stored on
                     // both the table and its active rows.
                     string tableSubId = o.Attributes.GetNamedItem("tblSubId").Value.Replace(";", "_");
-                    by.SubId = tableSubId;
+                    by.subTableId = tableSubId;
                     BindChildTable(dataTable.DefaultView, by, relationNames, "");
-                    by.ActiveRows = by.RowCollections[by.RowCollections.Count - 1] as WebGridRowCollection;
-                    by.ActiveRows.tblSubID = tableSubId;
-                    by.ActiveRows.RelationNames = relationNames;
-                    by.ActiveRows.ParentCollection = by.ungroupedRowsRoot;
+                    by.activeRows = by.m_oAlWebGridRowCollection[by.m_oAlWebGridRowCollection.Count - 1] as WebGridRowCollection;
+                    by.activeRows.tblSubID = tableSubId;
+                    by.activeRows.mvarName = relationNames;
+                    by.activeRows.ParentCollection = by.ungroupedRowsRoot;
                 }
                 // Table markup is sent back only when the row has a parent path.
                 if (str1 != "")
                 {
-                    webGridRowInfo.RenderGridTable(by, by.Columns, by.ActiveRows);
+                    webGridRowInfo.RenderGridTable(by, by.Columns, by.activeRows);
                     documentElement.AppendChild(CreateCDataElement(xmlDocument, "htmlTB", webGridRowInfo.Output2));
                 }
                 AppendFooter(by, webGridRowInfo, xmlDocument);

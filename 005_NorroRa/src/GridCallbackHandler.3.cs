@@ -58,7 +58,7 @@ internal partial class GridCallbackHandler
 
 			System.Data.DataRow drAdd= addToTable.NewRow();
 			WebGridRow R = new WebGridRow();
-			R.ownerGrid = this.Grid; 
+			R.gridValue = this.Grid; 
 			R.table = t;
 			
 			R.dataChangedFlag = true;
@@ -256,9 +256,9 @@ internal partial class GridCallbackHandler
 					#region Table ordering
 					// The child table binding appends its collection last, so the newest
 					// collection holds the rows for this sub table.
-					t.activeRows = t.rowCollections[t.rowCollections.Count - 1] as WebGridRowCollection;
+					t.activeRows = t.m_oAlWebGridRowCollection[t.m_oAlWebGridRowCollection.Count - 1] as WebGridRowCollection;
 					t.activeRows.tblSubID = subId;
-					t.activeRows.relationKey = relNames;
+					t.activeRows.mvarName = relNames;
 
 					WebGridRowCollection wc = t.activeRows;
 					WebGridTable tC = t;
@@ -332,7 +332,7 @@ internal partial class GridCallbackHandler
 			if(parentWebGridRow != null)
 			{
 				// Composite keys without a single key field are compared as whole value lists.
-				if(t.hasCompositeKey && t.DataKeyField == "")
+				if(t.m_bIsCompositeKey && t.DataKeyField == "")
 				{
 					if(this.Grid.IsKeyValuesEqual(parentWebGridRow.keyValueList,(System.Collections.ArrayList)PkVal))
 					{
@@ -383,7 +383,7 @@ internal partial class GridCallbackHandler
 					}
 					// Self-referencing children and group header children are searched depth
 					// first; the first match wins.
-					if(collectionToSearch[i].selfRefChildren != null)
+					if(collectionToSearch[i].selfRefChildRows != null)
 					{
 						WebGridRow foundRow =  FindRowByKeyPath(t,null,PkVal,collectionToSearch[i].SelfRefChildren);
 						if(foundRow!=null)
@@ -418,7 +418,7 @@ internal partial class GridCallbackHandler
 		private WebGridRow FindRowByKey(WebGridTable t, WebGridRow parentWebGridRow, object PkVal)
 		{
 			bool useKeyList = false;
-			if(t.hasCompositeKey && t.DataKeyField == "")
+			if(t.m_bIsCompositeKey && t.DataKeyField == "")
 			{
 				if(this.Grid.IsKeyValuesEqual(parentWebGridRow.keyValueList,(System.Collections.ArrayList)PkVal))
 				{
@@ -536,11 +536,11 @@ internal partial class GridCallbackHandler
 					wrc = t.Rows;
 					if(!t.IsRootTable)
 					{
-						if(t.rowCollections.Count > 0)
+						if(t.m_oAlWebGridRowCollection.Count > 0)
 						{
 							// Child tables resolve the path within the most recently bound row
 							// collection.
-							wrc = (WebGridRowCollection)t.rowCollections[t.rowCollections.Count-1];
+							wrc = (WebGridRowCollection)t.m_oAlWebGridRowCollection[t.m_oAlWebGridRowCollection.Count-1];
 						}
 					}
 					int ih;
@@ -579,7 +579,7 @@ internal partial class GridCallbackHandler
 			// The row collections and active rows are reset together so a later bind starts from
 			// an empty table.
 			t.Rows.Clear();
-			t.rowCollections.Clear();
+			t.m_oAlWebGridRowCollection.Clear();
 			t.activeRows = null;
 		}
 		#endregion

@@ -67,7 +67,7 @@ internal partial class GridCallbackHandler
         root.AppendChild(CreateElementWithText(doc, "totalChildTables", table.ChildTables.Count.ToString()));
         string html = "";
         string rowCounts = "";
-        Grid.IsCallbackRendering = true;
+        Grid.isRenderingCallback = true;
         GridRenderer renderer = new GridRenderer(Grid);
         foreach (WebGridTable childTable in table.ChildTables)
         {
@@ -113,7 +113,7 @@ internal partial class GridCallbackHandler
         // earlier by the caller.
         renderer.ClearOutput();
         string footer = "";
-        if (table.HasFooter)
+        if (table.IsColumnFootersVisible)
         {
             renderer.RenderTable(table, table.Columns);
             footer = renderer.Output2;
@@ -210,7 +210,7 @@ internal partial class GridCallbackHandler
         // request.
         if (table == null)
         {
-            table = Grid.DefaultTable;
+            table = Grid.RootTable;
         }
         if (!table.IsRootTable)
         {
@@ -320,7 +320,7 @@ internal partial class GridCallbackHandler
         WebGridRowCollection rows = Grid.RootTable.Rows;
         GridRenderer renderer = new GridRenderer(Grid);
         // Set before rendering rows so the row renderer produces callback output.
-        Grid.IsCallbackRendering = true;
+        Grid.isRenderingCallback = true;
         for (int index = startRow; index < endRow; index++)
         {
             renderer.RenderRow(rows[index]);

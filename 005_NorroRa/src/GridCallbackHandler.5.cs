@@ -154,10 +154,10 @@ internal partial class GridCallbackHandler
             if (this.Grid.FlyPostBackAction == "LoadSelfRefChild")
             {
                 object keyValue = null;
-                if (this.Grid.Ԭ.keyValueList != null)
-                    keyValue = this.Grid.Ԭ.keyValueList;
+                if (this.Grid.selectedObject.keyValueList != null)
+                    keyValue = this.Grid.selectedObject.keyValueList;
                 else
-                    keyValue = this.Grid.Ԭ.keyValueField;
+                    keyValue = this.Grid.selectedObject.keyValue;
                 if (table.IsKeyValueEqual(row, keyValue))
                     this.MatchedRow = row;
             }
@@ -167,18 +167,18 @@ internal partial class GridCallbackHandler
             // within the sibling collection.
             row.Position = this.RowPosition;
             this.RowPosition = this.RowPosition + 1;
-            row.ݹ = rows;
+            row.selfRefParentCollection = rows;
             if (parentRows != null)
             {
                 // A child's level is its parent collection's level plus one; top-level collections
                 // are level 0.
-                row.ݻ = parentRows.ݻ + 1;
-                row.ݺ = true;
-                rows.ݻ = row.ݻ;
+                row.selfRefLevel = parentRows.ParentRowPosition + 1;
+                row.selfRefIndentFlag = true;
+                rows.ParentRowPosition = row.selfRefLevel;
             }
             else
             {
-                rows.ݻ = 0;
+                rows.ParentRowPosition = 0;
             }
             // With LoadOnDemand, children are built only during a child-load postback; otherwise
             // the full tree is built recursively.
@@ -209,7 +209,7 @@ internal partial class GridCallbackHandler
             // Each value is round-tripped through its string form, so DBNull or a non-date value
             // makes Parse throw.
             DateTime dateTime = DateTime.Parse(dataRowView[dataColumn.ColumnName].ToString());
-            string s3 = ࡾ(dateTime);
+            string s3 = GetDateGroupName(dateTime);
             // The number changes only when the key differs from the previous row, so the view must
             // already be sorted by the date column for equal keys to share a number.
             if (s3 != s2)
@@ -247,38 +247,38 @@ internal partial class GridCallbackHandler
 
     private void ApplyChangedRowStyles(WebGridTable table, DataRowView rowView, WebGridRow row)
     {
-        if (table.ڳ != null && table.ڳ.DataChanged)
+        if (table.currentRow != null && table.currentRow.DataChanged)
         {
             // When the stored row's data changed and it is the row now being built, its row and
             // cell styles carry over and the new row replaces the stored one.
-            DataRow changedRow = (DataRow)table.ڳ.DataRow;
+            DataRow changedRow = (DataRow)table.currentRow.DataRow;
             if (changedRow == rowView.Row)
             {
-                if (!table.ڳ.Style.IsEmpty())
-                    row.Style.CopyFrom(table.ڳ.Style);
+                if (!table.currentRow.Style.IsEmpty())
+                    row.Style.CopyFrom(table.currentRow.Style);
                 foreach (WebGridCell cell in row.Cells)
                 {
-                    if (!table.ڳ.Cells[cell.Position].Style.IsEmpty())
-                        cell.Style.CopyFrom(table.ڳ.Cells[cell.Position].Style);
+                    if (!table.currentRow.Cells[cell.Position].Style.IsEmpty())
+                        cell.Style.CopyFrom(table.currentRow.Cells[cell.Position].Style);
                 }
-                table.ڳ = row;
+                table.currentRow = row;
             }
         }
-        if (table.ڴ == null || !table.ڴ.DataChanged)
+        if (table.updatedRow == null || !table.updatedRow.DataChanged)
             return;
-        DataRow editedRow = ((DataRowView)table.ڴ.DataRow).Row;
+        DataRow editedRow = ((DataRowView)table.updatedRow.DataRow).Row;
         if (editedRow != rowView.Row)
             return;
-        if (!table.ڴ.Style.IsEmpty())
-            row.Style.CopyFrom(table.ڴ.Style);
+        if (!table.updatedRow.Style.IsEmpty())
+            row.Style.CopyFrom(table.updatedRow.Style);
         foreach (WebGridCell cell in row.Cells)
         {
-            if (!table.ڴ.Cells[cell.Position].Style.IsEmpty())
-                cell.Style.CopyFrom(table.ڴ.Cells[cell.Position].Style);
+            if (!table.updatedRow.Cells[cell.Position].Style.IsEmpty())
+                cell.Style.CopyFrom(table.updatedRow.Cells[cell.Position].Style);
         }
-        table.ڴ = row;
+        table.updatedRow = row;
         // The replacement edited row is flagged so later stages treat it as the restored edit.
-        table.ڴ.ݷ = true;
+        table.updatedRow.DataChanged = true;
     }
 
     internal void PrepareTableLayout(WebGridTable table)
@@ -305,12 +305,12 @@ internal partial class GridCallbackHandler
             else if (webGridColumn.EditType == EditType.WebComboNET)
             {
                 if (webGridColumn.WebComboID != "")
-                    this.Grid.ԉ.Add(webGridColumn);
+                    this.Grid.webComboColumns.Add(webGridColumn);
             }
             // Grouping and the second flag are reset here and set again below from the current
             // group list.
             webGridColumn.isGrouped = false;
-            webGridColumn.act = false;
+            webGridColumn.IsSorted = false;
         }
         foreach (WebGridGroup webGridGroup in table.GroupedColumns)
         {
@@ -364,16 +364,16 @@ internal partial class GridCallbackHandler
         // collection in its list, keeping that collection's parent link.
         if (table.IsRootTable)
         {
-            table.SetRows(this.ࡿ(table.Rows, table.GroupedColumns[0]));
+            table.SetRows(this.GroupRows(table.Rows, table.GroupedColumns[0]));
             return;
         }
-        if (table.ڶ.Count > 0)
+        if (table.m_oAlWebGridRowCollection.Count > 0)
         {
-            WebGridRowCollection rows = (WebGridRowCollection)table.ڶ[table.ڶ.Count - 1];
+            WebGridRowCollection rows = (WebGridRowCollection)table.m_oAlWebGridRowCollection[table.m_oAlWebGridRowCollection.Count - 1];
             WebGridRowCollection parentCollection = rows.ParentCollection;
-            rows = this.ࡿ(rows, table.GroupedColumns[0]);
+            rows = this.GroupRows(rows, table.GroupedColumns[0]);
             rows.ParentCollection = parentCollection;
-            table.ڶ[table.ڶ.Count - 1] = rows;
+            table.m_oAlWebGridRowCollection[table.m_oAlWebGridRowCollection.Count - 1] = rows;
         }
     }
 }

@@ -155,7 +155,7 @@ internal partial class GridCallbackHandler
 			case NorroRa.WebUI.WebGrid.GroupInterval.Custom:
 				// Custom grouping uses the value already stored on the row, not the cell, so the
 				// interval has no effect on it.
-				return cell.Row.ݾ;
+				return cell.Row.namedPeriodText;
 
 		}
 		return null;
@@ -219,7 +219,7 @@ internal partial class GridCallbackHandler
 			if (dayOfWeek < 0 || dayOfWeek > todayOfWeek)
 				str = "LastWeek";
 			else
-				str = date.ToString("dddd", Grid.ӻ.GetWebGridCulture());
+				str = date.ToString("dddd", Grid.layoutSet.GetWebGridCulture());
 		}
 		else if (fromWeekStart.Days >= 1 && fromWeekStart.Days <= 7)
 			str = "LastWeek";
@@ -261,9 +261,9 @@ internal partial class GridCallbackHandler
 			NorroRa.WebUI.WebGrid.WebGridRow groupRow = new NorroRa.WebUI.WebGrid.WebGridRow();
 			groupRow.rowType = NorroRa.WebUI.WebGrid.RowType.GroupHeader;
 			groupRow.table = rows[index].table;
-			groupRow.ݯ = group;
-			groupRow.ٴ = rows.ࢇ;
-			groupRow.ݾ = rows[index].ݾ;
+			groupRow.groupValue = group;
+			groupRow.parentRow = rows.RelationshipRow;
+			groupRow.namedPeriodText = rows[index].namedPeriodText;
 			groupRow.SetParentCollection(rowGroups);
 			groupRow.Cells.Add(new NorroRa.WebUI.WebGrid.WebGridCell());
 			groupRow.Cells[0].Value = rows[index].Cells[group.column.Position].Value;
@@ -283,7 +283,7 @@ internal partial class GridCallbackHandler
 			while (next < rows.Count)
 			{
 				object value = GetGroupValue(rows[next].Cells[group.column.Position], groupInterval);
-				int level = rows[next].ݱ;
+				int level = rows[next].groupLevel;
 
 				// Two null values count as equal. A null on only one side, or unequal values,
 				// starts a new group.
@@ -297,9 +297,9 @@ internal partial class GridCallbackHandler
 				groupRow.ChildrenLoaded = true;
 				rows[next].SetParentCollection(groupRow.Children);
 				rows[next].Type = NorroRa.WebUI.WebGrid.RowType.Record;
-				rows[next].ݱ = level;
+				rows[next].groupLevel = level;
 				rows[next].table = groupRow.Table;
-				rows[next].ٴ = groupRow;
+				rows[next].parentRow = groupRow;
 				next++;
 
 				// Under virtual loading, once the loaded-row limit is reached on the root table,
@@ -308,7 +308,7 @@ internal partial class GridCallbackHandler
 				if (groupRow.Table.IsRootTable &&
 					(childrenUnloaded ||
 					 (Grid.LayoutSettings.PagingMode == NorroRa.WebUI.WebGrid.PagingMode.VirtualLoad &&
-					  loadedCount >= Grid.LayoutSettings.Ӿ)))
+					  loadedCount >= Grid.LayoutSettings.VirtualPageSize)))
 				{
 					groupRow.ChildrenLoaded = false;
 					childrenUnloaded = true;

@@ -148,7 +148,7 @@ internal partial class GridCallbackHandler
 				{
 					Grid.ClearCachedDataSource();
 				}
-				Grid.bInitDataBinding=false;
+				Grid.isInitCompleted=false;
 				Grid.OnInitializeDataSource(Grid.dataSourceValue);
 				isBinding=true;
 				BindDataSource(Grid.dataSourceValue,Grid.DataMember);
@@ -338,7 +338,7 @@ internal partial class GridCallbackHandler
 		XmlElement root = outXNode.DocumentElement;
 		root.AppendChild(CreateElementWithText(outXNode,"action","Custom"));
 		root.AppendChild(CreateElementWithText(outXNode,"status","Ok"));
-		root.AppendChild(CreateCDataElement(outXNode,"customData",Grid.customPostBackData));
+		root.AppendChild(CreateCDataElement(outXNode,"customData",Grid.customActionData));
 		AppendSelectedObjectScripts(outXNode);
 		Grid.Page.Response.Write(outXNode.OuterXml);
 	}
@@ -405,11 +405,11 @@ internal partial class GridCallbackHandler
 		{
 			// A child table exports its last row collection, tagged with sub ID "1_0" and the
 			// requested relation names.
-			WebGridRowCollection wrows = (WebGridRowCollection)data.RowCollections[data.RowCollections.Count-1];
+			WebGridRowCollection wrows = (WebGridRowCollection)data.m_oAlWebGridRowCollection[data.m_oAlWebGridRowCollection.Count-1];
 			wrows.tblSubID = "1_0";
-			wrows.RelationNames = sSort;
-			data.TransformDataMemberNodes = wrows;
-			reportHander.RenderGridTable(data,data.Columns,data.TransformDataMemberNodes);
+			wrows.mvarName = sSort;
+			data.activeRows = wrows;
+			reportHander.RenderGridTable(data,data.Columns,data.activeRows);
 		}
 
 		// OnExport can turn the export off or set exportFileName itself; when it is off, that name
@@ -429,7 +429,7 @@ internal partial class GridCallbackHandler
 				}
 				else
 				{
-					GridReportExporter exporter = new GridReportExporter(Grid,data,data.RelationNames,ar);
+					GridReportExporter exporter = new GridReportExporter(Grid,data,data.relationNames,ar);
 					exportFileName = exporter.CreateReport();
 				}
 			}

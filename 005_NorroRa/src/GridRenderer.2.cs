@@ -4,7 +4,7 @@ internal partial class GridRenderer : CssStyleWriter
 {
     internal void WriteLayoutSettings()
     {
-        Append("<xml id='" + Grid._clientId + "_xml'>");
+        Append("<xml id='" + Grid.name + "_xml'>");
         Append("<norrora.webui.webgrid ");
         WriteAttribute("type", "WebGridNET");
         WriteAttribute("stateLevel", Grid.StateRestorationLevel.ToString());
@@ -221,17 +221,17 @@ internal partial class GridRenderer : CssStyleWriter
     {
         string[] parts = new string[5];
         parts[0] = "<input type='hidden' id='";
-        parts[1] = Grid._clientId;
+        parts[1] = Grid.name;
         parts[2] = "' name='";
-        parts[3] = Grid._clientId;
+        parts[3] = Grid.name;
         parts[4] = "' value=''>";
         Append(string.Concat(parts));
 
         parts = new string[5];
         parts[0] = "<input type='hidden' id='";
-        parts[1] = Grid._clientId;
+        parts[1] = Grid.name;
         parts[2] = "_VS' name='";
-        parts[3] = Grid._clientId;
+        parts[3] = Grid.name;
         parts[4] = "_VS' value=''>";
         Append(string.Concat(parts));
     }

@@ -58,13 +58,13 @@ internal partial class GridRenderer : CssStyleWriter
             // always receives a concrete setting. The same rule applies to allowEdit and
             // allowDelete below.
             this.Append(" allowAddNew='" + ((table.AllowAddNew == NorroRa.WebUI.WebGrid.AddNew.UseParentSetting) ? table.layout.AllowAddNew.ToString() : table.AllowAddNew.ToString()) + "'");
-            this.Append(" allowEdit='" + ((table.AllowEdit == NorroRa.WebUI.WebGrid.EditOption.UseParentSetting) ? table.layout.AllowEdit.ToString() : table.AllowEdit.ToString()) + "'");
-            this.Append(" allowDelete='" + ((table.AllowDelete == NorroRa.WebUI.WebGrid.EditOption.UseParentSetting) ? table.layout.AllowDelete.ToString() : table.AllowDelete.ToString()) + "'");
+            this.Append(" allowEdit='" + ((table.AllowEdit == NorroRa.WebUI.WebGrid.Edit.Default) ? table.layout.AllowEdit.ToString() : table.AllowEdit.ToString()) + "'");
+            this.Append(" allowDelete='" + ((table.AllowDelete == NorroRa.WebUI.WebGrid.Delete.Default) ? table.layout.AllowDelete.ToString() : table.AllowDelete.ToString()) + "'");
             this.Append(" dataKeyField='" + table.DataKeyField + "'");
             this.Append(" useColumnSet='" + table.IsUseColumnSet.ToString() + "'");
             this.Append(" prVisible='" + table.PreviewRowVisible.ToString() + "'");
             this.Append(" prExpandable='" + table.PreviewRowSettings.Expandable.ToString() + "'");
-            this.Append(" rowHeader='" + table.EffectiveRowHeaders.ToString() + "'");
+            this.Append(" rowHeader='" + table.ResolvedRowHeaders.ToString() + "'");
             // A RowHeaderWidth of -1 means no value was set for this table, so the grid-wide
             // layout width is written instead.
             this.Append(" rhWidth='" + ((table.RowHeaderWidth != -1) ? table.RowHeaderWidth.ToString() : Layout.RowHeaderWidth.ToString()) + "'");
@@ -91,8 +91,8 @@ internal partial class GridRenderer : CssStyleWriter
             {
                 this.Append(" csRowCount='" + table.ColumnSetRowCount.ToString() + "'");
             }
-            this.Append(" multiKeyFields='" + table.HasMultipleKeyFields.ToString() + "'");
-            bool hasMultipleKeyFields = table.HasMultipleKeyFields;
+            this.Append(" multiKeyFields='" + table.m_bIsCompositeKey.ToString() + "'");
+            bool hasMultipleKeyFields = table.m_bIsCompositeKey;
             // The key list and its count are written only for composite keys. A single key is
             // carried by dataKeyField alone.
             if (hasMultipleKeyFields)
@@ -110,7 +110,7 @@ internal partial class GridRenderer : CssStyleWriter
                 this.Append(" position='" + table.Position.ToString() + "'");
             }
             this.Append(" caption='" + table.Caption + "' captionImage='" + table.CaptionImage + "'");
-            this.Append(" headerClass='" + this.BuildStyleClass(table.HeaderStyleDefinition.Style, table.HeaderStyleDefinition.ClassName) + "'");
+            this.Append(" headerClass='" + this.BuildStyleClass(table.HeaderCellStyle.Style, table.HeaderCellStyle.ClassName) + "'");
             this.Append(" hideColumns='" + table.hideColumnsWhenGrouped.ToString() + "'");
             this.Append(" headerClickAction='" + table.EffectiveHeaderClickAction.ToString() + "'");
             this.Append(" cellClickAction='" + table.CellClickAction.ToString() + "'");
@@ -132,14 +132,14 @@ internal partial class GridRenderer : CssStyleWriter
             // Constraint names are listed only when unique constraints are enabled and the table
             // has child tables. Each name is followed by ";", so constraints A and B give "A;B;".
             // A null collection gives an empty attribute.
-            bool flag5 = Layout.EnableUniqueConstraints && table.HasChildTable;
+            bool flag5 = Layout.Hierarchical && table.HasChildTable;
             if (flag5)
             {
                 this.Append(" uniqueConstraints='");
-                bool flag7 = table.UniqueConstraints != null;
+                bool flag7 = table.m_oAlUniqueConstraints != null;
                 if (flag7)
                 {
-                    foreach (System.Data.UniqueConstraint uniqueConstraint in table.UniqueConstraints)
+                    foreach (System.Data.UniqueConstraint uniqueConstraint in table.m_oAlUniqueConstraints)
                     {
                         this.Append(uniqueConstraint.ConstraintName + ";");
                     }
@@ -255,7 +255,7 @@ internal partial class GridRenderer : CssStyleWriter
                     webGridGroup3.SortOrder.ToString(),
                     "' ",
                     (webGridGroup3.GroupInterval != NorroRa.WebUI.WebGrid.GroupInterval.None) ? ("groupInterval='" + webGridGroup3.GroupInterval.ToString() + "' ") : "",
-                    (webGridGroup3.GroupMode != NorroRa.WebUI.WebGrid.GroupingMode.Type) ? ("groupMode='" + webGridGroup3.GroupMode.ToString() + "' ") : "",
+                    (webGridGroup3.GroupMode != NorroRa.WebUI.WebGrid.GroupMode.Default) ? ("groupMode='" + webGridGroup3.GroupMode.ToString() + "' ") : "",
                     (webGridGroup3.GroupRowValueFormatString != "") ? ("groupRVFS='" + webGridGroup3.GroupRowValueFormatString + "' ") : "",
                     " />"
                 }));
@@ -335,7 +335,7 @@ internal partial class GridRenderer : CssStyleWriter
                         {
                             this.Append("colSpan='" + webGridRowLayout.ColSpan.ToString() + "' ");
                         }
-                        bool flag24 = webGridRowLayout.Spanned != NorroRa.WebUI.WebGrid.Spanned.None;
+                        bool flag24 = webGridRowLayout.Spanned != NorroRa.WebUI.WebGrid.RowLayoutSpan.None;
                         if (flag24)
                         {
                             this.Append("spanned='" + webGridRowLayout.Spanned.ToString() + "' ");

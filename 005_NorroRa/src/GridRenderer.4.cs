@@ -27,14 +27,14 @@ internal partial class GridRenderer : CssStyleWriter
         }
 
         WebGridTable table = row.table;
-        WebGridRow parentGroupRow = row.ParentGroupRow;
-        StyleDefinition rowHeaderStyle = table.RowHeaderStyleDefinition;
-        StyleDefinition groupStyle = table.GroupRowStyleDefinition;
+        WebGridRow parentGroupRow = row.parentRow;
+        StyleDefinition rowHeaderStyle = table.RowHeaderCellStyle;
+        StyleDefinition groupStyle = table.GroupRowCellStyle;
 
         if (row.Type == RowType.GroupHeader)
         {
             this.Append("<tbody><tr ");
-            if ((row.ChildrenLoaded || row.HasGrouppedChilds()) && (row.OwnerGroup.EffectiveGroupMode == GroupMode.Expanded))
+            if ((row.ChildrenLoaded || row.HasGrouppedChilds()) && (row.groupValue.EffectiveGroupMode == GroupMode.Expanded))
             {
                 row.Expanded = true;
             }
@@ -45,7 +45,7 @@ internal partial class GridRenderer : CssStyleWriter
             this.Append("type='GroupHeader' expanded='" + row.Expanded + "' ");
             this.Append("hasParent='" + (parentGroupRow != null).ToString() + "' ");
             this.Append("position=" + row.positionValue + " ");
-            this.Append("groupIndex=" + row.OwnerGroup.GroupLevel + " ");
+            this.Append("groupIndex=" + row.groupValue.Index + " ");
             this.Append("childrenLoaded='" + row.ChildrenLoaded.ToString() + "' ");
             this.Append("fullPath='" + row.GetGroupRowLevel() + "' ");
             if (parentGroupRow != null)
@@ -53,12 +53,12 @@ internal partial class GridRenderer : CssStyleWriter
                 this.Append("parentIndex=" + parentGroupRow.Position.ToString() + " ");
             }
             this.Append("style='height:");
-            if ((table.GroupRowStyleDefinition.Style != null) && !table.GroupRowStyleDefinition.Style.Height.IsEmpty)
+            if ((table.GroupRowCellStyle.Style != null) && !table.GroupRowCellStyle.Style.Height.IsEmpty)
             {
-                height = table.GroupRowStyleDefinition.Style.Height;
+                height = table.GroupRowCellStyle.Style.Height;
             }
             this.Append(height.ToString());
-            if ((parentGroupRow != null) && row.HasCollapsedParents() && (!row.Parent.Expanded || !row.Parent.ChildrenVisible))
+            if ((parentGroupRow != null) && row.HasCollapsedParents() && (!row.Parent.Expanded || !row.Parent.Expanded))
             {
                 this.Append("; display: none;");
             }
@@ -67,7 +67,7 @@ internal partial class GridRenderer : CssStyleWriter
             if (this.Layout.Hierarchical && !table.IsRootTable)
             {
                 this.Append("<td noWrap style='margin:0; padding:0; width: 22px'>");
-                if (row.ParentGroupRow != null)
+                if (row.parentRow != null)
                 {
                     this.RenderTreeSpacer(height);
                 }
@@ -77,7 +77,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 this.Append("");
             }
-            for (int i = 0; i < row.OwnerGroup.Index; i++)
+            for (int i = 0; i < row.groupValue.Index; i++)
             {
                 this.Append("<td style='width: 16px; ");
                 this.Append("'>&nbsp;</td>");
@@ -87,7 +87,7 @@ internal partial class GridRenderer : CssStyleWriter
             this.WriteFormatRulesIfEmitted(groupStyle.Style);
             this.Append("border-right-width: 0px;");
             this.Append("'>");
-            if (row.Expanded || ((!row.HasCollapsedParents() && (row.OwnerGroup.EffectiveGroupMode == GroupMode.Expanded)) && row.HasGrouppedChilds()))
+            if (row.Expanded || ((!row.HasCollapsedParents() && (row.groupValue.EffectiveGroupMode == GroupMode.Expanded)) && row.HasGrouppedChilds()))
             {
                 this.Append("<img align='absmiddle' onclick='wg_tgrow(this)' src='" + this.Layout.ImageSettings.Folder + this.Layout.ImageSettings.CollapseImage + "'>");
             }
@@ -106,7 +106,7 @@ internal partial class GridRenderer : CssStyleWriter
             int colSpan = 0;
             if (table.IsUseColumnSet)
             {
-                colSpan = (table.CountVisibleColumns() + table.groupedColumns.Count) - row.OwnerGroup.GroupLevel - 1;
+                colSpan = (table.CountVisibleColumns() + table.groupedColumns.Count) - row.groupValue.Index - 1;
                 if (!table.IsRootTable)
                 {
                     colSpan++;
@@ -118,9 +118,9 @@ internal partial class GridRenderer : CssStyleWriter
             }
             else
             {
-                colSpan = (table.columns.GetVisibleColumnsCount() + table.groupedColumns.Count) - row.OwnerGroup.GroupLevel - 1;
+                colSpan = (table.columns.GetVisibleColumnsCount() + table.groupedColumns.Count) - row.groupValue.Index - 1;
             }
-            if (this.Layout.IsHierarchicalLayout)
+            if (this.Layout.Hierarchical)
             {
                 colSpan++;
             }
@@ -145,14 +145,14 @@ internal partial class GridRenderer : CssStyleWriter
                 this.WriteFormatRules(row.Cells[0].Style);
             }
             this.Append("' colSpan=" + colSpan.ToString() + ">");
-            this.Append(this.FormatGroupRowInfo(row.GroupInfoCells[0]));
+            this.Append(this.FormatGroupRowInfo(row.Cells[0]));
             this.Append("");
             this.Append("</tr></tbody>");
 
-            if (!row.ChildrenLoaded && (row.OwnerGroup.GroupLevel == (table.GroupedColumns.Count - 1)))
+            if (!row.ChildrenLoaded && (row.groupValue.Index == (table.GroupedColumns.Count - 1)))
             {
                 this.Append("<tbody id='ty_");
-                if (row.ParentGroupRow != null)
+                if (row.parentRow != null)
                 {
                     this.Append(row.GetGroupRowLevel() + "_");
                 }
@@ -168,23 +168,23 @@ internal partial class GridRenderer : CssStyleWriter
         }
         else if (row.Type == RowType.Record)
         {
-            if (table.IsRootTable && !this.Grid.IsInFlyPostBack && (this.Layout.PagingMode == PagingMode.VirtualLoad))
+            if (table.IsRootTable && !this.Grid.isFlyPostBack && (this.Layout.PagingMode == PagingMode.VirtualLoad))
             {
-                if ((row.RecordIndex > (this.Layout.VirtualPageSize - 1)) || ((row.ParentGroupRow != null) && !row.ParentGroupRow.ChildrenLoaded))
+                if ((row.Position > (this.Layout.VirtualPageSize - 1)) || ((row.parentRow != null) && !row.parentRow.ChildrenLoaded))
                 {
                     this.RenderGroupTotal(row);
                     return;
                 }
             }
-            if (row.IsSelfRefChild)
+            if (row.selfRefIndentFlag)
             {
-                row.ParentGroupRow = row.GetRootSelfRefRow().ParentGroupRow;
+                row.parentRow = row.GetRootSelfRefRow().parentRow;
             }
 
             int groupDepth = 0;
-            if (row.ParentGroupRow != null)
+            if (row.parentRow != null)
             {
-                groupDepth = row.ParentGroupRow.OwnerGroup.Index + 1;
+                groupDepth = row.parentRow.groupValue.Index + 1;
             }
             if ((table.FormatConditions.Count > 0) && !this.DisableHtmlEncoding)
             {
@@ -201,13 +201,13 @@ internal partial class GridRenderer : CssStyleWriter
             this.Append("type='Record' ");
             this.Append("hasParent='" + (parentGroupRow != null).ToString() + "' ");
             string parentGroupIndex = "0";
-            if ((parentGroupRow != null) && (parentGroupRow.OwnerGroup != null))
+            if ((parentGroupRow != null) && (parentGroupRow.groupValue != null))
             {
-                parentGroupIndex = parentGroupRow.OwnerGroup.Index.ToString();
+                parentGroupIndex = parentGroupRow.groupValue.Index.ToString();
             }
             this.Append("parentGroupIndex='" + parentGroupIndex + "' ");
             this.Append("position=" + row.positionValue + " ");
-            this.Append("recordIndex=" + row.RecordIndex + " ");
+            this.Append("recordIndex=" + row.Position + " ");
             if (row.ForceNoEdit)
             {
                 this.Append("noEdit='True' ");
@@ -223,7 +223,7 @@ internal partial class GridRenderer : CssStyleWriter
                     this.Append("keyValue=''");
                 }
             }
-            else if (table.HasMultipleKeys)
+            else if (table.m_bIsCompositeKey)
             {
                 ArrayList keyValues = row.KeyValues;
                 for (int i = 0; i < keyValues.Count; i++)
@@ -239,7 +239,7 @@ internal partial class GridRenderer : CssStyleWriter
             {
                 this.Append("csRowPos=0 ");
             }
-            if (row.ChildTablesExpanded)
+            if (row.Expanded)
             {
                 this.Append("childExpanded='True' ");
             }
@@ -249,7 +249,7 @@ internal partial class GridRenderer : CssStyleWriter
             }
             if (table.SelfReferencingSettings.Enabled && !this.DisableHtmlEncoding)
             {
-                this.Append(" srLevel='" + row.SelfRefLevel.ToString() + "' ");
+                this.Append(" srLevel='" + row.selfRefLevel.ToString() + "' ");
                 if (row.SelfRefChildNotExpandable)
                 {
                     this.Append(" srRC='0' ");
@@ -273,10 +273,10 @@ internal partial class GridRenderer : CssStyleWriter
                     this.Append(" parentValue=\"" + this.EncodeHtmlText(parentValue) + "\" ");
                 }
             }
-            if (this.Layout.IsHierarchicalLayout && table.HasChildTable && !this.DisableHtmlEncoding && (this.Layout.Grid.FlyPostBackAction != "Export") && (table.ChildRelations != null))
+            if (this.Layout.Hierarchical && table.HasChildTable && !this.DisableHtmlEncoding && (this.Layout.Grid.FlyPostBackAction != "Export") && (table.ChildTables != null))
             {
                 this.Append("relNames=\"");
-                this.Append(this.Grid.RenderContext.GetRelationNames(table, row));
+                this.Append(this.Grid.callbackHandler.GetRelationNames(table, row));
                 this.Append("\" ");
             }
 
@@ -290,15 +290,15 @@ internal partial class GridRenderer : CssStyleWriter
                 this.Append("height: " + height.ToString());
                 this.Append(";");
             }
-            if (row.IsSelfRefChild)
+            if (row.selfRefIndentFlag)
             {
                 this.Append("; display: none;");
             }
-            else if ((row.ParentGroupRow != null) && !this.DisableHtmlEncoding)
+            else if ((row.parentRow != null) && !this.DisableHtmlEncoding)
             {
-                WebGridRow groupRow = row.ParentGroupRow;
-                bool checkParent = groupRow.HasCollapsedParents() || !groupRow.Expanded || ((groupRow.OwnerGroup != null) && (groupRow.OwnerGroup.EffectiveGroupMode == GroupMode.Expanded));
-                if (checkParent && !(row.Parent.Expanded && row.Parent.ChildrenVisible))
+                WebGridRow groupRow = row.parentRow;
+                bool checkParent = groupRow.HasCollapsedParents() || !groupRow.Expanded || ((groupRow.groupValue != null) && (groupRow.groupValue.EffectiveGroupMode == GroupMode.Expanded));
+                if (checkParent && !(row.Parent.Expanded && row.Parent.Expanded))
                 {
                     this.Append("; display: none;");
                 }
@@ -322,13 +322,13 @@ internal partial class GridRenderer : CssStyleWriter
                 selected.Element = row;
                 if (!table.IsRootTable)
                 {
-                    selected.elementName = row.GetRootRow().ParentCollection.OwnerTable.SubTableInfo.tblSubID;
+                    selected.elementName = row.GetRootRow().ParentCollection.OwnerTable.activeRows.tblSubID;
                 }
                 this.Grid.SetSelectedObject(selected);
             }
             else
             {
-                SelectedObject pending = this.Grid.PendingSelectedObject;
+                SelectedObject pending = this.Grid.selectedObject;
                 if ((pending != null) && (pending.Element == null) && (pending.table != null) && (pending.table.Name == table.Name))
                 {
                     if ((pending.keyValue == "") && (pending.keyValues == null))
@@ -347,7 +347,7 @@ internal partial class GridRenderer : CssStyleWriter
                             }
                             if (!table.IsRootTable)
                             {
-                                pending.elementName = row.GetRootRow().Table.SubTableInfo.tblSubID;
+                                pending.elementName = row.GetRootRow().Table.activeRows.tblSubID;
                             }
                         }
                     }
@@ -372,7 +372,7 @@ internal partial class GridRenderer : CssStyleWriter
                             {
                                 try
                                 {
-                                    pending.elementName = row.GetRootRow().Table.SubTableInfo.tblSubID;
+                                    pending.elementName = row.GetRootRow().Table.activeRows.tblSubID;
                                 }
                                 catch
                                 {
@@ -383,7 +383,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
             }
 
-            if (this.Layout.IsHierarchicalLayout && !table.IsRootTable)
+            if (this.Layout.Hierarchical && !table.IsRootTable)
             {
                 this.Append("<td valign=top style='margin:0; padding:0 ");
                 this.Append("' ");
@@ -394,7 +394,7 @@ internal partial class GridRenderer : CssStyleWriter
                     this.Append(" ");
                 }
                 this.Append(">");
-                if (table.ParentTable.EffectiveRowHeaders == RowHeaders.Yes)
+                if (table.ParentTable.ResolvedRowHeaders == RowHeaders.Yes)
                 {
                     this.RenderTreeSpacer(height);
                 }
@@ -423,11 +423,11 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 this.Append(">");
                 int rowCount;
-                if ((row.ParentGroupRow != null) || (row.parentCollectionRef != null))
+                if ((row.parentRow != null) || (row.parentCollectionRef != null))
                 {
                     if (row.parentCollectionRef == null)
                     {
-                        rowCount = row.ParentGroupRow.Children.Count;
+                        rowCount = row.parentRow.Children.Count;
                     }
                     else
                     {
@@ -444,7 +444,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 if (table.SelfReferencingSettings.Enabled)
                 {
-                    rowCount = this.Grid.RenderContext.SelfRefRootCount;
+                    rowCount = this.Grid.callbackHandler.RowCount;
                 }
                 if (table.HasChildTable)
                 {
@@ -516,21 +516,21 @@ internal partial class GridRenderer : CssStyleWriter
                 this.Append("type='HierRecord' ");
                 this.Append("hasParent='" + (parentGroupRow != null).ToString() + "' ");
                 this.Append("position=" + row.positionValue + " ");
-                this.Append("recordIndex=" + row.RecordIndex + " ");
+                this.Append("recordIndex=" + row.Position + " ");
                 if (parentGroupRow != null)
                 {
                     this.Append("parentIndex=" + parentGroupRow.Position.ToString() + " ");
                 }
-                if (row.ChildTablesExpanded)
+                if (row.Expanded)
                 {
                     this.Append("expanded='True' childrenLoaded='True' ");
                 }
                 if (table.SelfReferencingSettings.Enabled)
                 {
-                    this.Append(" srLevel='" + row.SelfRefLevel.ToString() + "' ");
+                    this.Append(" srLevel='" + row.selfRefLevel.ToString() + "' ");
                 }
                 this.Append("style='");
-                if (!row.ChildTablesExpanded)
+                if (!row.Expanded)
                 {
                     this.Append("display: none");
                 }
@@ -557,7 +557,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 this.Append(">");
                 int siblingCount = 0;
-                if ((row.ParentGroupRow == null) && (row.parentCollectionRef == null))
+                if ((row.parentRow == null) && (row.parentCollectionRef == null))
                 {
                     if (table.ungroupedRowsRoot != null)
                     {
@@ -570,7 +570,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 else if (row.parentCollectionRef == null)
                 {
-                    siblingCount = row.ParentGroupRow.Children.Count;
+                    siblingCount = row.parentRow.Children.Count;
                 }
                 else
                 {
@@ -578,7 +578,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 if (table.SelfReferencingSettings.Enabled)
                 {
-                    siblingCount = this.Grid.RenderContext.SelfRefRootCount;
+                    siblingCount = this.Grid.callbackHandler.RowCount;
                 }
                 if (row.positionValue < (siblingCount - 1))
                 {
@@ -586,7 +586,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 this.Append("");
                 this.Append("<td style='width:100%' colSpan=" + (cellCount + 2) + ">");
-                if (row.ChildTablesExpanded)
+                if (row.Expanded)
                 {
                     this.RenderChildTables(row);
                 }
@@ -607,9 +607,9 @@ internal partial class GridRenderer : CssStyleWriter
             }
         }
 
-        if (!this.Grid.IsInFlyPostBack || (this.Grid.FlyPostBackAction != "LoadGroup"))
+        if (!this.Grid.isFlyPostBack || (this.Grid.FlyPostBackAction != "LoadGroup"))
         {
-            if (!row.IsSelfRefChild)
+            if (!row.selfRefIndentFlag)
             {
                 this.RenderGroupTotal(row);
             }

@@ -22,7 +22,7 @@ internal partial class GridRenderer : CssStyleWriter
             tab.SelfReferencingSettings.ExpandColumnMember == cell.Column.Name)
         {
             // Indent is 14 pixels per tree level. A row at level 3 gets a left padding of 42.
-            var левый = cell.Row.Level * 14;
+            var левый = cell.Row.groupLevel * 14;
 
             // This opening <nobr> is closed by RenderExpandCellSuffix, which repeats the same
             // column test. Both tests must stay the same or the markup will be unbalanced.

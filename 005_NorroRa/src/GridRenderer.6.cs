@@ -59,7 +59,7 @@ internal partial class GridRenderer : CssStyleWriter
             {
                 Append("border-left-width: 0px;");
             }
-            if (i + 1 < table.GroupedColumns.Count || Layout.CollapseCellBorders)
+            if (i + 1 < table.GroupedColumns.Count || Layout.Hierarchical)
             {
                 Append("border-right-width: 0px;");
             }

@@ -9,16 +9,16 @@ internal partial class GridRenderer : CssStyleWriter
 {
     internal void RenderTable2(WebGridTable table, WebGridColumnCollection columns)
     {
-        WebGridFormatStyle style = table.ColumnHeaderStyleDefinition.Style;
-        string styleClass = this.BuildStyleClass(style, table.ColumnHeaderStyleDefinition.ClassName);
+        WebGridFormatStyle style = table.HeaderCellStyle.Style;
+        string styleClass = this.BuildStyleClass(style, table.HeaderCellStyle.ClassName);
         string subId = "";
         bool hideHeaders = false;
         this.Grid.OnInitializeTable(table);
         if (!table.IsRootTable)
         {
-            subId = "_" + table.SubTableInfo.tblSubID;
+            subId = "_" + table.activeRows.tblSubID;
         }
-        this.Append("<div id='dvCH_" + this.Grid.GridId + "_" + table.Name + subId + "'");
+        this.Append("<div id='dvCH_" + this.Grid.name + "_" + table.Name + subId + "'");
         this.Append(" tblName='" + table.Name + "'");
         this.Append(" style='");
         this.Append("width:100%; overflow: hidden;");
@@ -32,7 +32,7 @@ internal partial class GridRenderer : CssStyleWriter
         {
             this.Append("subId='" + subId.Substring(1) + "' ");
         }
-        this.Append("gridId='" + this.Grid.GridId + "' tblName='" + table.Name + "' ");
+        this.Append("gridId='" + this.Grid.name + "' tblName='" + table.Name + "' ");
         this.Append("oncontextmenu='wgtcm()' onmouseup='wghomup()' onmousemove='wghom()' ondblclick='wghdbl()' onclick='wghoc()' onselectstart='return false;' onmousedown='wghomdown()' onkeydown='wgpkbevt()' ");
         this.Append("cellspacing=" + this.Layout.CellSpacingDefault + " cellpadding=" + this.Layout.CellPaddingDefault + " style='table-layout:fixed;");
         if ((style.Cursor == Cursors.Auto) || (style.Cursor == Cursors.Default))
@@ -49,7 +49,7 @@ internal partial class GridRenderer : CssStyleWriter
             this.RenderColumnGroup(table, null);
         }
         this.Append("<tr ");
-        if (table.IsUseColumnSet && (table.ColumnSetHeaders != ColumnVisibility.Yes))
+        if (table.IsUseColumnSet && (table.ResolvedColumnSetHeaders != ColumnVisibility.Yes))
         {
             this.Append("csRowPos=0 ");
             if (hideHeaders)
@@ -71,7 +71,7 @@ internal partial class GridRenderer : CssStyleWriter
         if (table.IsUseColumnSet)
         {
             bool headerRendered = false;
-            if (table.ColumnSetHeaders == ColumnVisibility.Yes)
+            if (table.ResolvedColumnSetHeaders == ColumnVisibility.Yes)
             {
                 foreach (WebGridColumnSet columnSet in table.ColumnSets)
                 {
@@ -203,7 +203,7 @@ internal partial class GridRenderer : CssStyleWriter
             this.Append(" style='display:none'");
         }
         this.Append(">");
-        int prefixCount = this.RenderRowPrefixCells(table, styleClass, style, "FilterRow");
+        int prefixCount = this.RenderIndentCells(table, styleClass, style, "FilterRow");
         bool firstCellRendered = false;
         if (table.IsUseColumnSet)
         {
@@ -280,8 +280,8 @@ internal partial class GridRenderer : CssStyleWriter
 
     protected void RenderNewRow(WebGridTable table, WebGridFormatStyle style, string styleClass, int columnCount)
     {
-        WebGridFormatStyle newRowStyle = table.NewRowStyleDefinition.Style;
-        string newRowClass = this.BuildStyleClass(newRowStyle, table.NewRowStyleDefinition.ClassName);
+        WebGridFormatStyle newRowStyle = table.NewRowCellStyle.Style;
+        string newRowClass = this.BuildStyleClass(newRowStyle, table.NewRowCellStyle.ClassName);
         this.Append("<tr type='NewRow' ");
         this.Append("style='");
         string height;
@@ -301,7 +301,7 @@ internal partial class GridRenderer : CssStyleWriter
             this.Append(" h=" + table.ColumnSets[0].FindLayout(0, 0).Height);
         }
         this.Append(">");
-        int prefixCount = this.RenderRowPrefixCells(table, styleClass, style, "NewRow");
+        int prefixCount = this.RenderIndentCells(table, styleClass, style, "NewRow");
         this.Append("<td type='NewRowInfoCell' class='" + newRowClass + "' ");
         this.Append("style='");
         this.WriteFormatRulesIfEmitted(newRowStyle);

@@ -10,7 +10,7 @@ internal partial class GridRenderer : CssStyleWriter
 	{
 		string e = "";
 		string s = "";
-		GridLines gridLines = table.ActiveGridLines;
+		GridLines gridLines = table.ResolvedGridLines;
 		GridLines columnSetLines = GridLines.None;
 		bool hasHorizontalLines = true;
 		bool hasColumnSetLines = false;
@@ -40,7 +40,7 @@ internal partial class GridRenderer : CssStyleWriter
 
 		if (table.IsUseColumnSet)
 		{
-			columnSetLines = table.ColumnSetGridLines;
+			columnSetLines = table.ResolvedColumnSetGridLines;
 			if (columnSetLines != GridLines.None)
 			{
 				hasColumnSetLines = true;
@@ -115,7 +115,7 @@ internal partial class GridRenderer : CssStyleWriter
 				{
 					layout = table.FindRowLayout(cell.Column.Name);
 				}
-				if (layout.Row + 1 == table.LayoutRowCount || layout.Row + layout.RowSpan == table.LayoutRowCount)
+				if (layout.Row + 1 == table.ColumnSetRowCount || layout.Row + layout.RowSpan == table.ColumnSetRowCount)
 				{
 					isLastRow = true;
 				}
@@ -224,11 +224,11 @@ internal partial class GridRenderer : CssStyleWriter
 		}
 
 		RenderGroupLevelRows(table);
-		Append(string.Concat("<tr id='trGBB_", Grid.ClientIdentifier, "_", table.Name, "'"));
+		Append(string.Concat("<tr id='trGBB_", Grid.name, "_", table.Name, "'"));
 		Append(">");
 		Append("<td>");
 		Append("<table cellspacing=0 cellpadding=1 border=0");
-		Append(string.Concat(" tblName='", table.Name, "' gridId='", Grid.ClientIdentifier, "'"));
+		Append(string.Concat(" tblName='", table.Name, "' gridId='", Grid.name, "'"));
 		Append(" style='cursor: default;'><tr>");
 
 		if (!table.IsRootTable)
@@ -250,7 +250,7 @@ internal partial class GridRenderer : CssStyleWriter
 				Append("");
 			}
 
-			int tableCount = table.RelatedTables.Count;
+			int tableCount = table.ChildTables.Count;
 			if (tableCount == 1 || (tableCount > 1 && !table.HasFollowingTable()))
 			{
 				Append("<td noWrap align='right' valign='middle' width='25' style='height: 15px; margin: 0; padding:0'>");
@@ -307,15 +307,15 @@ internal partial class GridRenderer : CssStyleWriter
 		Append("<script language='JavaScript'>");
 		string[] parts = new string[5];
 		parts[ 0 ] = "wg_init('";
-		parts[ 1 ] = Grid.ClientIdentifier;
+		parts[ 1 ] = Grid.name;
 		parts[ 2 ] = "', ";
-		parts[ 3 ] = Grid.InitFlag.ToString().ToLower();
+		parts[ 3 ] = Grid.isInitCompleted.ToString().ToLower();
 		parts[ 4 ] = ");";
 		Append(string.Concat(parts));
 
 		if (Grid.ExpandedChildTables.Count > 0)
 		{
-			string childTables = "<ChildTables gridId='" + Grid.ClientIdentifier + "'>";
+			string childTables = "<ChildTables gridId='" + Grid.name + "'>";
 			foreach (ConnectionSettings settings in Grid.ExpandedChildTables)
 			{
 				parts = new string[ 10 ];
@@ -337,12 +337,12 @@ internal partial class GridRenderer : CssStyleWriter
 
 		if (Layout.AutoFitColumns)
 		{
-			Append("wgAutoFitColumns('" + Grid.ClientIdentifier + "');");
+			Append("wgAutoFitColumns('" + Grid.name + "');");
 		}
 
-		if (Grid.ActiveSelectedObject != null && Grid.ActiveSelectedObject.Element != null)
+		if (Grid.selectedObject != null && Grid.selectedObject.Element != null)
 		{
-			SelectedObject selected = Grid.ActiveSelectedObject;
+			SelectedObject selected = Grid.selectedObject;
 			string objectXml = string.Concat("<Object pos='", selected.RowIndex, "' parentIndex='", selected.ParentRowIndex, "' ");
 			objectXml = string.Concat(objectXml, " tblName='", selected.table.Name, "' type='", selected.Type, "' ");
 			WebGridRow row = (WebGridRow) selected.Element;
@@ -366,7 +366,7 @@ internal partial class GridRenderer : CssStyleWriter
 				objectXml += " keyValue=\\\"" + EncodeHtmlText(selected.KeyValue) + "\\\" ";
 			}
 			objectXml += "/>";
-			Append("wgSetSelectedObject('" + Grid.ClientIdentifier + "', \"" + objectXml + "\");");
+			Append("wgSetSelectedObject('" + Grid.name + "', \"" + objectXml + "\");");
 		}
 		Append("</script>");
 	}
@@ -417,7 +417,7 @@ internal partial class GridRenderer : CssStyleWriter
 		string name = className;
 		if (name.IndexOf(" ")>=0)
 			name = name.Replace(" ", "x0020x");
-		string ruleName = StripUnderscores(Grid.ClientIdentifier) + "-" + name , selector = "." + ruleName + " { " ;
+		string ruleName = StripUnderscores(Grid.name) + "-" + name , selector = "." + ruleName + " { " ;
 		Append(selector);
 		WriteFormatRules(style);
 		Append("}\n");
@@ -432,7 +432,7 @@ internal partial class GridRenderer : CssStyleWriter
 			name = (name.Replace(" ","x0020x"));
 		}
 		else name = className;
-		name = StripUnderscores(Grid.ClientIdentifier) + "-" + name;
+		name = StripUnderscores(Grid.name) + "-" + name;
 		string selector = "." + name + " { " ;
 		Append(selector);
 		Append(rules);
@@ -461,7 +461,7 @@ internal partial class GridRenderer : CssStyleWriter
 			s = s + " ";
 		if (className.IndexOf(" ")>=0) className = className.Replace(" ", "x0020x");
 		WebGrid grid = this.Grid;
-		s+=StripUnderscores(grid.ClientIdentifier) + "-" + className ;
+		s+=StripUnderscores(grid.name) + "-" + className ;
 		return s;
 	}
 }

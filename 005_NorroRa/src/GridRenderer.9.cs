@@ -20,7 +20,7 @@ internal partial class GridRenderer : CssStyleWriter
 		// Spaces are replaced with a marker so the id contains no whitespace; "my col" becomes
 		// "<grid>-myx0020xcol".
 		s = s.Replace(" ","x0020x");
-		return StripUnderscores(Grid.UniqueClientId) + "-"+s;
+		return StripUnderscores(Grid.name) + "-"+s;
 	}
 	protected string StripUnderscores(string text)
 	{
@@ -290,7 +290,7 @@ internal partial class GridRenderer : CssStyleWriter
 		// returned, not a copy.
 		if(Grid.RootTable.Columns.Count==0)
 		{
-			columns.LoadFromTable(Grid.PreliminaryTable);
+			columns.LoadFromTable(Grid.RootTable);
 			for(int index=0; index<3; index++)
 			{
 				WebGridColumn column = new WebGridColumn();
@@ -332,7 +332,7 @@ internal partial class GridRenderer : CssStyleWriter
 			{
 				WebGridRow row = new WebGridRow();
 				row.parentCollectionRef = rows;
-				row.table = Grid.PreliminaryTable;
+				row.table = Grid.RootTable;
 				WebGridColumnCollection rowColumns = columns;
 				foreach(WebGridColumn column in rowColumns)
 				{
@@ -371,7 +371,7 @@ internal partial class GridRenderer : CssStyleWriter
 					groupRow.Type = RowType.GroupHeader;
 					groupRow.Expanded = true;
 					groupRow.ChildrenLoaded = true;
-					groupRow.OwnerGroup = group;
+					groupRow.groupValue = group;
 					groupRow.table = table;
 					WebGridCell groupCell = new WebGridCell();
 					groupCell.ColumnData = group.column;
@@ -452,7 +452,7 @@ internal partial class GridRenderer : CssStyleWriter
 	/// </summary>
 	protected string FormatGroupValue(WebGridCell cell)
 	{
-		GroupInterval interval = cell.Row.OwnerGroup.GroupInterval;
+		GroupInterval interval = cell.Row.groupValue.GroupInterval;
 		// A group's Default interval defers to the column's own interval.
 		if(interval == GroupInterval.Default)
 			interval = cell.ColumnData.GroupInterval;
@@ -508,7 +508,7 @@ internal partial class GridRenderer : CssStyleWriter
 				s = quarter.ToString();
 				break;
 			case GroupInterval.NamedPeriod:
-				s = cell.Row.NamedPeriodKey;
+				s = cell.Row.namedPeriodText;
 				// A named period key may carry a prefix up to the first ';'; only the part after
 				// it is used as the lookup name and the fallback text.
 				if(s != "" && s.IndexOf(";")>-1)
@@ -542,7 +542,7 @@ internal partial class GridRenderer : CssStyleWriter
 		{
 			return cell.ColumnData.GroupEmptyString;
 		}
-		string format = cell.Row.OwnerGroup.EffectiveRowValueFormatString;
+		string format = cell.Row.groupValue.EffectiveRowValueFormatString;
 		System.Globalization.CultureInfo culture;
 		switch(interval)
 		{

@@ -8,7 +8,7 @@ internal partial class GridRenderer : CssStyleWriter
     {
         WebGridTable table = row.Table;
         string cssClass = "";
-        StyleDefinition rowStyle = table.ٿ;
+        StyleDefinition rowStyle = table.RowCellStyle;
         WebGridFormatStyle formatStyle = new WebGridFormatStyle();
         if (Layout.AlternatingColors && !Layout.AlternatingRowStyle.IsEmpty() && row.Position % 2 != 0)
         {
@@ -21,7 +21,7 @@ internal partial class GridRenderer : CssStyleWriter
             cssClass = BuildStyleClass(rowStyle.Style, rowStyle.ClassName);
             formatStyle.CopyFrom((Style)rowStyle.Style);
         }
-        StyleDefinition tableStyle = table.پ;
+        StyleDefinition tableStyle = table.RowCellStyle;
         if (tableStyle.ClassName != rowStyle.ClassName)
         {
             cssClass = cssClass + " " + BuildStyleClass(tableStyle.Style, tableStyle.ClassName);
@@ -29,19 +29,19 @@ internal partial class GridRenderer : CssStyleWriter
             formatStyle.MergeFrom(rowStyle.Style);
         }
         Append("</tr><tr type='PR' style='");
-        if (row.ٴ != null && !DisableHtmlEncoding)
+        if (row.parentRow != null && !DisableHtmlEncoding)
         {
-            if (row.ٴ.HasCollapsedParents() || !row.ٴ.Expanded || (row.ٴ.ݯ != null && row.ٴ.ݯ.aso == GroupMode.Collapsed))
+            if (row.parentRow.HasCollapsedParents() || !row.parentRow.Expanded || (row.parentRow.groupValue != null && row.parentRow.groupValue.EffectiveGroupMode == GroupMode.Collapsed))
             {
-                if (!row.Parent.Expanded || !row.Parent.ݲ) Append("display: none;");
+                if (!row.Parent.Expanded || !row.Parent.Expanded) Append("display: none;");
             }
         }
-        if (row.ݺ) Append("; display: none;");
+        if (row.selfRefIndentFlag) Append("; display: none;");
         Append("'");
-        if (table.SelfReferencingSettings.Enabled) Append(" srLevel='" + row.ݻ.ToString() + "' ");
+        if (table.SelfReferencingSettings.Enabled) Append(" srLevel='" + row.selfRefLevel.ToString() + "' ");
         Append(">");
         string cellMarkup = RenderCellMarkup(table, (WebGridCell)null, true, true);
-        if (Layout.ࣂ && !table.IsRootTable)
+        if (Layout.Hierarchical && !table.IsRootTable)
         {
             Append("<td valign=top style='margin:0; padding:0; ");
             if (table.PreviewRowSettings.DefaultExpanded) Append("height:100%;");
@@ -54,7 +54,7 @@ internal partial class GridRenderer : CssStyleWriter
                 Append(" ");
             }
             Append(">");
-            if (table.ParentTable.ڇ == RowHeaders.Yes) RenderTreeSpacer(indentWidth);
+            if (table.ParentTable.ResolvedRowHeaders == RowHeaders.Yes) RenderTreeSpacer(indentWidth);
             Append("");
         }
         Append("<td type='PRCell' colSpan=" + (table.PreviewRowSettings.Expandable ? columnCount + 1 : columnCount).ToString() + " ");

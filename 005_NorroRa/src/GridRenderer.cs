@@ -30,7 +30,7 @@ internal partial class GridRenderer : CssStyleWriter
         if (Grid.Site != null)
             DisableHtmlEncoding = Grid.Site.DesignMode;
         else
-            DisableHtmlEncoding = Grid.Ӳ;
+            DisableHtmlEncoding = Grid.DesignMode;
 	}
 
 	internal string Render2()
@@ -65,21 +65,21 @@ internal partial class GridRenderer : CssStyleWriter
 		foreach ( NorroRa.WebUI.WebGrid.WebGridCustomEditor editor in Grid.GetUtilizedCustomEditors( Grid.RootTable ) )
 		{
 			if ( editor.Behavior.BaseEditorType == NorroRa.WebUI.WebGrid.BaseEditorType.TextBox )
-				Append( "<input type='text' id='" + Grid._ԁ + "_TB" + editor.Name + "' style='display:none'>" );
+				Append( "<input type='text' id='" + Grid.name + "_TB" + editor.Name + "' style='display:none'>" );
 			if ( !editor.Behavior.HasDropdownButton ) continue;
 			// A dropdown image is written only for a CustomImage button with a non-empty file
 			// name; other button types get no image here.
-			if ( editor.Behavior.DropdownButtonType != NorroRa.WebUI.WebGrid.ImageButtonType.CustomImage || editor.Behavior.DropdownButtonImageFile == "" ) continue;
+			if ( editor.Behavior.DropdownButtonType != NorroRa.WebUI.WebGrid.DropdownButtonType.CustomImage || editor.Behavior.DropdownButtonImageFile == "" ) continue;
 			string[] parts = new string[] {
 							"<img style='display:none' id='",
-							Grid._ԁ,
+							Grid.name,
 							"_DD",
 							editor.Name,
 							"' src='",
 							Grid.ResolveEditorPath( editor.ScriptFolder ),
 							editor.Behavior.DropdownButtonImageFile,
 							"' onclick='wgtgCEDD(this, \"",
-							Grid._ԁ,
+							Grid.name,
 							"\", \"",
 							editor.Name,
 							"\")' valign='absmiddle'>" };
@@ -118,7 +118,7 @@ internal partial class GridRenderer : CssStyleWriter
 			sourceTable = ( ( DataView )dataSource ).Table;
 		// Element ids combine the grid id, table name and column name, so two columns with the
 		// same name in one table produce duplicate ids.
-		Append( "<select id='" + Grid._ԁ + "_" + tableName + "_" + columnName + "' style='display:none;" );
+		Append( "<select id='" + Grid.name + "_" + tableName + "_" + columnName + "' style='display:none;" );
 		WriteStyleRule( Layout.EditTextboxStyle, "font" );
 		Append( "'>" );
 		// Only DataTable, DataSet and DataView sources yield rows; any other non-null source
@@ -136,16 +136,16 @@ internal partial class GridRenderer : CssStyleWriter
 		
 		if ( Grid.CanAddOrEditRows() || Layout.AllowFilter == NorroRa.WebUI.WebGrid.Filter.Yes )
 		{
-			Append( "<input type='text' id='" + Grid._ԁ + "_TB' style='display:none'>" );
+			Append( "<input type='text' id='" + Grid.name + "_TB' style='display:none'>" );
 		}
 		if ( Grid.HasCalendarEditors( Grid.RootTable ) || Layout.AllowFilter == NorroRa.WebUI.WebGrid.Filter.Yes )
 		{
 			string[] parts = new string[] {
 						"<img style='display:none' id='",
-						Grid._ԁ,
+						Grid.name,
 						"_Cal" +
 						"DD' onclick='wgtgCalDD(this, \"",
-						Grid._ԁ,
+						Grid.name,
 						@""")' valign='absmiddle' src='",
 						Layout.ImageSettings.Folder,
 						@"CalendarDD.gif'>" };
@@ -153,7 +153,7 @@ internal partial class GridRenderer : CssStyleWriter
 		}
 		if ( Grid.HasMultilineEditors( Grid.RootTable ) || Layout.AllowFilter == NorroRa.WebUI.WebGrid.Filter.Yes )
 		{
-			Append( "<textarea style='display:none' id='" + Grid._ԁ + "_TBML'></textarea>" );
+			Append( "<textarea style='display:none' id='" + Grid.name + "_TBML'></textarea>" );
 		}
 		WriteCustomEditors();
 		WriteValueLists( Grid.RootTable );

@@ -16,6 +16,9 @@ using Nevron.GraphicsCore;
 using Nevron.UI.WebForm.Controls;
 
 using NorroRa.WebUI.WebGrid.Chart;
+using LabelGenerationMode = NorroRa.WebUI.WebGrid.Chart.LabelGenerationMode;
+using SeriesLegendMode = NorroRa.WebUI.WebGrid.Chart.SeriesLegendMode;
+using PieStyle = NorroRa.WebUI.WebGrid.Chart.PieStyle;
 
 namespace NorroRa.WebUI.WebGrid.ChartEngine
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using NorroRa.WebUI.WebGrid.Chart;
+using BoundsMode = Nevron.GraphicsCore.BoundsMode;
 using Nevron.Chart;
 using Nevron.GraphicsCore;
 using Vs = System.Windows.Forms;

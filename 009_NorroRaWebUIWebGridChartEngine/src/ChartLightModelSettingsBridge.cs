@@ -3,6 +3,8 @@
 using System;
 using System.Drawing;
 using NorroRa.WebUI.WebGrid.Chart;
+using PredefinedLightModel = NorroRa.WebUI.WebGrid.Chart.PredefinedLightModel;
+using LightSourceType = NorroRa.WebUI.WebGrid.Chart.LightSourceType;
 using NorroRa.WebUI.WebGrid.Localization;
 using Nevron.GraphicsCore;
 

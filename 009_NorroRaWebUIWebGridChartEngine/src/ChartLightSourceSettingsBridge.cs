@@ -1,6 +1,7 @@
 #region Using directives
 
 using NorroRa.WebUI.WebGrid.Chart;
+using LightSourceType = NorroRa.WebUI.WebGrid.Chart.LightSourceType;
 using Nevron.GraphicsCore;
 
 #endregion

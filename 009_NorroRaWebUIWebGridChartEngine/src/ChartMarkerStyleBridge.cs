@@ -1,5 +1,6 @@
 using Nevron.Chart;
 using Nevron.GraphicsCore;
+using ChartMarkerStyle = NorroRa.WebUI.WebGrid.Chart.ChartMarkerStyle;
 
 namespace NorroRa.WebUI.WebGrid.ChartEngine
 {

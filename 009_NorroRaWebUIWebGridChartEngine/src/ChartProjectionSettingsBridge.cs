@@ -2,6 +2,8 @@
 
 using System;
 using NorroRa.WebUI.WebGrid.Chart;
+using PredefinedProjection = NorroRa.WebUI.WebGrid.Chart.PredefinedProjection;
+using ProjectionType = NorroRa.WebUI.WebGrid.Chart.ProjectionType;
 using NorroRa.WebUI.WebGrid.Localization;
 using Nevron.GraphicsCore;
 

@@ -1,4 +1,5 @@
 using Nevron.Chart;
+using ChartScaleStripStyle = NorroRa.WebUI.WebGrid.Chart.ChartScaleStripStyle;
 
 namespace NorroRa.WebUI.WebGrid.ChartEngine
 {

@@ -6,6 +6,7 @@ using Nevron.GraphicsCore;
 using Nevron.Chart;
 using Nevron.Chart.WebForm;
 using NorroRa.WebUI.WebGrid.Chart;
+using ContentAlignment = System.Drawing.ContentAlignment;
 
 namespace NorroRa.WebUI.WebGrid.ChartEngine
 {

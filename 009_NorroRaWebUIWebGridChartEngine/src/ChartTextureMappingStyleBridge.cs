@@ -1,5 +1,7 @@
 using Nevron.GraphicsCore;
 using NorroRa.WebUI.WebGrid.Chart;
+using MapLayout = NorroRa.WebUI.WebGrid.Chart.MapLayout;
+using MapMode = NorroRa.WebUI.WebGrid.Chart.MapMode;
 
 namespace NorroRa.WebUI.WebGrid.ChartEngine
 {

@@ -18,7 +18,7 @@ using NorroRa.WebUI.WebGrid.Editor.Dialogs;
 using System.Data.SqlClient;
 using System.Xml.XPath;
 using System.ComponentModel.Design;
-using NorroRa.WebUI.WebGrid.Editor.Dialogs.DataSource;
+using TypeDescriptorContext = NorroRa.WebUI.WebGrid.Editor.Dialogs.DataSource.TypeDescriptorContext;
 
 
 namespace NorroRa.WebUI.WebGrid.Editor {
@@ -265,7 +265,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
 		/// Skips entries that contain "New", so the list shows only existing data source IDs.
 		/// </summary>
 		internal static void FillDataSourceID(UserControl control, NComboBox comboBox) {
-			System.Web.UI.Design.WebControls.DataSourceIDConverter converter = new System.Web.UI.Design.WebControls.DataSourceIDConverter();
+			ISDataSourceIDConverter converter = new ISDataSourceIDConverter();
 
 			ITypeDescriptorContext context = new TypeDescriptorContext(GetOriginalControl(control));
 			ICollection collValues = converter.GetStandardValues(context);

@@ -11,7 +11,6 @@ using System.Xml.XPath;
 using System.Web.UI.Design;
 using System.Drawing;
 using NorroRa.WebUI.WebGrid.Editor.Dialogs;
-using NorroRa.WebUI.Common;
 using System.Web.UI;
 
 namespace NorroRa.WebUI.WebGrid.Editor {
@@ -149,7 +148,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
 			((WebGrid)_originalControl).CustomEditors.CopyFrom(_quickStartControl._customEditors);
             _RemoveUnusedCustomEditors((WebGrid)_originalControl);
             
-            ((NorroRaControl)_originalControl).SynchronizeTemplatesFrom((NorroRaControl)outputGrid);
+            ((WebGrid)_originalControl).SynchronizeTemplatesFrom(outputGrid);
             _designerWebGrid.UpdateDesignTimeHtml();
             _designerWebGrid.SetDirty();
         }
@@ -159,7 +158,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             // Matches are collected first and removed in a second loop, because removing items
             // while enumerating the collection would break the enumeration.
             foreach (WebGridCustomEditor editor in grid.CustomEditors) { 
-                if (editor.Persistence != PersistenceType.None && !String.IsNullOrEmpty(editor.Installer)) {
+                if (editor.Persistence != PersistenceType.GridLevel && !String.IsNullOrEmpty(editor.Installer)) {
                     a.Add(editor);
                 }
             }
@@ -175,7 +174,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             NTabPage advancedPage = new NTabPage();
             NTabPage localizationPage = new NTabPage();
             
-            NTabPage[] pages;
+            TabPage[] pages;
             LocalizationManager localizationManager = null;
 
 			WebGridColumnSet wgColumnSet = new WebGridColumnSet();
@@ -214,7 +213,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             // The new order is Quick Start, the three original tabs with the first renamed
             // "Advanced", then Localization. Helper.GetQuickStart depends on Quick Start being at
             // index 0.
-            pages = new NTabPage[] { 
+            pages = new TabPage[] { 
                 advancedPage,
                 control.TabPages[0],
                 control.TabPages[1],
@@ -251,9 +250,9 @@ namespace NorroRa.WebUI.WebGrid.Editor {
         }
 
         private void PropertiesViewer_AfterSelect(object sender, TreeViewEventArgs e) {
-			// Only XmlTreeNode nodes that carry a Tag are handled; every other selection is
+			// Only the layout tree's nodes (ISTreeNode) that carry a Tag are handled; every other selection is
 			// ignored.
-			if (!e.Node.GetType().ToString().Contains("XmlTreeNode")) return;
+			if (!(e.Node is NorroRa.WebUI.Editor.Classes.ISTreeNode)) return;
 			if (e.Node.Tag == null) return; 
 
 			object instance = e.Node.Tag;

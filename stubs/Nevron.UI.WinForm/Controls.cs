@@ -500,6 +500,7 @@ namespace Nevron.UI.WinForm.Controls
 		public NPalette Palette { get { return palette; } }
 		public NCommandCollection Commands { get { return commands; } }
 		public BackgroundType BackgroundType { get; set; }
+		public PaletteInheritance PaletteInheritance { get; set; }
 
 		public bool HasGripper
 		{

@@ -232,7 +232,15 @@ using Cursors = NorroRa.WebUI.WebGrid.WebGridCursor;
 		}
 
 
-	}
+	
+		/// <summary>
+		/// The six hex digits (RRGGBB) of a colour's ARGB value.
+		/// </summary>
+		protected string tohex(int value)
+		{
+			return (value & 0xFFFFFF).ToString("X6");
+		}
+}
 	#endregion
 
 

@@ -34,7 +34,7 @@
 			xmlRoot.AppendChild(CreateElementWithText(xmlDoc, "tblName", Grid.RootTable.Name));
 			rows = Grid.RootTable.Rows;
 			GridRenderer renderer = new GridRenderer(Grid);
-			Grid.Ԅ = true;
+			Grid.isRenderingCallback = true;
 			row = null;
 			// parentPos holds a ';'-separated path of row indexes. The first index picks a root
 			// row and each later one picks a child of the previous row. For "2;0" with position 3
@@ -85,10 +85,10 @@
 			
 			// The expanded child tables are only reported for a LoadChild callback that queued at
 			// least one table.
-			if(Grid.IsFlyPostBack && Grid.FlyPostBackAction == "LoadChild" && Grid.ԇ.Count > 0)
+			if(Grid.IsFlyPostBack && Grid.FlyPostBackAction == "LoadChild" && Grid.ExpandedChildTables.Count > 0)
 			{
-				string xmlResponse = "<ChildTables gridId='" + Grid._ԁ + "'>";
-				foreach(ConnectionSettings item in Grid.ԇ) 
+				string xmlResponse = "<ChildTables gridId='" + Grid.name + "'>";
+				foreach(ConnectionSettings item in Grid.ExpandedChildTables) 
 				{
 					xmlResponse += "<ChildTable parentPos='" + item.SourceName + "' tblName='" 
 						+ item.ConnectionString + "' parentTblName='" + item.Filter 
@@ -99,7 +99,7 @@
 				// double-quoted script string.
 				CScripts += "wgProcessExpandedChilds(\"" + xmlResponse + "\");";
 			}
-			if(Grid.Ԭ != null && Grid.Ԭ.Element != null)
+			if(Grid.selectedObject != null && Grid.selectedObject.Element != null)
 			{
 				// For these actions no selection script is emitted. Every other action re-sends
 				// the selected object to the client.
@@ -114,7 +114,7 @@
 					case "Export" :
 						break;
 					default:
-						SelectedObject selected = Grid.Ԭ;
+						SelectedObject selected = Grid.selectedObject;
 						// The ';' separators of the parent path become '_' in the client
 						// attribute.
 						string attributesSet = "<Object pos='" + selected.RowIndex 
@@ -143,23 +143,23 @@
 							attributesSet += " keyValue=\\\"" + Grid.Page.Server.HtmlEncode(selected.KeyValue) + "\\\" ";
 						}
 						attributesSet += "/>";
-						CScripts += "wgSetSelectedObject('" + Grid._ԁ + "', \"" + attributesSet + "\");";
+						CScripts += "wgSetSelectedObject('" + Grid.name + "', \"" + attributesSet + "\");";
 						break;
 				}
 			}
-			if(Grid.Ԓ != null)
+			if(Grid.ClientAction != null)
 			{
-				foreach(string Key in Grid.Ԓ.Actions.Keys)
-					CScripts += Grid.Ԓ.BuildActionScript(document, null, Key, Grid.Ԓ.Actions[Key]);
-				if(Grid.Ԓ.PostBackActions.Count > 0) 
+				foreach(string Key in Grid.ClientAction.Actions.Keys)
+					CScripts += Grid.ClientAction.BuildActionScript(document, null, Key, Grid.ClientAction.Actions[Key]);
+				if(Grid.ClientAction.PostBackActions.Count > 0) 
 				{
-					IDictionaryEnumerator dEnume = Grid.Ԓ.PostBackActions.GetEnumerator();
+					IDictionaryEnumerator dEnume = Grid.ClientAction.PostBackActions.GetEnumerator();
 					while(dEnume.MoveNext())
 					{
 						// Each postback action key is a two-item string array passed as the first
 						// two arguments of BuildActionScript.
 						string[] param = (string[])dEnume.Key;
-						CScripts += Grid.Ԓ.BuildActionScript
+						CScripts += Grid.ClientAction.BuildActionScript
 							(document, param.GetValue(0).ToString(), param.GetValue(1).ToString(), dEnume.Value);
 					}
 				}
@@ -197,7 +197,7 @@
 			dataView = NDataView;
 			if(dataView == null)
 				throw new Exception("Can't find specified DataMember in DataSource");
-			table.ڱ = dataMember;
+			table.relationNames = dataMember;
 			if ( table.layout == null )	table.layout = Grid.LayoutSettings;
 			// A non-root child table whose parent table has no rows means the cached data is gone.
 			// An error is written and nothing is bound.
@@ -217,7 +217,7 @@
 				isRendering = false;
 			if(!isRendering)
 			{
-				Grid.OnInitializeChildTableDataSource(table, Grid.dataSourceValue, table.ڱ, parentKey);
+				Grid.OnInitializeChildTableDataSource(table, Grid.dataSourceValue, table.relationNames, parentKey);
 				CopyDataRows(Grid.DataSource, dataView, table);
 				isRendering = true;
 				cachedTableName = table.Name;
@@ -253,10 +253,10 @@
 		{
 			string xml = "";
 			// The constraint list is built on first use.
-			if(table.گ == null)
-				table.ܧ();
+			if(table.m_oAlUniqueConstraints == null)
+				table.CollectUniqueConstraints();
 			xml = "<DataColumns>";
-			foreach(UniqueConstraint constraint in table.گ){
+			foreach(UniqueConstraint constraint in table.m_oAlUniqueConstraints){
 				foreach(DataColumn column in constraint.Columns)
 				{
 					xml += "<DataColumn name='" + column.ColumnName + "'>" +

@@ -70,7 +70,7 @@ using System.Globalization;
 			if(tbl.DataKeyField!="")
 				keyValue=keyText;
 			else
-				keyValue=Grid.ActiveRow.keyValueList;
+				keyValue=Grid.selectedObject.keyValueList;
 			rx=FindRowByKey(tbl,rx,keyValue);
 			bool groupColumnsAdded=false;
 			// With no DataKeyField the row is updated without a key check. With a key, a row whose
@@ -78,7 +78,7 @@ using System.Globalization;
 			if(tbl.IsKeyValueEqual(rx,keyValue) || tbl.DataKeyField=="")
 			{
 				System.Data.DataRow dataRow=((System.Data.DataRowView)rx.DataRow).Row;
-				tbl.UpdatedRow=rx;
+				tbl.updatedRow=rx;
 				// Marking the row as changed before any cell is written lets the update event and
 				// the re-render see it as edited, even when no posted cell carries
 				// modified="true".
@@ -179,25 +179,25 @@ using System.Globalization;
 				{
 					string tblsid=request.Attributes.GetNamedItem("tblSubId").Value;
 					tblsid=tblsid.Replace(";","_");
-					tbl.SubTableId=tblsid;
+					tbl.subTableId=tblsid;
 					ClearTable(tbl);
 					BindChildTable(table.DefaultView,tbl,relNames,"");
 					// After rebinding, the newest row collection is the child set just built, so
 					// it becomes the current one.
-					tbl.CurrentRows=tbl.RowCollections[tbl.RowCollections.Count-1] as WebGridRowCollection;
-					tbl.CurrentRows.tblSubID=tblsid;
-					tbl.CurrentRows.RelationNames=relNames;
-					tbl.CurrentRows.ParentCollection=tbl.ungroupedRowsRoot;
+					tbl.activeRows=tbl.m_oAlWebGridRowCollection[tbl.m_oAlWebGridRowCollection.Count-1] as WebGridRowCollection;
+					tbl.activeRows.tblSubID=tblsid;
+					tbl.activeRows.mvarName=relNames;
+					tbl.activeRows.ParentCollection=tbl.ungroupedRowsRoot;
 				}
 				System.Data.DataRow changedRow=((System.Data.DataRowView)rx.DataRow).Row;
 				// AcceptChanges runs only when the update handler returned true. Otherwise the row
 				// stays modified in the DataTable.
 				if(accepted)
 					changedRow.AcceptChanges();
-				if(tbl.UpdatedRow!=null)
+				if(tbl.updatedRow!=null)
 				{
-					WebGridRow row=tbl.UpdatedRow;
-					if(Grid.LayoutSettings.VirtualLoadMode!=VirtualLoadMode.Default && !row.IsLoaded)
+					WebGridRow row=tbl.updatedRow;
+					if(Grid.LayoutSettings.VirtualLoadMode!=VirtualLoadMode.Default && !row.ChildrenLoaded)
 					{
 						// A row that is not loaded in virtual mode is parked past the end,
 						// Count+10, and hidden. With 50 rows it gets position 60, so the client
@@ -223,12 +223,12 @@ using System.Globalization;
 					bool renderTable=row.GetGroupRowLevel()!="" && (needReposition || row.GetGroupRowFullPathName()!=id);
 					if(renderTable)
 					{
-						renderer.RenderGridTable(tbl,tbl.Columns,tbl.CurrentRows);
+						renderer.RenderGridTable(tbl,tbl.Columns,tbl.activeRows);
 						pe.AppendChild(CreateCDataElement(xdi,"htmlTB",renderer.Output2));
 					}
 					else
 					{
-						Grid.RenderingOnCallback=true;
+						Grid.isRenderingCallback=true;
 						renderer.RenderRow(row);
 						pe.AppendChild(CreateCDataElement(xdi,"htmlRow",renderer.Output2));
 					}
@@ -254,7 +254,7 @@ using System.Globalization;
 				{
 					// NoCurrentDateDefault keeps a time-only value on 1/1/0001 instead of today's
 					// date. A parse failure becomes DBNull in the catch below.
-					DateTime ls=DateTime.Parse((cell.Value).ToString(),Grid.CultureSettings.GetWebGridCulture(),DateTimeStyles.NoCurrentDateDefault);
+					DateTime ls=DateTime.Parse((cell.Value).ToString(),Grid.layoutSet.GetWebGridCulture(),DateTimeStyles.NoCurrentDateDefault);
 					return ls;
 				}
 				if(column.DataType.IndexOf("Int")>=0 || column.DataType.IndexOf("Byte")>=0)
@@ -267,17 +267,17 @@ using System.Globalization;
 				}
 				if(column.DataType=="System.Decimal")
 				{
-					Decimal ls=Decimal.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.CultureSettings.GetWebGridCulture());
+					Decimal ls=Decimal.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.layoutSet.GetWebGridCulture());
 					return ls;
 				}
 				if(column.DataType=="System.Single")
 				{
-					Single ls=Single.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.CultureSettings.GetWebGridCulture());
+					Single ls=Single.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.layoutSet.GetWebGridCulture());
 					return ls;
 				}
 				if(column.DataType=="System.Double")
 				{
-					Double ls=Double.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.CultureSettings.GetWebGridCulture());
+					Double ls=Double.Parse((cell.Value).ToString(),NumberStyles.Any,Grid.layoutSet.GetWebGridCulture());
 					return ls;
 				}
 
@@ -309,7 +309,7 @@ using System.Globalization;
 			pe.AppendChild(CreateElementWithText(xdi,"action",action));
 			pe.AppendChild(CreateElementWithText(xdi,"tblName",tbl.Name));
 			pe.AppendChild(CreateElementWithText(xdi,"isRootTable",tbl.IsRootTable.ToString()));
-			Grid.RenderingOnCallback=true;
+			Grid.isRenderingCallback=true;
 			GridRenderer ro=new GridRenderer(Grid);
 
 			// subTblCount sets how many child entries are read, so a count larger than the posted

@@ -18,8 +18,8 @@ using NorroRa.WebUI.WebGrid;
             if (!t.IsRootTable)
                 subLevel = "_" + rows.tblSubID;
 
-            t.ܧ();
-            Append("<div onselectstart='return false' id='dvTB_" + Grid._ԁ + "_" + t.Name + subLevel + "'");
+            t.CollectUniqueConstraints();
+            Append("<div onselectstart='return false' id='dvTB_" + Grid.name + "_" + t.Name + subLevel + "'");
             if (!Grid.Enabled)
                 Append(" disabled");
             if (t.IsRootTable)
@@ -50,8 +50,8 @@ using NorroRa.WebUI.WebGrid;
 
             // The subId attribute holds the sub id without its leading underscore, and is empty
             // for the root table.
-            Append("<table onkeydown='wgpkbevt()' ondblclick='wgtdblclk()' " + (t.IsRootTable ? "onresize='wgTBResize(this)'" : "") + " id='tb_" + Grid._ԁ + "_" + t.Name + subLevel
-                + "' subId='" + (subLevel != "" ? subLevel.Substring(1) : "") + "' tblName='" + t.Name + "' gridId='" + Grid._ԁ + "' ");
+            Append("<table onkeydown='wgpkbevt()' ondblclick='wgtdblclk()' " + (t.IsRootTable ? "onresize='wgTBResize(this)'" : "") + " id='tb_" + Grid.name + "_" + t.Name + subLevel
+                + "' subId='" + (subLevel != "" ? subLevel.Substring(1) : "") + "' tblName='" + t.Name + "' gridId='" + Grid.name + "' ");
             if (!t.IsRootTable)
                 Append(" tblLevel='" + t.TableLevel + "' ");
             Append("border=0 cellspacing=" + Layout.CellSpacingDefault + " cellpadding=" + Layout.CellPaddingDefault + " style='table-layout:fixed; width:100%; cursor: default'>");
@@ -88,14 +88,14 @@ using NorroRa.WebUI.WebGrid;
 
             NorroRa.WebUI.WebGrid.WebGridRowCollection ca = null;
             if (tr != null)
-                ca = t.FindRowCollection(Grid.Ӻ.ࡠ(tr.Table, tr));
+                ca = t.FindRowCollection(Grid.callbackHandler.GetRelationNames(tr.Table, tr));
             else
                 ca = t.FindRowCollection(defSubID);
 
             if (ca == null)
                 return;
 
-            t.ڷ = ca;
+            t.activeRows = ca;
 
             if (tableOnly)
             {
@@ -120,16 +120,16 @@ using NorroRa.WebUI.WebGrid;
 
             NorroRa.WebUI.WebGrid.WebGridRowCollection ca = null;
             if (tr != null)
-                ca = t.FindRowCollection(Grid.Ӻ.ࡠ(tr.Table, tr));
+                ca = t.FindRowCollection(Grid.callbackHandler.GetRelationNames(tr.Table, tr));
             else
                 ca = t.FindRowCollection(defSubID);
 
             if (ca == null)
                 return;
 
-            t.ڷ = ca;
+            t.activeRows = ca;
 
-            Append("<div style='width: 100%; overflow: hidden' subId='" + (ca.tblSubID != "" ? ca.tblSubID : "") + "' tblName='" + t.Name + "' gridId='" + Grid._ԁ + "'>");
+            Append("<div style='width: 100%; overflow: hidden' subId='" + (ca.tblSubID != "" ? ca.tblSubID : "") + "' tblName='" + t.Name + "' gridId='" + Grid.name + "'>");
             RenderTableHeader(t);
             RenderTable2(t, t.Columns);
             RenderGridTable(t, t.Columns, ca);
@@ -147,13 +147,13 @@ using NorroRa.WebUI.WebGrid;
             ConnectionSettings settings = new ConnectionSettings();
             settings.ConnectionString = t.Name;
             settings.ProviderName = ca.tblSubID;
-            settings.TableName = ca.ڱ;
+            settings.TableName = ca.mvarName;
             settings.SourceName = ca.SortKey;
-            settings.ࢄ = ca.ࢄ;
+            settings.SourceType = ca.ClonedChildWebGridRowCollection_PageIndex;
             // CommandText joins table name and sub id, e.g. "Orders" and "3" give "Orders_3".
             settings.CommandText = settings.ConnectionString + "_" + settings.ProviderName;
             settings.Filter = t.ParentTable.Name;
-            Grid.ԇ.Add(settings);
+            Grid.ExpandedChildTables.Add(settings);
         }
 
         /// <summary>
@@ -327,14 +327,14 @@ using NorroRa.WebUI.WebGrid;
                 return;
 
             int ParentCnt = 0;
-            if (tr.ٴ != null)
+            if (tr.parentRow != null)
                 ParentCnt = tr.parentCollectionRef.Count;
             else if (tb.ungroupedRowsRoot != null)
                 ParentCnt = tb.ungroupedRowsRoot.Count;
             else
                 ParentCnt = tr.parentCollectionRef.Count;
 
-            if (tr.positionValue == ParentCnt - 1 && tr.ٴ != null)
+            if (tr.positionValue == ParentCnt - 1 && tr.parentRow != null)
                 RenderGroupTotalRow(tr);
         }
 

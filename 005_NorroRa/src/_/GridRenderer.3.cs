@@ -68,7 +68,7 @@ using System.DirectoryServices;
         if (!this.Layout.TreeLines)
           buttonClass += "N";
       }
-      else if (row != null && row.IsExpanded)
+      else if (row != null && row.Expanded)
         buttonClass = "DefHBM";
       else
         buttonClass = "DefHB";
@@ -92,7 +92,7 @@ using System.DirectoryServices;
     protected void RenderStatusBar()
     {
       if (!Layout.StatusBarVisible) return;
-      this.Append("<div id='dvStatus_" + this.Grid.ClientUniqueId + "' style='width:100%;");
+      this.Append("<div id='dvStatus_" + this.Grid.name + "' style='width:100%;");
 
       if (this.DisableHtmlEncoding)
       {
@@ -109,27 +109,27 @@ using System.DirectoryServices;
       this.Append("border-collapse: collapse;");
       this.Append("'>");
       this.Append("<tr>");
-      this.Append("<td noWrap id='tdStatIcon_" + Grid.ClientUniqueId + "'><img align='absmiddle' style='visibility: hidden' src='"
+      this.Append("<td noWrap id='tdStatIcon_" + Grid.name + "'><img align='absmiddle' style='visibility: hidden' src='"
         + Layout.ImageSettings.Folder + Layout.ImageSettings.InProgressImage + "'></td>");
-      this.Append("<td noWrap width='100%' id='tdStat_" + Grid.ClientUniqueId + "'>" + GetLocalizedText("", "CommonText/Ready") + "</td>");
-      this.Append("<td noWrap id='tdStat2_" + Grid.ClientUniqueId + "'>");
+      this.Append("<td noWrap width='100%' id='tdStat_" + Grid.name + "'>" + GetLocalizedText("", "CommonText/Ready") + "</td>");
+      this.Append("<td noWrap id='tdStat2_" + Grid.name + "'>");
       if (DisableHtmlEncoding)
         this.Append(GetLocalizedText("", "CommonText/Loaded"));
       this.Append("</td>");
-      this.Append("<td noWrap id='tdStat3_" + Grid.ClientUniqueId + "'>");
+      this.Append("<td noWrap id='tdStat3_" + Grid.name + "'>");
 
       if (this.Layout.ShowRefreshButton)
-        this.Append("<img style='cursor:hand' onclick=\"wgRefresh('" + Grid.ClientUniqueId + "')\"  title='"
+        this.Append("<img style='cursor:hand' onclick=\"wgRefresh('" + Grid.name + "')\"  title='"
           + GetLocalizedText("", "Tooltip/Refresh") + "' align='absmiddle' src='"
           + this.Layout.ImageSettings.Folder + this.Layout.ImageSettings.RefreshImage
           + "'>&nbsp;");
       if (Layout.PagingMode == NorroRa.WebUI.WebGrid.PagingMode.VirtualLoad)
-        this.Append("<img style='cursor:hand' onclick=\"wgLoadMore('" + Grid.ClientUniqueId + "')\" title='"
+        this.Append("<img style='cursor:hand' onclick=\"wgLoadMore('" + Grid.name + "')\" title='"
           + GetLocalizedText("", "Tooltip/LoadMore") + "' align='absmiddle' src='"
           + this.Layout.ImageSettings.Folder + this.Layout.ImageSettings.MoreDataImage
           + "'>&nbsp;");
       if (Layout.AllowExport == NorroRa.WebUI.WebGrid.Export.Yes)
-        this.Append("<img style='cursor:hand' onclick=\"wgExport('" + Grid.ClientUniqueId + "')\"  title='"
+        this.Append("<img style='cursor:hand' onclick=\"wgExport('" + Grid.name + "')\"  title='"
           + GetLocalizedText("", "Tooltip/ExportText") + "' align='absmiddle' src='"
           + Layout.ImageSettings.Folder + Layout.ImageSettings.ExportImage + "'>&nbsp;");
       if (Layout.alwaysShowHelpButton)
@@ -143,7 +143,7 @@ using System.DirectoryServices;
     protected void RenderFrameStart()
     {
       this.Append(
-        "<div hideFocus onselectstart='return false' onmouseover='wgtom()' tabIndex=0 onfocus='wgFocus(this)' id='dvMF_" + Grid.ClientUniqueId + "' class='");
+        "<div hideFocus onselectstart='return false' onmouseover='wgtom()' tabIndex=0 onfocus='wgFocus(this)' id='dvMF_" + Grid.name + "' class='");
       this.WriteFormattedStyle(this.Layout.FrameStyle, "FrameStyle");
       this.Append("'");
       if (!((WebControl)Grid).Enabled)
@@ -207,7 +207,7 @@ using System.DirectoryServices;
       NorroRa.WebUI.WebGrid.WebGrid grid = this.Grid;
       bool hasNestedRows = grid.HasNestedRows(null);
 
-      this.Append("<div id='dvGBB_" + Grid.ClientUniqueId + "' class='");
+      this.Append("<div id='dvGBB_" + Grid.name + "' class='");
       this.WriteFormattedStyle(this.Layout.GroupByBox.Style, "GroupByBox");
       this.Append("'");
       this.Append(" style='");
@@ -219,12 +219,12 @@ using System.DirectoryServices;
         this.Append(" padding: 5px; padding-top:10px; padding-bottom:10px;");
 
       this.Append("'>");
-      this.Append("<table id='tbGBB_" + Grid.ClientUniqueId + "' onclick='wghoc(true)' cellspacing=0 cellpadding=0 onmousemove='wgpnlom()'");
-      this.Append(" gridId='" + Grid.ClientUniqueId + "'");
+      this.Append("<table id='tbGBB_" + Grid.name + "' onclick='wghoc(true)' cellspacing=0 cellpadding=0 onmousemove='wgpnlom()'");
+      this.Append(" gridId='" + Grid.name + "'");
       this.Append(">");
 
       this.Append("<tr style='" + (hasNestedRows ? "display: none" : "") + "'>");
-      this.Append("<td id='tdGBBInfo_" + Grid.ClientUniqueId + "'");
+      this.Append("<td id='tdGBBInfo_" + Grid.name + "'");
       this.Append(" class='");
       this.WriteFormattedStyle(this.Layout.GroupByBox.LabelStyle, "GroupByBoxLabel");
       this.Append("'");
@@ -246,7 +246,7 @@ using System.DirectoryServices;
 
         if (headerStyle.IsEmpty())
         {
-          style = table.Owner.Style;
+          style = table.HeaderCellStyle.Style;
         }
 
         Unit height = style.Height;
@@ -255,7 +255,7 @@ using System.DirectoryServices;
         if (!table.IsRootTable)
         {
           this.Append("<table cellspacing=0 cellpadding=0 width=100%><tr>");
-          if (table.ParentTable.EffectiveRowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.Yes)
+          if (table.ParentTable.ResolvedRowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.Yes)
           {
             this.Append("<td noWrap style='width: 22px'>");
             this.RenderSpacing(height, true, false);
@@ -287,16 +287,16 @@ using System.DirectoryServices;
     protected void RenderColumnGroup(NorroRa.WebUI.WebGrid.WebGridTable table, NorroRa.WebUI.WebGrid.WebGridColumnCollection columns)
     {
       this.Append("<colgroup>");
-      if (this.Layout.ShowHierarchyColumn && !table.IsRootTable)
+      if (this.Layout.Hierarchical && !table.IsRootTable)
       {
-        if (table.ParentTable.EffectiveRowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.No)
+        if (table.ParentTable.ResolvedRowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.No)
           this.Append("<col width='1px'>");
         else
           this.Append("<col width='22px'>");
       }
       for (int index = 0; index < table.GroupedColumns.Count; index++)
         this.Append("<col width='16px'>");
-      if (this.Layout.ShowHierarchyColumn)
+      if (this.Layout.Hierarchical)
         this.Append("<col width='22px'>");
       if (table.RowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.Yes
         || table.RowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.Default && this.Layout.RowHeaders == NorroRa.WebUI.WebGrid.RowHeaders.Yes)
@@ -348,6 +348,6 @@ using System.DirectoryServices;
     }
     protected int CountColumnsWithStyle(NorroRa.WebUI.WebGrid.WebGridTable table, string key, NorroRa.WebUI.WebGrid.WebGridFormatStyle style)
     {
-      return this.CountColumnsWithStyle(table, key, style, "");
+      return this.RenderIndentCells(table, key, style, "");
     }
   }

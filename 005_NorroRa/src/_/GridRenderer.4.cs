@@ -53,7 +53,7 @@ using NorroRa.WebUI.WebGrid;
                     Append("border-left-width: 0px;");
                 }
 
-                if (i + 1 < table.GroupedColumns.Count || Layout.IsHierarchical) {
+                if (i + 1 < table.GroupedColumns.Count || Layout.Hierarchical) {
                     Append("border-right-width: 0px;");
                 }
 
@@ -106,22 +106,22 @@ using NorroRa.WebUI.WebGrid;
             string styleClass;
             int colSpan;
 
-            if (!table.ColumnFooterVisible) {
+            if (!table.IsColumnFootersVisible) {
                 return;
             }
 
-            style = table.FooterStyleRule.Style;
+            style = table.FooterCellStyle.Style;
             spacerStyle = new WebGridFormatStyle();
-            styleClass = BuildStyleClass(style, table.FooterStyleRule.ClassName);
+            styleClass = BuildStyleClass(style, table.FooterCellStyle.ClassName);
             spacerStyle.CopyFrom(style);
             spacerStyle.Font.Size = FontUnit.Empty;
 
             string subId = "";
             if (!table.IsRootTable) {
-                subId = "_" + table.ParentRows.tblSubID;
+                subId = "_" + table.activeRows.tblSubID;
             }
 
-            Append("<div id='dvCF_" + Grid.ClientIdPrefix + "_" + table.Name + subId + "'");
+            Append("<div id='dvCF_" + Grid.name + "_" + table.Name + subId + "'");
             Append(" style='");
             Append("width:100%; overflow: hidden;");
             Append("'>");
@@ -131,7 +131,7 @@ using NorroRa.WebUI.WebGrid;
                 Append("subId='" + subId + "' ");
             }
 
-            Append("gridId='" + Grid.ClientIdPrefix + "' tblName='" + table.Name + "' ");
+            Append("gridId='" + Grid.name + "' tblName='" + table.Name + "' ");
             Append("onselectstart='return false;' ");
 
             Append("cellspacing=" + Layout.CellSpacingDefault +
@@ -262,7 +262,7 @@ using NorroRa.WebUI.WebGrid;
                 if (!column.CellStyle.IsEmpty()) {
                     WriteFormatRules(column.CellStyle);
                 }
-                WriteFormatRules(table.FooterStyleRule.Style);
+                WriteFormatRules(table.FooterCellStyle.Style);
                 Append(cellMarkup);
             } else if (!table.IsUseColumnSet) {
                 Append("border-left:0; border-top:0;");
@@ -281,7 +281,7 @@ using NorroRa.WebUI.WebGrid;
 
             Append(">");
 
-            if (column.AggregateFunction != AggregateFunction.None) {
+            if (column.AggregateFunction != AggregateFunctions.None) {
                 if (!fmt.Wrap) {
                     Append("<nobr>");
                 }
@@ -296,7 +296,7 @@ using NorroRa.WebUI.WebGrid;
                     }
                     RenderAggregate(table.ungroupedRowsRoot, column, null);
                 } else {
-                    RenderAggregate(table.ParentRows.ParentCollection, column, null);
+                    RenderAggregate(table.activeRows.ParentCollection, column, null);
                 }
 
                 if (!fmt.Wrap) {

@@ -18,14 +18,14 @@ using NorroRa.WebUI.WebGrid;
 
 			int RowPos;
 
-			for (RowPos = 0; RowPos < table.RowDataCount ; RowPos++)
+			for (RowPos = 0; RowPos < table.ColumnSetRowCount ; RowPos++)
 			{
 				if (RowPos > 0)
 				{
 					Append("<tr type='CSRecord' csRowPos='" + RowPos.ToString() + "' ");
 
 					if (table.SelfReferencingSettings.Enabled)
-						Append(" srLevel='" + row.ExpandingLevelDeep.ToString() + "' ");
+						Append(" srLevel='" + row.selfRefLevel.ToString() + "' ");
 					Append("style='");
 					WebGridColumnSet columnSet = table.ColumnSets[0];
 					Append("height: " + columnSet.FindLayout(RowPos, 0).Height.ToString() + ";");
@@ -34,12 +34,12 @@ using NorroRa.WebUI.WebGrid;
 					{
 						Append("display: none;");
 					}
-					else if (row.ParentRow != null && !DisableHtmlEncoding)
+					else if (row.parentRow != null && !DisableHtmlEncoding)
 					{
-						WebGridRow parentRow = row.ParentRow;
+						WebGridRow parentRow = row.parentRow;
 
 						if (parentRow.HasCollapsedParents() || !parentRow.Expanded
-							|| parentRow.GroupInfo != null && parentRow.GroupInfo.Mode == GroupMode.Collapsed)
+							|| parentRow.groupValue != null && parentRow.groupValue.EffectiveGroupMode == GroupMode.Collapsed)
 							if (!row.Parent.Expanded || !row.Parent.IsRoot)
 								Append("display: none;");
 					}
@@ -78,7 +78,7 @@ using NorroRa.WebUI.WebGrid;
 					rowHeaderRendered = true;
 				}
 
-				if (RowPos < table.RowDataCount - 1)
+				if (RowPos < table.ColumnSetRowCount - 1)
 					Append("</tr>");
 			}
 
@@ -92,13 +92,13 @@ using NorroRa.WebUI.WebGrid;
 
 			if (rowClass == "RowSelector")
 			{
-				StyleDefinition rowSelector = table.RowSelectorStyle;
+				StyleDefinition rowSelector = table.RowHeaderCellStyle;
 				WebGridFormatStyle selectorStyle = rowSelector.Style;
 
 				if (selectorStyle != null)
 				{
 					viewTableStyleFinal = selectorStyle;
-					tdType = BuildStyleClass(selectorStyle, table.RowSelectorStyle.ClassName);
+					tdType = BuildStyleClass(selectorStyle, table.RowHeaderCellStyle.ClassName);
 				}
 			}
 
@@ -138,7 +138,7 @@ using NorroRa.WebUI.WebGrid;
 
 		protected void RenderCell(WebGridRow row, WebGridColumn column, string cssClass, WebGridFormatStyle cellStyle, bool isFirstCell, int allColumnCount, WebGridRowLayout columnSetLayout)
 		{
-			WebGridRow curRow = row.ParentRow;
+			WebGridRow curRow = row.parentRow;
 			WebGridTable rowTable = row.Table;
 
 			WebGridRowLayout curRowLayout = null;
@@ -180,12 +180,12 @@ using NorroRa.WebUI.WebGrid;
 
 			if (rowTable.IsUseColumnSet && curRowLayout != null)
 			{
-				if (curRowLayout.Row != rowTable.RowDataCount - 1)
+				if (curRowLayout.Row != rowTable.ColumnSetRowCount - 1)
 				{
 					if (curRowLayout.Row > 0)
 						Append("border-top-width: 0;");
 
-					if (curRowLayout.Row + curRowLayout.RowSpan < rowTable.RowDataCount)
+					if (curRowLayout.Row + curRowLayout.RowSpan < rowTable.ColumnSetRowCount)
 						Append("border-bottom-width: 0;");
 				}
 				else if (curRowLayout.Row > 0)

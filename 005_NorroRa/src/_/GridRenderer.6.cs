@@ -10,7 +10,7 @@ using NorroRa.WebUI.WebGrid;
 		{
 			WebGridTable table = row.table;
 			WebGridFormatStyle style = table.GroupTotalStyle;
-			WebGridRow parentRow = row.ParentRow;
+			WebGridRow parentRow = row.parentRow;
 			string className = "";
 			Unit rowHeight;
 			bool cellRendered;
@@ -21,8 +21,8 @@ using NorroRa.WebUI.WebGrid;
 			}
 			else
 			{
-				style = table.GroupTotalStyleDefinition.Style;
-				className = table.GroupTotalStyleDefinition.ClassName;
+				style = table.FooterCellStyle.Style;
+				className = table.FooterCellStyle.ClassName;
 			}
 			className = BuildStyleClass(style, className);
 			rowHeight = Unit.Empty;
@@ -41,16 +41,16 @@ using NorroRa.WebUI.WebGrid;
 				Append("csRowPos=0 ");
 			Append("hasParent='" + (parentRow != null).ToString() + "' ");
 			Append("position=" + (row.positionValue + 1).ToString() + " ");
-			if (row.GroupInfo != null)
-				Append("groupIndex=" + (row.GroupInfo.Level - 1).ToString() + " ");
+			if (row.groupValue != null)
+				Append("groupIndex=" + (row.groupValue.Level - 1).ToString() + " ");
 			else
-				Append("groupIndex=" + parentRow.GroupInfo.Level.ToString() + " ");
+				Append("groupIndex=" + parentRow.groupValue.Level.ToString() + " ");
 			Append("style='");
 			if (table.IsUseColumnSet)
 				Append("height: " + table.ColumnSets[0].FindLayout(0, 0).Height.ToString());
 			else
 				Append("height: " + rowHeight.ToString());
-			if (parentRow != null && parentRow.ParentRow != null && !parentRow.ParentRow.Expanded)
+			if (parentRow != null && parentRow.parentRow != null && !parentRow.parentRow.Expanded)
 				Append("; display: none;");
 			Append("'>");
 
@@ -70,9 +70,9 @@ using NorroRa.WebUI.WebGrid;
 
 			int groupDepth = 0;
 			if (row.rowType == RowType.GroupHeader)
-				groupDepth = row.GroupInfo.Index - 1;
-			else if (row.rowType == RowType.Record && row.ParentRow != null)
-				groupDepth = row.ParentRow.GroupInfo.Level;
+				groupDepth = row.groupValue.Index - 1;
+			else if (row.rowType == RowType.Record && row.parentRow != null)
+				groupDepth = row.parentRow.groupValue.Level;
 
 			for (int i = 0; i < groupDepth; i++)
 				RenderSpacerCell(table, 16, "", style, cellRendered);
@@ -115,15 +115,15 @@ using NorroRa.WebUI.WebGrid;
 					{
 						Append("<tr type='GroupTotalRow' ");
 						Append("csRowPos=" + rowIndex.ToString() + " ");
-						if (parentRow != null && parentRow.ParentRow != null && !parentRow.ParentRow.Expanded)
+						if (parentRow != null && parentRow.parentRow != null && !parentRow.parentRow.Expanded)
 							Append("style='display: none'");
 						Append(" ");
 						Append("hasParent='" + (parentRow != null).ToString() + "' ");
 						Append("position=" + (row.positionValue + 1).ToString() + " ");
-						if (row.GroupInfo != null)
-							Append("groupIndex=" + (row.GroupInfo.Level - 1).ToString() + " ");
+						if (row.groupValue != null)
+							Append("groupIndex=" + (row.groupValue.Level - 1).ToString() + " ");
 						else
-							Append("groupIndex=" + parentRow.GroupInfo.Level.ToString() + " ");
+							Append("groupIndex=" + parentRow.groupValue.Level.ToString() + " ");
 						Append("style='");
 						Append("height: " + table.ColumnSets[0].FindLayout(rowIndex, 0).Height.ToString());
 						Append("'");
@@ -187,7 +187,7 @@ using NorroRa.WebUI.WebGrid;
 			WebGridTable table = column.Table;
 			WebGridRow row = cell.Row;
 			LayoutSet layout = table.layout;
-			StyleDefinition rowStyle = table.RowStyleDefinition;
+			StyleDefinition rowStyle = table.RowCellStyle;
 			string markup = "";
 			string cellClassName = "";
 			WebGridFormatStyle cellStyle = new WebGridFormatStyle();
@@ -252,8 +252,8 @@ using NorroRa.WebUI.WebGrid;
 				}
 			}
 
-			if (column.IsSorted && table.SortedColumnStyleDefinition.Style != null)
-				cellStyle.CssClass = cellStyle.CssClass + " " + BuildStyleClass(table.SortedColumnStyleDefinition.Style, table.SortedColumnStyleDefinition.ClassName);
+			if (column.IsSorted && table.SortedColumnCellStyle.Style != null)
+				cellStyle.CssClass = cellStyle.CssClass + " " + BuildStyleClass(table.SortedColumnCellStyle.Style, table.SortedColumnCellStyle.ClassName);
 
 			if (row.AppliedFormatConditions.Count > 0)
 			{
@@ -289,7 +289,7 @@ using NorroRa.WebUI.WebGrid;
 			if (cell.ValueData != null && (cell.Text != cell.ValueData.ToString() || column.EditType == EditType.DropdownList))
 				Append(" cellValue='" + HttpUtility.HtmlEncode(cell.ValueData.ToString()) + "'");
 
-			if (column.hiddenDataMember != "" && !DisableHtmlEncoding)
+			if (column._HiddenDataMember != "" && !DisableHtmlEncoding)
 			{
 				DataRowView dataRow = (DataRowView)row.DataRow;
 				object hiddenValue = dataRow[column.HiddenDataMember];

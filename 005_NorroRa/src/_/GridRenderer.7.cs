@@ -51,7 +51,7 @@ using NorroRa.WebUI.WebGrid;
 						float sngsum=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								float seed=0;
@@ -88,7 +88,7 @@ using NorroRa.WebUI.WebGrid;
 						double dblsum=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								double seed=0;
@@ -119,7 +119,7 @@ using NorroRa.WebUI.WebGrid;
 						decimal decsum=new decimal();
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								decimal seed=new decimal();
@@ -159,7 +159,7 @@ using NorroRa.WebUI.WebGrid;
 						long intsum=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								long seed=0;
@@ -194,7 +194,7 @@ using NorroRa.WebUI.WebGrid;
 						int strsum=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								int seed=0;
@@ -222,7 +222,7 @@ using NorroRa.WebUI.WebGrid;
 						int boolsum=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								int seed=0;
@@ -258,7 +258,7 @@ using NorroRa.WebUI.WebGrid;
 						float sngavg=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								float seed=0;
@@ -298,7 +298,7 @@ using NorroRa.WebUI.WebGrid;
 						double dblavg=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								double seed=0;
@@ -334,7 +334,7 @@ using NorroRa.WebUI.WebGrid;
 						decimal decavg=new decimal();
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								decimal seed=new decimal();
@@ -380,7 +380,7 @@ using NorroRa.WebUI.WebGrid;
 						long intavg=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								long seed=0;
@@ -421,7 +421,7 @@ using NorroRa.WebUI.WebGrid;
 						int stravg=0;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								int seed=0;
@@ -466,7 +466,7 @@ using NorroRa.WebUI.WebGrid;
 						float sngmin=float.MaxValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								float seed=0;
@@ -497,7 +497,7 @@ using NorroRa.WebUI.WebGrid;
 						double dblmin=double.MaxValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								double seed=0;
@@ -525,7 +525,7 @@ using NorroRa.WebUI.WebGrid;
 						decimal decmin=decimal.MaxValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								decimal seed=new decimal();
@@ -562,7 +562,7 @@ using NorroRa.WebUI.WebGrid;
 						long intmin=long.MaxValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								long seed=0;
@@ -596,7 +596,7 @@ using NorroRa.WebUI.WebGrid;
 						{
 							// The String branches of Min and Max read the cell's Text, while every
 							// other branch reads Value.
-							string v = sc[isk].ݿ[column.Position].Text;
+							string v = sc[isk].Cells[column.Position].Text;
 							if(v!=null)
 							{
 								int seed=0;
@@ -635,7 +635,7 @@ using NorroRa.WebUI.WebGrid;
 						float sngmax=float.MinValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								float seed=0;
@@ -664,7 +664,7 @@ using NorroRa.WebUI.WebGrid;
 						double dblmax=double.MinValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								double seed=0;
@@ -691,7 +691,7 @@ using NorroRa.WebUI.WebGrid;
 						decimal decmax=decimal.MinValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								decimal seed=new decimal();
@@ -728,7 +728,7 @@ using NorroRa.WebUI.WebGrid;
 						long intmax=long.MinValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							object v = sc[isk].ݿ[column.Position].Value;
+							object v = sc[isk].Cells[column.Position].Value;
 							if(v!=null)
 							{
 								long seed=0;
@@ -762,7 +762,7 @@ using NorroRa.WebUI.WebGrid;
 						int strmax=int.MinValue;
 						for(int isk =0;isk<sc.Count;isk++)
 						{
-							string v = sc[isk].ݿ[column.Position].Text;
+							string v = sc[isk].Cells[column.Position].Text;
 							if(v!=null)
 							{
 								int seed=0;

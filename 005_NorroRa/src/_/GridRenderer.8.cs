@@ -6,12 +6,12 @@ using System;
     {
       NorroRa.WebUI.WebGrid.WebGridFormatStyle style = column.HeaderStyle;
       if (style.IsEmpty()) {
-        style = table.HeaderStyleDefinition.Style;
+        style = table.HeaderCellStyle.Style;
       }
       else {
-        style.MergeFrom(table.HeaderStyleDefinition.Style);
+        style.MergeFrom(table.HeaderCellStyle.Style);
       }
-      string cssClass = BuildStyleClass(style, (!column.HeaderStyle.IsEmpty())?"Header-"+table.tableName+"-"+column.Name:table.HeaderStyleDefinition.ClassName);
+      string cssClass = BuildStyleClass(style, (!column.HeaderStyle.IsEmpty())?"Header-"+table.tableName+"-"+column.Name:table.HeaderCellStyle.ClassName);
       if (!isGroupColumn)
         Grid.OnInitializeColumn(column);
 
@@ -31,7 +31,7 @@ using System;
       Append(" colName='"+column.Name+"'");
 
       if (isGroupColumn) {
-        Append(" gridId='"+Grid.GridId+"'");
+        Append(" gridId='"+Grid.name+"'");
         Append(" tblName='"+column.Table.Name+"'");
         Append(" type='GroupColumn'");
         Append(" sortOrder='"+((Enum)column.SortOrder).ToString()+"'");
@@ -69,7 +69,7 @@ using System;
         width = layout.Width;
         if (layout.ColSpan > 1) {
           for (int col = layout.Col + 1; col < layout.Col + layout.ColSpan; col++) {
-            NorroRa.WebUI.WebGrid.WebGridRowLayout spanned = layout.OwnerColumnSet.GetLayoutAt(layout.Row, col);
+            NorroRa.WebUI.WebGrid.WebGridRowLayout spanned = layout.OwnerColumnSet.FindLayout(layout.Row, col);
             if (spanned != null)
               width = width + spanned.Width;
           }
@@ -214,7 +214,7 @@ using System;
         width = layout.Width;
         if (layout.ColSpan > 1) {
           for (int col = layout.Col + 1; col < layout.Col + layout.ColSpan; col++) {
-            NorroRa.WebUI.WebGrid.WebGridRowLayout spanned = layout.OwnerColumnSet.GetLayoutAt(layout.Row, col);
+            NorroRa.WebUI.WebGrid.WebGridRowLayout spanned = layout.OwnerColumnSet.FindLayout(layout.Row, col);
             if (spanned != null)
               width = width + spanned.Width;
           }
@@ -239,8 +239,8 @@ using System;
           Append(">");
         }
         else {
-          if (column.DataType == "System.DateTime" && column.DataFormatString != "" && column.FormattedFilterText != "")
-            displayText = column.FormattedFilterText;
+          if (column.DataType == "System.DateTime" && column.DataFormatString != "" && column._XMLPERIOD != "")
+            displayText = column._XMLPERIOD;
           Append(System.Web.HttpUtility.HtmlEncode(displayText));
         }
         Append("</span>");
@@ -264,11 +264,11 @@ using System;
         System.Drawing.Color lineColor = this.Layout.GroupByBox.ConnectorLineColor;
         string connectorBorder = "#" + tohex(lineColor.ToArgb()) + " 1px " + ToCssBorderStyle(this.Layout.GroupByBox.ConnectorLineStyle);
 
-        Append("<tr id='trGBBRowSep_"+Grid.GridId+"_"+table.Name+"'");
+        Append("<tr id='trGBBRowSep_"+Grid.name+"_"+table.Name+"'");
         Append(">");
         Append("<td>");
         Append("<table cellspacing=0 cellpadding=1 border=0");
-        Append(" tblName='"+table.Name+"' gridId='"+Grid.GridId+"'");
+        Append(" tblName='"+table.Name+"' gridId='"+Grid.name+"'");
         Append(" style='height: 3px; cursor: default;'><tr>");
 
         System.Collections.ArrayList positions = table.GetPositionClasses();

@@ -59,7 +59,7 @@
                 }
                 else
                 {
-                    this.WriteFormatRule(table.HeaderStyleDefinition.Style, ("TableHeader-" 
+                    this.WriteFormatRule(table.HeaderCellStyle.Style, ("TableHeader-" 
                                     + table.Name));
                 }
                 if ((table.HeaderStyle.IsEmpty() == false))
@@ -154,7 +154,7 @@
             }
             if ((table != null))
             {
-                StyleDefinition definition = table.TableStyleDefinition;
+                StyleDefinition definition = table.RowCellStyle;
                 // A definition marked UseParent writes no rule of its own.
                 if ((definition.UseParent == false))
                 {
@@ -191,7 +191,7 @@
                         // The column's own header style is copied first and the table's header
                         // style definition is merged in after it, so the rule holds both the
                         // column and the table header settings.
-                        headerStyle.MergeFrom(table.HeaderStyleDefinition.Style);
+                        headerStyle.MergeFrom(table.HeaderCellStyle.Style);
                         this.WriteFormatRule(headerStyle, ((("Header-" + table.Name) 
                                         + ("-" + column.Name))));
                     }
@@ -200,7 +200,7 @@
                         // With no column header style, headerStyle still takes the table header
                         // definition, so the footer rule below inherits the table header look even
                         // when the column sets no header of its own.
-                        headerStyle.CopyFrom(table.HeaderStyleDefinition.Style);
+                        headerStyle.CopyFrom(table.HeaderCellStyle.Style);
                     }
                     WebGridFormatStyle alternateStyle = new WebGridFormatStyle();
                     // The alternate style is copied from CellStyle before cellStyle is tested, so
@@ -211,7 +211,7 @@
                     {
                         WebGridFormatStyle cellStyle = new WebGridFormatStyle();
                         cellStyle.CopyFrom(column.CellStyle);
-                        cellStyle.MergeFrom(table.TableStyleDefinition.Style);
+                        cellStyle.MergeFrom(table.RowCellStyle.Style);
                         this.WriteFormatRule(cellStyle, ((table.Name + "-") 
                                         + column.Name));
                     }
@@ -266,7 +266,7 @@
             }
             if ((table != null))
             {
-                StyleDefinition definition = table.NestedStyleDefinition;
+                StyleDefinition definition = table.RowCellStyle;
                 // A nested definition marked UseParent writes no rule of its own.
                 if ((definition.UseParent == false))
                 {
@@ -291,7 +291,7 @@
             }
             if ((table != null))
             {
-                StyleDefinition definition = table.ChildStyleDefinition;
+                StyleDefinition definition = table.RowCellStyle;
                 // A child definition marked UseParent writes no rule of its own.
                 if ((definition.UseParent == false))
                 {
@@ -330,9 +330,9 @@
                 {
                     foreach (WebGridRow row in this.rowCollection)
                     {
-                        row.table = this.Grid.CurrentTable;
+                        row.table = this.Grid.RootTable;
                         row.parentCollectionRef = this.rowCollection;
-                        foreach (WebGridCell cell in row.CellList)
+                        foreach (WebGridCell cell in row.Cells)
                         {
                             // Each cell's PositionIndex must be a valid index into
                             // columnCollection, or the indexer will fail.
@@ -346,7 +346,7 @@
             {
                 // The row builder is reset before group rows are built, so grouping starts from a
                 // fresh state.
-                this.Grid.RowBuilder.Initialize(null);
+                this.Grid.callbackHandler.Initialize(null);
                 // In this mode the row collection is replaced by the grouped rows built from the
                 // rebound rows and columns.
                 this.rowCollection = this.BuildGroupRows(this.Grid.RootTable, this.rowCollection, this.columnCollection);

@@ -45,14 +45,14 @@ using Microsoft.Win32;
 
 		private void LicenseInfoForm_Load(object sender, System.EventArgs e) {
 			websiteLinkLabel.Links[0].LinkData = "http://www.dalvono.example";
-			productNameLabel.Text = grid.ProductInfo.GetProductName() + " " + grid.ProductInfo.LicenseFile;
-			versionLabel.Text = "Version " + grid.ProductInfo.ProductKey + " Build " + grid.ProductInfo.ProductVersion;
-			if ( grid.ProductInfo.LicenseKey == "Beta" ) versionLabel.Text += " (Beta)";
+			productNameLabel.Text = grid.ProductInformation.GetProductName() + " " + grid.ProductInformation.LicenseFile;
+			versionLabel.Text = "Version " + grid.ProductInformation.ProductKey + " Build " + grid.ProductInformation.ProductVersion;
+			if ( grid.ProductInformation.LicenseKey == "Beta" ) versionLabel.Text += " (Beta)";
 			if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseStat.Full ) {
 				RegistryKey vendorKey = Registry.LocalMachine.OpenSubKey( "Software\\Intersoft Solutions" );
 				if ( vendorKey != null ) {
 					try {
-						RegistryKey productKey = vendorKey.OpenSubKey( grid.ProductInfo.GetProductRegistryPath() );
+						RegistryKey productKey = vendorKey.OpenSubKey( grid.ProductInformation.GetProductRegistryPath() );
 						userLabel.Text = productKey.GetValue( "User" ) as string;
 						organizationLabel.Text = productKey.GetValue( "Organization" ) as string;
 						licenseStatusLabel.Text = productKey.GetValue( "SID" ) as string;
@@ -63,7 +63,7 @@ using Microsoft.Win32;
 					}
 				}
 			} else if ( licenseType == NorroRa.WebUI.WebGrid.WebGrid.LicenseStat.Trial ) {
-				if ( grid.ProductInfo.LicenseKey == "Beta" ) {
+				if ( grid.ProductInformation.LicenseKey == "Beta" ) {
 					userLabel.Text = "Beta User.";
 					organizationLabel.Text = "Beta Version.";
 					licenseStatusLabel.Text = "This beta version will be valid for 30 day(s).";

@@ -30,7 +30,7 @@ using System.Text;
 			get 
 			{
 				string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
-				string filePath = Path.Combine(folderPath,_ownerGrid.Ӯ.InstallDirectory);
+				string filePath = Path.Combine(folderPath,_ownerGrid.ProductInformation.InstallDirectory);
 				return filePath;
 			}
 		}

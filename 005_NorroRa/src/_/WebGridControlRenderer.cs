@@ -103,11 +103,11 @@ using NorroRa.WebUI.WebGrid;
 				page.RegisterClientScriptBlock("IS_CurPage", "<script language='JavaScript'>var is_CurPage = '" + Grid.Page.Request.CurrentExecutionFilePath + "';</script>");
 				// A trial licence shows an alert on every IE page load. A beta edition shows it
 				// only once its expiry date has passed.
-				if (Grid.licenseType == WebGrid.LicenseType.Trial)
+				if (Grid.licenseStat == WebGrid.LicenseStat.Trial)
 				{
-					if (Grid.licenseInfo.Edition == "Beta")
+					if (Grid.ProductInformation.LicenseKey == "Beta")
 					{
-						if (DateTime.Today > Grid.licenseInfo.ExpiryDate)
+						if (DateTime.Today > Grid.ProductInformation.InstallDate)
 							page.RegisterClientScriptBlock("ISWGTrialKey0", "<script language='javascript'>alert('Intersoft WebGrid.NET Enterprise Beta version has expired. Copyright (c) 2004 Intersoft Solutions Corp. All rights reserved.');</script>");
 					}
 					else
@@ -233,7 +233,7 @@ using NorroRa.WebUI.WebGrid;
 				if (c.editType == EditType.WebComboNET && c.spareTextA == "")
 				{
 					// The cast throws if the matched control is not a WebControl.
-					System.Web.UI.WebControls.WebControl webctrl = (System.Web.UI.WebControls.WebControl)FindNestedControl(c.customEditorServerId, null);
+					System.Web.UI.WebControls.WebControl webctrl = (System.Web.UI.WebControls.WebControl)FindNestedControl(c.CustomEditorServerId, null);
 					if(webctrl != null)
 					{
 						// Absolute positioning off-screen keeps the editor hidden from view while
@@ -274,7 +274,7 @@ using NorroRa.WebUI.WebGrid;
 					// the same once-only role as spareTextA.
 					WebGridCustomEditor myEdit = Grid.GetCustomEditorByName(c.CustomEditorName);
 					
-					if (myEdit.ControlType == CustomEditorControlType.Persistent && c.CustomEditorServerId != "" && c.spareTextB == "")
+					if (myEdit.ControlType == ControlType.WebServer && c.CustomEditorServerId != "" && c.spareTextB == "")
 					{
 						System.Web.UI.WebControls.WebControl webctrl = (System.Web.UI.WebControls.WebControl)FindNestedControl(c.CustomEditorServerId, null);
 						if(webctrl != null)

@@ -22,7 +22,7 @@ namespace NorroRa.WebUI.Editor.Classes
         /// cleared after that.
         /// </summary>
         private bool isRoot = true;
-        public NorroRaControl actualObject = null;
+        public System.Web.UI.Control actualObject = null;
 
         public ISTreeGenerator(bool isRoot)
         {

@@ -16,7 +16,7 @@ namespace NorroRa.WebUI.Editor.Classes
         /// <summary>
         /// Root object for absolute paths; nothing here works until it is set.
         /// </summary>
-        public static NorroRaControl actualObject = null;
+        public static System.Web.UI.Control actualObject = null;
 
         /// <summary>
         /// Renumbers each item's Position as 0, 1, 2 in enumeration order, but only when the

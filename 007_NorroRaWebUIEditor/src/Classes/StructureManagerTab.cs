@@ -50,7 +50,7 @@ namespace NorroRa.WebUI.Editor.Classes
         /// </summary>
         private string structFolder = null;
 
-        private NorroRaControl NorroRaControl;
+        private System.Web.UI.Control NorroRaControl;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="StructureManagerTab"/> class.
@@ -76,7 +76,7 @@ namespace NorroRa.WebUI.Editor.Classes
         /// Initializes a new instance of the <see cref="StructureManagerTab"/> class.
         /// </summary>
         /// <param name="ISControl">The control being edited</param>
-        public StructureManagerTab(NorroRaControl ISControl):base()
+        public StructureManagerTab(System.Web.UI.Control ISControl):base()
         {
             InitializeComponent();
             // The NorroRaControl constructor is the only one that sets the edited control. With
@@ -484,7 +484,7 @@ namespace NorroRa.WebUI.Editor.Classes
         {
             // Collection products keep their files in a subfolder named after the product type, so
             // each type lists only its own files.
-            structFolder = Path.Combine(NorroRaControl.InstallFolder, "Structure");
+            structFolder = Path.Combine((string)StaticFunctions.GetNestedPropertyValue("InstallFolder", NorroRaControl), "Structure");
             // Throws if Product or ProductType is missing, or if IsCollection is not a bool.
             bool isCollection = (bool)StaticFunctions.GetNestedPropertyValue("Product.IsCollection", NorroRaControl);
             string objectType = (string)StaticFunctions.GetNestedPropertyValue("Product.ProductType.Name", NorroRaControl);

@@ -360,7 +360,9 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
             // 
             // imgListToolBar
             // 
-            this.imgListToolBar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgListToolBar.ImageStream")));
+            // The toolbar images ship as embedded images beside this class.
+            foreach (string image in new string[] { "ni0063-16.ico", "Delete.gif", "MoveDown.gif", "MoveUp.gif" })
+                this.imgListToolBar.Images.Add(new System.Drawing.Bitmap(typeof(CollectionObj), image));
             this.imgListToolBar.Images.SetKeyName(0, "ni0063-16.ico");
             this.imgListToolBar.Images.SetKeyName(1, "Delete.gif");
             this.imgListToolBar.Images.SetKeyName(2, "MoveDown.gif");

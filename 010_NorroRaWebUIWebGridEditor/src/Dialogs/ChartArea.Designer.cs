@@ -7,7 +7,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs {
 
         private System.Windows.Forms.Panel _mainPanel;
 		private System.Windows.Forms.Panel _contentPanel;
-		private NorroRa.WebUI.ContainerControl.FeaturePane _featurePane;
+		private NorroRa.WebUI.WebGrid.Editor.Dialogs.FeaturePane _featurePane;
 		private System.Windows.Forms.LinkLabel _seeAllLink;
 	}
 }

@@ -115,37 +115,37 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
     /// </summary>
     private void InitializeComponent()
     {
-      NorroRa.WebUI.Editor.Feature feature1 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureItem1 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem2 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem3 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem4 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem5 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature2 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureItem6 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem7 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem8 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem9 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature3 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureItem10 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem11 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature4 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureItem12 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem13 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem14 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem15 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem16 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature5 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureItem17 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem18 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem19 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem20 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem21 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem22 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureItem23 = new NorroRa.WebUI.Editor.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem2 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem3 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem4 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem5 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature2 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem6 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem7 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem8 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem9 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature3 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem10 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem11 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature4 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem12 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem13 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem14 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem15 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem16 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature5 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem17 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem18 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem19 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem20 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem21 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem22 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem23 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
       this._mainPanel = new System.Windows.Forms.Panel();
       this._contentPanel = new System.Windows.Forms.Panel();
-      this._featurePane = new NorroRa.WebUI.Editor.FeaturePane();
+      this._featurePane = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeaturePane();
       this._seeAllLink = new System.Windows.Forms.LinkLabel();
       this._mainPanel.SuspendLayout();
       this._contentPanel.SuspendLayout();
@@ -179,7 +179,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem1.Description = "Fill Type";
       featureItem1.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem1.Hints = null;
-      featureItem1.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureItem1.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureItem1.IsTriState = false;
       featureItem1.Object = null;
       featureItem1.PropertyName = "ChartFillType";
@@ -189,7 +189,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem2.Description = "Use Origin";
       featureItem2.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem2.Hints = null;
-      featureItem2.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureItem2.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem2.IsTriState = false;
       featureItem2.Object = null;
       featureItem2.PropertyName = "UseOrigin";
@@ -199,7 +199,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem3.Description = "Origin";
       featureItem3.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem3.Hints = null;
-      featureItem3.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem3.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem3.IsTriState = false;
       featureItem3.Object = null;
       featureItem3.PropertyName = "Origin";
@@ -209,7 +209,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem4.Description = "Depth Percent";
       featureItem4.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem4.Hints = "Depth of the bars in percents";
-      featureItem4.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem4.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem4.IsTriState = false;
       featureItem4.Object = null;
       featureItem4.PropertyName = "DepthPercent";
@@ -219,7 +219,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem5.Description = "Width Percent";
       featureItem5.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem5.Hints = "Width of the bars in percents";
-      featureItem5.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem5.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem5.IsTriState = false;
       featureItem5.Object = null;
       featureItem5.PropertyName = "WidthPercent";
@@ -237,7 +237,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem6.Description = "Bar Shape";
       featureItem6.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
       featureItem6.Hints = null;
-      featureItem6.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureItem6.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureItem6.IsTriState = false;
       featureItem6.Object = null;
       featureItem6.PropertyName = "BarShape";
@@ -247,7 +247,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem7.Description = "Has Top Edge";
       featureItem7.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem7.Hints = null;
-      featureItem7.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureItem7.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem7.IsTriState = false;
       featureItem7.Object = null;
       featureItem7.PropertyName = "HasTopEdge";
@@ -257,7 +257,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem8.Description = "Has Bottom Edge";
       featureItem8.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem8.Hints = null;
-      featureItem8.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureItem8.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem8.IsTriState = false;
       featureItem8.Object = null;
       featureItem8.PropertyName = "HasBottomEdge";
@@ -267,7 +267,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem9.Description = "Bar Edge Percent";
       featureItem9.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem9.Hints = "Edge percent of smooth edge bar and cut edge bar";
-      featureItem9.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem9.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem9.IsTriState = false;
       featureItem9.Object = null;
       featureItem9.PropertyName = "BarEdgePercent";
@@ -284,7 +284,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem10.Description = "Legend Formatting";
       featureItem10.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem10.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureItem10.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem10.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem10.IsTriState = false;
       featureItem10.Object = null;
       featureItem10.PropertyName = "SeriesLegend.Format";
@@ -294,7 +294,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem11.Description = "LegendMode";
       featureItem11.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem11.Hints = null;
-      featureItem11.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureItem11.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureItem11.IsTriState = false;
       featureItem11.Object = null;
       featureItem11.PropertyName = "SeriesLegend.Mode";
@@ -309,7 +309,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem12.Description = "Show Data Label";
       featureItem12.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem12.Hints = null;
-      featureItem12.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureItem12.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem12.IsTriState = false;
       featureItem12.Object = null;
       featureItem12.PropertyName = "DataLabelStyle.Visible";
@@ -319,7 +319,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem13.Description = "Data Label Formatting";
       featureItem13.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem13.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureItem13.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem13.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem13.IsTriState = false;
       featureItem13.Object = null;
       featureItem13.PropertyName = "DataLabelStyle.Format";
@@ -329,7 +329,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem14.Description = "Vertical Alignment";
       featureItem14.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem14.Hints = null;
-      featureItem14.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureItem14.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureItem14.IsTriState = false;
       featureItem14.Object = null;
       featureItem14.PropertyName = "DataLabelStyle.VerticalAlign";
@@ -339,7 +339,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem15.Description = "Arrow Length";
       featureItem15.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem15.Hints = null;
-      featureItem15.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem15.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem15.IsTriState = false;
       featureItem15.Object = null;
       featureItem15.PropertyName = "DataLabelStyle.ArrowLength";
@@ -349,7 +349,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem16.Description = "Arrow Pointer Length";
       featureItem16.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem16.Hints = null;
-      featureItem16.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem16.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem16.IsTriState = false;
       featureItem16.Object = null;
       featureItem16.PropertyName = "DataLabelStyle.ArrowPointerLength";
@@ -368,7 +368,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem17.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem17.Hints = "By enabling this you can show tooltip and attach event handler when user click on " +
     "the chart object.";
-      featureItem17.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureItem17.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem17.IsTriState = false;
       featureItem17.Object = null;
       featureItem17.PropertyName = "InteractiveStyle.Enabled";
@@ -378,7 +378,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem18.Description = "Tooltip Formatting";
       featureItem18.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem18.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureItem18.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem18.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem18.IsTriState = false;
       featureItem18.Object = null;
       featureItem18.PropertyName = "InteractiveStyle.ToolTip";
@@ -388,7 +388,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem19.Description = "Cursor Type";
       featureItem19.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
       featureItem19.Hints = null;
-      featureItem19.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureItem19.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureItem19.IsTriState = false;
       featureItem19.Object = null;
       featureItem19.PropertyName = "InteractiveStyle.CursorType";
@@ -398,7 +398,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem20.Description = "OnMouseOver";
       featureItem20.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem20.Hints = null;
-      featureItem20.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem20.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem20.IsTriState = false;
       featureItem20.Object = null;
       featureItem20.PropertyName = "InteractiveStyle.OnMouseOver";
@@ -408,7 +408,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem21.Description = "OnMouseOut";
       featureItem21.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem21.Hints = null;
-      featureItem21.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem21.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem21.IsTriState = false;
       featureItem21.Object = null;
       featureItem21.PropertyName = "InteractiveStyle.OnMouseOut";
@@ -418,7 +418,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem22.Description = "OnClick";
       featureItem22.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem22.Hints = null;
-      featureItem22.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem22.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem22.IsTriState = false;
       featureItem22.Object = null;
       featureItem22.PropertyName = "InteractiveStyle.OnClick";
@@ -428,7 +428,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem23.Description = "OnDoubleClick";
       featureItem23.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem23.Hints = null;
-      featureItem23.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureItem23.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureItem23.IsTriState = false;
       featureItem23.Object = null;
       featureItem23.PropertyName = "InteractiveStyle.OnDoubleClick";

@@ -91,38 +91,38 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
     private void InitializeComponent()
     {
-      NorroRa.WebUI.Editor.Feature feature1 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem1 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem2 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem3 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem4 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem5 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature2 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem6 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem7 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem8 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem9 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature3 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem10 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem11 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature4 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem12 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem13 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem14 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem15 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem16 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature5 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem17 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem18 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem19 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem20 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem21 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.Feature feature6 = new NorroRa.WebUI.Editor.Feature();
-      NorroRa.WebUI.Editor.FeatureItem featureitem22 = new NorroRa.WebUI.Editor.FeatureItem();
-      NorroRa.WebUI.Editor.FeatureItem featureitem23 = new NorroRa.WebUI.Editor.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem2 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem3 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem4 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem5 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature2 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem6 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem7 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem8 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem9 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature3 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem10 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem11 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature4 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem12 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem13 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem14 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem15 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem16 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature5 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem17 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem18 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem19 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem20 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem21 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature6 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem22 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureitem23 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
       this._mainPanel = new System.Windows.Forms.Panel();
       this._contentPanel = new System.Windows.Forms.Panel();
-      this._featurePane = new NorroRa.WebUI.Editor.FeaturePane();
+      this._featurePane = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeaturePane();
       this._seeAllLink = new System.Windows.Forms.LinkLabel();
       this._mainPanel.SuspendLayout();
       this._contentPanel.SuspendLayout();
@@ -156,7 +156,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem1.Description = "Fill Type";
       featureitem1.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem1.Hints = null;
-      featureitem1.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureitem1.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureitem1.IsTriState = false;
       featureitem1.Object = null;
       featureitem1.PropertyName = "ChartFillType";
@@ -166,7 +166,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem2.Description = "Use Origin";
       featureitem2.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem2.Hints = null;
-      featureitem2.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureitem2.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureitem2.IsTriState = false;
       featureitem2.Object = null;
       featureitem2.PropertyName = "UseOrigin";
@@ -176,7 +176,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem3.Description = "Origin";
       featureitem3.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem3.Hints = null;
-      featureitem3.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem3.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem3.IsTriState = false;
       featureitem3.Object = null;
       featureitem3.PropertyName = "Origin";
@@ -186,7 +186,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem4.Description = "Depth Percent";
       featureitem4.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem4.Hints = "Depth of the bars in percents";
-      featureitem4.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem4.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem4.IsTriState = false;
       featureitem4.Object = null;
       featureitem4.PropertyName = "DepthPercent";
@@ -196,7 +196,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem5.Description = "Width Percent";
       featureitem5.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem5.Hints = "Width of the bars in percents";
-      featureitem5.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem5.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem5.IsTriState = false;
       featureitem5.Object = null;
       featureitem5.PropertyName = "WidthPercent";
@@ -214,7 +214,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem6.Description = "Bar Shape";
       featureitem6.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
       featureitem6.Hints = null;
-      featureitem6.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureitem6.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureitem6.IsTriState = false;
       featureitem6.Object = null;
       featureitem6.PropertyName = "BarShape";
@@ -224,7 +224,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem7.Description = "Has Top Edge";
       featureitem7.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem7.Hints = null;
-      featureitem7.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureitem7.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureitem7.IsTriState = false;
       featureitem7.Object = null;
       featureitem7.PropertyName = "HasTopEdge";
@@ -234,7 +234,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem8.Description = "Has Bottom Edge";
       featureitem8.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem8.Hints = null;
-      featureitem8.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureitem8.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureitem8.IsTriState = false;
       featureitem8.Object = null;
       featureitem8.PropertyName = "HasBottomEdge";
@@ -244,7 +244,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem9.Description = "Bar Edge Percent";
       featureitem9.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem9.Hints = "Edge percent of smooth edge bar and cut edge bar";
-      featureitem9.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem9.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem9.IsTriState = false;
       featureitem9.Object = null;
       featureitem9.PropertyName = "BarEdgePercent";
@@ -261,7 +261,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem10.Description = "Legend Formatting";
       featureitem10.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem10.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureitem10.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem10.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem10.IsTriState = false;
       featureitem10.Object = null;
       featureitem10.PropertyName = "SeriesLegend.Format";
@@ -271,7 +271,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem11.Description = "LegendMode";
       featureitem11.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem11.Hints = null;
-      featureitem11.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureitem11.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureitem11.IsTriState = false;
       featureitem11.Object = null;
       featureitem11.PropertyName = "SeriesLegend.Mode";
@@ -286,7 +286,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem12.Description = "Show Data Label";
       featureitem12.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem12.Hints = null;
-      featureitem12.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureitem12.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureitem12.IsTriState = false;
       featureitem12.Object = null;
       featureitem12.PropertyName = "DataLabelStyle.Visible";
@@ -296,7 +296,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem13.Description = "Data Label Formatting";
       featureitem13.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem13.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureitem13.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem13.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem13.IsTriState = false;
       featureitem13.Object = null;
       featureitem13.PropertyName = "DataLabelStyle.Format";
@@ -306,7 +306,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem14.Description = "Vertical Alignment";
       featureitem14.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem14.Hints = null;
-      featureitem14.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureitem14.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureitem14.IsTriState = false;
       featureitem14.Object = null;
       featureitem14.PropertyName = "DataLabelStyle.VerticalAlign";
@@ -316,7 +316,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem15.Description = "Arrow Length";
       featureitem15.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem15.Hints = null;
-      featureitem15.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem15.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem15.IsTriState = false;
       featureitem15.Object = null;
       featureitem15.PropertyName = "DataLabelStyle.ArrowLength";
@@ -326,7 +326,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem16.Description = "Arrow Pointer Length";
       featureitem16.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem16.Hints = null;
-      featureitem16.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem16.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem16.IsTriState = false;
       featureitem16.Object = null;
       featureitem16.PropertyName = "DataLabelStyle.ArrowPointerLength";
@@ -345,7 +345,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem17.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem17.Hints = "By enabling this you can show tooltip and attach event handler when user click on" +
         " the chart object.";
-      featureitem17.InputType = NorroRa.WebUI.Editor.InputType.Checkbox;
+      featureitem17.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureitem17.IsTriState = false;
       featureitem17.Object = null;
       featureitem17.PropertyName = "InteractiveStyle.Enabled";
@@ -355,7 +355,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem18.Description = "Tooltip Formatting";
       featureitem18.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem18.Hints = "Predefined keywords: <label>, <value>, <percent>, <total>";
-      featureitem18.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem18.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem18.IsTriState = false;
       featureitem18.Object = null;
       featureitem18.PropertyName = "InteractiveStyle.ToolTip";
@@ -365,7 +365,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem19.Description = "Cursor Type";
       featureitem19.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
       featureitem19.Hints = null;
-      featureitem19.InputType = NorroRa.WebUI.Editor.InputType.Radio;
+      featureitem19.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Radio;
       featureitem19.IsTriState = false;
       featureitem19.Object = null;
       featureitem19.PropertyName = "InteractiveStyle.CursorType";
@@ -375,7 +375,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem20.Description = "OnMouseOver";
       featureitem20.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem20.Hints = null;
-      featureitem20.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem20.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem20.IsTriState = false;
       featureitem20.Object = null;
       featureitem20.PropertyName = "InteractiveStyle.OnMouseOver";
@@ -385,7 +385,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem21.Description = "OnMouseOut";
       featureitem21.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem21.Hints = null;
-      featureitem21.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem21.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem21.IsTriState = false;
       featureitem21.Object = null;
       featureitem21.PropertyName = "InteractiveStyle.OnMouseOut";
@@ -395,7 +395,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem22.Description = "OnClick";
       featureitem22.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem22.Hints = null;
-      featureitem22.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem22.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem22.IsTriState = false;
       featureitem22.Object = null;
       featureitem22.PropertyName = "InteractiveStyle.OnClick";
@@ -405,7 +405,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureitem23.Description = "OnDoubleClick";
       featureitem23.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureitem23.Hints = null;
-      featureitem23.InputType = NorroRa.WebUI.Editor.InputType.Textbox;
+      featureitem23.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Textbox;
       featureitem23.IsTriState = false;
       featureitem23.Object = null;
       featureitem23.PropertyName = "InteractiveStyle.OnDoubleClick";

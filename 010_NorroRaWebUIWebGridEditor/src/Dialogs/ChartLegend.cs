@@ -203,7 +203,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             this._seeAllLink.LinkColor = Color.FromArgb(0, 21, 110);
             this._seeAllLink.Location = new Point(0, 381);
             this._seeAllLink.Name = "_seeAllLink";
-            this._seeAllLink.Padding = new Padding(3, 3, 0, 3);
+            this._seeAllLink.Padding = new System.Windows.Forms.Padding(3, 3, 0, 3);
             this._seeAllLink.Size = new Size(530, 19);
             this._seeAllLink.TabIndex = 4;
             this._seeAllLink.TabStop = true;

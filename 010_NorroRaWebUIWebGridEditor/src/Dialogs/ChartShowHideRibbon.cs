@@ -89,10 +89,10 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
     private void InitializeComponent()
     {
-      NorroRa.WebUI.WebGrid.Editor.Feature feature1 = new NorroRa.WebUI.WebGrid.Editor.Feature();
-      NorroRa.WebUI.WebGrid.Editor.FeatureItem featureItem1 = new NorroRa.WebUI.WebGrid.Editor.FeatureItem();
-      NorroRa.WebUI.WebGrid.Editor.FeatureItem featureItem2 = new NorroRa.WebUI.WebGrid.Editor.FeatureItem();
-      NorroRa.WebUI.WebGrid.Editor.FeatureItem featureItem3 = new NorroRa.WebUI.WebGrid.Editor.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature feature1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.Feature();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem1 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem2 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
+      NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem featureItem3 = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeatureItem();
       this._mainPanel = new System.Windows.Forms.Panel();
       this._contentPanel = new System.Windows.Forms.Panel();
       this._featurePane = new NorroRa.WebUI.WebGrid.Editor.Dialogs.FeaturePane();
@@ -127,7 +127,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem1.Description = "Display \"Show or Hide\" Ribbon";
       featureItem1.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem1.Hints = null;
-      featureItem1.InputType = NorroRa.WebUI.WebGrid.Editor.InputType.Checkbox;
+      featureItem1.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem1.IsTriState = false;
       featureItem1.Object = null;
       featureItem1.PropertyName = "Visible";
@@ -137,7 +137,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem2.Description = "Display drop zone initially";
       featureItem2.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem2.Hints = null;
-      featureItem2.InputType = NorroRa.WebUI.WebGrid.Editor.InputType.Checkbox;
+      featureItem2.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem2.IsTriState = false;
       featureItem2.Object = null;
       featureItem2.PropertyName = "ShowDropZone";
@@ -147,7 +147,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
       featureItem3.Description = "Display field list initially";
       featureItem3.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
       featureItem3.Hints = null;
-      featureItem3.InputType = NorroRa.WebUI.WebGrid.Editor.InputType.Checkbox;
+      featureItem3.InputType = NorroRa.WebUI.WebGrid.Editor.Dialogs.InputType.Checkbox;
       featureItem3.IsTriState = false;
       featureItem3.Object = null;
       featureItem3.PropertyName = "ShowFieldList";

@@ -1,7 +1,6 @@
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs {
     using System.ComponentModel;
     using System.Windows.Forms;
-    using Nevron.GraphicsCore;
     using Nevron.GraphicsWinForm.Imaging;
     using System.Windows.Forms.Design;
     using NorroRa.WebUI.WebGrid.Editor.Dialogs;

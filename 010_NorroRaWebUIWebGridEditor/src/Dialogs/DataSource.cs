@@ -212,7 +212,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 		private void FillDataSourceID()
 		{
-			DataSourceIDConverter converter = new DataSourceIDConverter();
+			ISDataSourceIDConverter converter = new ISDataSourceIDConverter();
 			ITypeDescriptorContext context = new TypeDescriptorContext(Helper.GetOriginalControl(this));
 
 			ICollection collection = converter.GetStandardValues(context);

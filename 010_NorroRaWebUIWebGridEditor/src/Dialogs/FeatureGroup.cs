@@ -10,6 +10,8 @@ using Unit = System.Web.UI.WebControls.Unit;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 {
+	using Padding = System.Windows.Forms.Padding;
+
 	public partial class FeatureGroup : UserControl
 	{
 		#region Members

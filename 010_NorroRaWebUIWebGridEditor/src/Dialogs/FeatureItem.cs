@@ -29,6 +29,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		Control _inputControl;
 		int _radioSelectorHeight;
 		string _hints;
+		FlowDirection _flowDirection = FlowDirection.LeftToRight;
 
 		internal PropertyInfo _propertyInfo;
 		internal bool _textChanged;
@@ -162,6 +163,13 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		{
 			get { return _inputControl; }
 			set { _inputControl = value; }
+		}
+
+		/// <summary>How the item's caption and input are laid out: side by side or stacked.</summary>
+		public FlowDirection FlowDirection
+		{
+			get { return _flowDirection; }
+			set { _flowDirection = value; }
 		}
 		#endregion //Properties
 

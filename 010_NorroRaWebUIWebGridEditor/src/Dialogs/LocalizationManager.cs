@@ -227,14 +227,14 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                     IIS.CekVirtualDirectory(appName , ref _physicalPath);
                     IIS.Disconnect();
                     if (!string.IsNullOrEmpty(_physicalPath))
-                        _physicalPath = _physicalPath + "\\" + folderPath.Substring(folderPath.IndexOf("/", 1) + 1).Replace("/", "\\");
+                        _physicalPath = Path.Combine(_physicalPath, folderPath.Substring(folderPath.IndexOf("/", 1) + 1).Replace('/', Path.DirectorySeparatorChar));
                 }
                 else if (folderPath.Substring(0, 1) == "~" || folderPath.Substring(0, 1) == ".")
                 {
                     string projPath = Helper.GetProjectPhysicalPath(this);
                     string appPath = null;
                     if (folderPath.Substring(0, 1) == "~")
-                        appPath = folderPath.Substring(2).Replace("/", "\\");
+                        appPath = folderPath.Substring(2).Replace('/', Path.DirectorySeparatorChar);
                     else if (folderPath.Substring(0, 1) == ".")
                         appPath = folderPath;
                     _physicalPath = Path.Combine(projPath, appPath);

@@ -92,7 +92,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		private void LoadLanguageFile(string fileName)
 		{
 			XmlDocument doc = new XmlDocument();
-			doc.Load(_resolvedPath + "\\" + fileName);
+			doc.Load(System.IO.Path.Combine(_resolvedPath, fileName));
 			_textSettingsTree.Nodes.Clear();
 			_languageGrid.DataSource = null;
 
@@ -113,7 +113,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 					}
 				}
 			}
-			_resolvedFile = _resolvedPath + "\\" + fileName;
+			_resolvedFile = System.IO.Path.Combine(_resolvedPath, fileName);
 		}
 
 		private void AskForSave()
@@ -243,6 +243,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 				string fileName = _languageFilesList.SelectedNode.Text;
 				if (fileName != "Default")
 					fileName = "wglang_" + _languageFilesList.SelectedNode.Tag.ToString();
+				else
+					fileName = "default";
 				_removeCommand.Enabled = true;
 
 				// Pending edits are resolved before the text tree is rebuilt for the new file.
@@ -289,8 +291,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 		private void CreateNewLanguageFile(string fileName, string culture, string desc)
 		{
-			string defaultPath = _resolvedPath + "\\default.xml";
-			string culturePath = _resolvedPath + "\\" + fileName;
+			string defaultPath = System.IO.Path.Combine(_resolvedPath, "default.xml");
+			string culturePath = System.IO.Path.Combine(_resolvedPath, fileName);
 			//copy the default to a new file
 			System.IO.File.Copy(defaultPath, culturePath, true);
 

@@ -74,7 +74,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
         private void tvChartSettings_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            Helper.ShowDialog(this, e.Node, this._site, this._designer);
+            this.ShowDialog(e.Node);
         }
         #endregion
 

@@ -57,5 +57,28 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
         }
 
         #endregion
+
+        /// <summary>
+        /// Shows the chart page the node names (its Name is the page's class name) in the right
+        /// pane, created and loaded on first use and shown again as it was after that.
+        /// </summary>
+        internal void ShowDialog(TreeNode node)
+        {
+            foreach (UserControl loaded in this._loadedDialogs)
+                loaded.Visible = false;
+
+            UserControl dialog = this.GetDialogByName(node.Name);
+            if (dialog != null)
+            {
+                dialog.Visible = true;
+                return;
+            }
+
+            dialog = (UserControl)System.Activator.CreateInstance(this.GetType().Assembly.GetType("NorroRa.WebUI.WebGrid.Editor.Dialogs." + node.Name));
+            dialog.Dock = DockStyle.Fill;
+            this._loadedDialogs.Add(dialog);
+            this._splitContainer.Panel2.Controls.Add(dialog);
+            dialog.GetType().GetMethod("OnLoad")?.Invoke(dialog, null);
+        }
     }
 }

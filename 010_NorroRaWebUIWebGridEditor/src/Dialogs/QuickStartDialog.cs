@@ -189,7 +189,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             {
                 foreach (WebGridTextItem wti in grid.LayoutSettings.TextSettings.TextItems)
                 {
-                    wti.Collection = grid.LayoutSettings.TextSettings.TextItems;
+                    wti.grid = grid;
                 }
             }
         }

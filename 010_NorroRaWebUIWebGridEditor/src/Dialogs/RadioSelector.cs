@@ -11,6 +11,8 @@ using Nevron.UI.WinForm.Controls;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 {
+	using Padding = System.Windows.Forms.Padding;
+
     /// <summary>
     /// RadioSelector
     /// </summary>

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 {
+	using Padding = System.Windows.Forms.Padding;
+
 	public partial class WebGridColumnUI : System.Windows.Forms.UserControl
 	{
         private IContainer components;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Nevron.GraphicsCore;
 using Nevron.UI.WinForm.Controls;
 using NorroRa.WebUI.WebGrid;
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
@@ -134,7 +133,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			FeatureItem item = (FeatureItem)button.Tag ;
 			// The table is read from the pane rather than _table. AssignNewObject updates both, so
 			// they point to the same table.
-			NorroRa.WebUI.WebGrid.Editor.Forms.ColumnSetDesigner columnsetDesigner = new NorroRa.WebUI.WebGrid.Editor.Forms.ColumnSetDesigner( (WebGridTable) item._feature._group._pane._object ) ;
+			NorroRa.WebUI.WebGrid.ColumnSetDesigner columnsetDesigner = new NorroRa.WebUI.WebGrid.ColumnSetDesigner( (WebGridTable) item._feature._group._pane._object ) ;
 			DialogResult result = columnsetDesigner.ShowDialog() ;					
 		}
 

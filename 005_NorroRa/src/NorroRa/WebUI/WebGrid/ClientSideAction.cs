@@ -205,8 +205,8 @@ namespace NorroRa.WebUI.WebGrid
 			// IntersoftControls.PostBackGrid is dereferenced without a null check, so it must be
 			// set before any of these actions run.
 			WebGrid postBackGrid = IntersoftControls.PostBackGrid;
-			if(postBackGrid._gridId != _oGrid._gridId)
-				postBackGrid.ClientAction.PostBackActions.Add(new string[2]{_oGrid._gridId, actionName}, param);
+			if(postBackGrid.name != _oGrid.name)
+				postBackGrid.ClientAction.PostBackActions.Add(new string[2]{_oGrid.name, actionName}, param);
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace NorroRa.WebUI.WebGrid
 			if(gridId != null)
 				id = gridId;
 			else
-				id = _oGrid._gridId;
+				id = _oGrid.name;
 
 			// Lets the param.ToString() calls below run for parameterless actions.
 			if(param == null) param = "";

@@ -85,7 +85,7 @@ namespace NorroRa.WebUI.WebGrid
 			// back to _oCSDUI.
 			this.nudDispRowCount.Value = (decimal)_oCSDUI.CSRowCount;
 
-			this._oCSDUI.CSHeader = this.Table.ColumnSetHeaderVisibility;
+			this._oCSDUI.CSHeader = this.Table.ColumnSetSettings.ShowHeaders;
 			// The combo item order is assumed to be Default, True, False, matching
 			// _OnChangedHeader.
 			switch (this._oCSDUI.CSHeader)

@@ -19,6 +19,13 @@ namespace NorroRa.WebUI.WebGrid
 		private System.Windows.Forms.ListBox listBox;
 		private System.ComponentModel.ITypeDescriptorContext typeContext;
 
+		public FieldTypeEditor()
+		{
+			listBox = new System.Windows.Forms.ListBox();
+			listBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			listBox.Click += new EventHandler(OnButton2Clicked);
+		}
+
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value) 
 		{
 			string sSelectedIndex = "";

@@ -176,6 +176,16 @@ namespace NorroRa.WebUI.WebGrid
 		/// True when at least one border value is not its default, meaning there is something to
 		/// persist.
 		/// </summary>
+		/// <summary>
+		/// Clears the border settings back to their defaults.
+		/// </summary>
+		public void Reset()
+		{
+			borderStyle = System.Web.UI.WebControls.BorderStyle.NotSet;
+			borderWidth = Unit.Empty;
+			borderColor = Color.Empty;
+		}
+
 		internal bool ShouldSerialize() 
 		{
 			if (ShouldSerializeBorderStyle()) 

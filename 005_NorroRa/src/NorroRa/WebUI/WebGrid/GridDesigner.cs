@@ -686,7 +686,7 @@ namespace NorroRa.WebUI.WebGrid
 					// The name is set after Add, so it uses the position the column reports once
 					// it is in the collection.
 					column.name = "Column" + column.Position;
-					column.SetTable(colCollection.Table);
+					column.setParentTable(colCollection.Table);
 					break;
 				case "ChildTables":
 					WebGridTableCollection tableCollection = (WebGridTableCollection)tn.Tag;
@@ -923,9 +923,9 @@ namespace NorroRa.WebUI.WebGrid
 				// at 4 gives [B,A], so the two have swapped.
 				if(str == "Move Down")
 				{
-					col.InsertAt(index, selObject);
+					col.ItemInsert(index, selObject);
 					col.RemoveAt(index + 1);
-					col.InsertAt(index - 1, srcObject);
+					col.ItemInsert(index - 1, srcObject);
 					col.RemoveAt(index + 1);
 				}
 				else
@@ -933,7 +933,7 @@ namespace NorroRa.WebUI.WebGrid
 					// Move Up, with the selected item at 2 and index 1 holding B: insert A at 1
 					// gives [A,B,A] at 1..3; remove at selectedIndex+1 (3) drops the old A,
 					// leaving [A,B].
-					col.InsertAt(index, selObject);
+					col.ItemInsert(index, selObject);
 					col.RemoveAt(selectedIndex + 1);
 				}
 				// Show right side panel

@@ -282,14 +282,14 @@ namespace NorroRa.WebUI.WebGrid {
 		protected bool ShouldSerializeStyle() {
 			// Reading Style creates a WebGridFormatStyle when none exists, so the null test never
 			// fails and every check allocates both styles as a side effect.
-			return (this.Style != null) && (this.Style.GetRequieredSerialization());
+			return (this.Style != null) && (this.Style.HasStyle());
 		}
 		/// <summary>
 		/// Defines whether is requeried the LabelStyle setting for serialization.
 		/// </summary>
 		/// <returns></returns>
 		protected bool ShouldSerializeLabelStyle() {
-			return (this.LabelStyle != null) && (this.LabelStyle.GetRequieredSerialization());
+			return (this.LabelStyle != null) && (this.LabelStyle.HasStyle());
 		}
 		/// <summary>
 		/// Defines whether is requeried the ContextMenu setting for serialization.

@@ -1,4 +1,4 @@
-namespace NorroRa.WebUI.WebGrid
+namespace NorroRa.WebUI
 {
 	using System;
 	using System.ComponentModel;

@@ -1,4 +1,4 @@
-namespace NorroRa.WebUI.WebGrid
+namespace NorroRa.WebUI
 {
 	using System;
 	using System.Collections;
@@ -144,6 +144,11 @@ namespace NorroRa.WebUI.WebGrid
 			Insert.OnItemAdd(this);
 		}//End Method : ItemInsert
 
+		/// <summary>Inserts an item at index for editors outside this assembly (see ItemInsert).</summary>
+		public void IntInsert(int index,INamedObject Insert)
+		{
+			ItemInsert(index,Insert);
+		}
 		//-----------------------------------------------------------------------
 		protected void ItemClear()
 		{

@@ -807,12 +807,12 @@ namespace NorroRa.WebUI.WebGrid
 				if (this.imageSettings == null)
 				{
 					this.imageSettings = new ImageSettings();
-					this.imageSettings.grid = this.grid;
+					this.imageSettings._webGrid = this.grid;
 				}
 				// Settings that were assigned from outside or deserialized come with grid null, so
 				// they get the current grid on their first read.
-				if (this.imageSettings.grid == null)
-					this.imageSettings.grid = this.grid;
+				if (this.imageSettings._webGrid == null)
+					this.imageSettings._webGrid = this.grid;
 				return this.imageSettings;
 			}
 			set{this.imageSettings = value;}
@@ -1010,7 +1010,7 @@ namespace NorroRa.WebUI.WebGrid
 				// "ScriptDirectory" can override it outside design mode. Both this line and the
 				// next dereference grid, so this getter throws NullReferenceException until the
 				// owning grid has been set.
-				if (this.grid.IsDesignMode == false)
+				if (this.grid.DesignMode == false)
 				{
 					string setting = this.grid.GetAppSetting("ScriptDirectory");
 					// GetAppSetting is expected to return "" when the key is missing. A null
@@ -1077,8 +1077,8 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				if (this.textSettings == null)
 					this.textSettings = new TextSettings();
-				if (this.textSettings.grid == null)
-					this.textSettings.grid = this.grid;
+				if (this.textSettings._Grid == null)
+					this.textSettings._Grid = this.grid;
 				return this.textSettings;
 			}
 			set{this.textSettings = value;}
@@ -2660,12 +2660,12 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		protected bool IsFrameStyleChanged()
 		{
-			return (this.FrameStyle != null && this.FrameStyle.IsChanged());
+			return (this.FrameStyle != null && this.FrameStyle.HasStyle());
 		}
 
 		protected bool IsGroupByBoxChanged()
 		{
-			return (this.GroupByBox != null && this.GroupByBox.IsChanged());
+			return (this.GroupByBox != null && this.GroupByBox.GetRequieredSerialization());
 		}
 
 		protected bool IsGroupRowInfoFormatChanged()
@@ -2675,12 +2675,12 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsGroupRowInfoStyleChanged()
 		{
-			return (this.GroupRowInfoStyle != null && this.GroupRowInfoStyle.IsChanged());
+			return (this.GroupRowInfoStyle != null && this.GroupRowInfoStyle.HasStyle());
 		}
 
 		protected bool IsAlternatingRowStyleChanged()
 		{
-			return (this.AlternatingRowStyle != null && this.AlternatingRowStyle.IsChanged());
+			return (this.AlternatingRowStyle != null && this.AlternatingRowStyle.HasStyle());
 		}
 
 		protected bool IsRowHeadersChanged()
@@ -2690,34 +2690,34 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsFocusCellStyleChanged()
 		{
-			return (this.FocusCellStyle != null && this.FocusCellStyle.IsChanged());
+			return (this.FocusCellStyle != null && this.FocusCellStyle.ShouldSerialize());
 		}
 
 		protected bool IsImageSettingsChanged()
 		{
 			// Reading ImageSettings creates it and assigns grid if needed, so this check is not
 			// free of side effects.
-			return (this.ImageSettings != null && this.ImageSettings.IsChanged());
+			return (this.ImageSettings != null && this.ImageSettings.isEmpty());
 		}
 
 		protected bool IsRowStyleChanged()
 		{
-			return (this.RowStyle != null && this.RowStyle.IsChanged());
+			return (this.RowStyle != null && this.RowStyle.HasStyle());
 		}
 
 		protected bool IsSelectedRowStyleChanged()
 		{
-			return (this.SelectedRowStyle != null && this.SelectedRowStyle.IsChanged());
+			return (this.SelectedRowStyle != null && this.SelectedRowStyle.HasStyle());
 		}
 
 		protected bool IsHeaderStyleChanged()
 		{
-			return (this.HeaderStyle != null && this.HeaderStyle.IsChanged());
+			return (this.HeaderStyle != null && this.HeaderStyle.HasStyle());
 		}
 
 		protected bool IsFooterStyleChanged()
 		{
-			return (this.FooterStyle != null && this.FooterStyle.IsChanged());
+			return (this.FooterStyle != null && this.FooterStyle.HasStyle());
 		}
 
 		protected bool IsRowHeaderWidthChanged()
@@ -2739,12 +2739,12 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsNewRowStyleChanged()
 		{
-			return (this.NewRowStyle != null && this.NewRowStyle.IsChanged());
+			return (this.NewRowStyle != null && this.NewRowStyle.HasStyle());
 		}
 
 		protected bool IsStatusBarStyleChanged()
 		{
-			return (this.StatusBarStyle != null && this.StatusBarStyle.IsChanged());
+			return (this.StatusBarStyle != null && this.StatusBarStyle.HasStyle());
 		}
 
 		protected bool IsStatusBarVisibleChanged()
@@ -2759,7 +2759,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsClientSideEventsChanged()
 		{
-			return (this.ClientSideEvents != null && this.ClientSideEvents.IsChanged());
+			return (this.ClientSideEvents != null && this.ClientSideEvents.HasAnyEvent());
 		}
 
 		protected bool IsSizeWidthByChanged()
@@ -2783,12 +2783,12 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		protected bool IsEditFocusStyleChanged()
 		{
-			return (this.editFocusCellStyle != null && this.editFocusCellStyle.IsChanged());
+			return (this.editFocusCellStyle != null && this.editFocusCellStyle.HasStyle());
 		}
 
 		protected bool IsEditTextboxStyleChanged()
 		{
-			return (this.editTextboxStyle != null && this.editTextboxStyle.IsChanged());
+			return (this.editTextboxStyle != null && this.editTextboxStyle.HasStyle());
 		}
 
 		protected bool IsNewRowInfoTextChanged()
@@ -2815,7 +2815,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsTextSettingsChanged()
 		{
-			return (this.TextSettings != null && this.TextSettings.IsChanged());
+			return (this.TextSettings != null && this.TextSettings.IsModified());
 		}
 
 		protected bool IsAllowExportChanged()
@@ -2847,44 +2847,44 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsPreviewRowStyleChanged()
 		{
-			return (this.PreviewRowStyle != null && this.PreviewRowStyle.IsChanged());
+			return (this.PreviewRowStyle != null && this.PreviewRowStyle.HasStyle());
 		}
 
 		protected bool IsLostFocusRowStyleChanged()
 		{
-			return (this.LostFocusRowStyle != null && this.LostFocusRowStyle.IsChanged());
+			return (this.LostFocusRowStyle != null && this.LostFocusRowStyle.HasStyle());
 		}
 
 		protected bool IsCheckedRowStyleChanged()
 		{
-			return (this.CheckedRowStyle != null && this.CheckedRowStyle.IsChanged());
+			return (this.CheckedRowStyle != null && this.CheckedRowStyle.HasStyle());
 		}
 
 		protected bool IsFilterRowStyleChanged()
 		{
-			return (this.FilterRowStyle != null && this.FilterRowStyle.IsChanged());
+			return (this.FilterRowStyle != null && this.FilterRowStyle.HasStyle());
 		}
 
 		protected bool IsQuickFilterBarStyleChanged()
 		{
-			return (this.QuickFilterBarStyle != null && this.QuickFilterBarStyle.IsChanged());
+			return (this.QuickFilterBarStyle != null && this.QuickFilterBarStyle.HasStyle());
 		}
 
 		protected bool IsSortedColumnStyleChanged()
 		{
-			return (this.SortedColumnStyle != null && this.SortedColumnStyle.IsChanged());
+			return (this.SortedColumnStyle != null && this.SortedColumnStyle.HasStyle());
 		}
 
 		protected bool IsRowHeaderStyleChanged()
 		{
-			return (this.RowHeaderStyle != null && this.RowHeaderStyle.IsChanged());
+			return (this.RowHeaderStyle != null && this.RowHeaderStyle.HasStyle());
 		}
 
 		protected bool IsStatusBarSettingsChanged()
 		{
 			// Uses the private lazy property, so this check always creates StatusBarSettings when
 			// it is null.
-			return (this.StatusBarSettings != null && this.StatusBarSettings.IsChanged());
+			return (this.StatusBarSettings != null && this.StatusBarSettings.HasChanges());
 		}
 
 		protected bool IsVirtualLoadModeChanged()
@@ -2904,7 +2904,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsHyperlinkStyleChanged()
 		{
-			return (this.HyperlinkStyle != null && this.HyperlinkStyle.IsChanged());
+			return (this.HyperlinkStyle != null && this.HyperlinkStyle.HasStyle());
 		}
 
 		protected bool IsShowRefreshButtonChanged()
@@ -2929,7 +2929,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool IsScrollBarStyleChanged()
 		{
-			return (this.ScrollBarStyle != null && this.ScrollBarStyle.IsChanged());
+			return (this.ScrollBarStyle != null && this.ScrollBarStyle.ShouldSerializeAllProperties());
 		}
 
 

@@ -237,92 +237,6 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 	}
 
-	#region NamedObjectBase
-	public abstract class NamedObjectBase : INamedObject {
-		#region Properties
-		private string name = null;
-
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public virtual string Name {
-			get {
-				return name;
-			}
-
-			// Any change is applied once a name exists, and so is null, which clears it. Setting
-			// the same name again is skipped, and the result is the same either way.
-			set {
-				if(Name != null) {
-					if((value == null) || (!Name.Equals(value)))
-						name = value;
-
-					return;
-				}
-
-				name = value;
-			}
-		}
-		#endregion
-		#region Constructors
-		public NamedObjectBase() {
-
-		}
-
-		public NamedObjectBase(string name) {
-			this.name = name;
-		}
-		#endregion
-
-		#region Methods
-
-		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public virtual bool ShouldSerializeName() {
-			string current = Name;
-			if((current == null) || (current.Length == 0)) return false;
-			else return true;
-		}
-
-		public virtual void ResetName() {
-			Name = null;
-			return;
-		}
-
-		#endregion
-
-		private ISCollectionBase collection = null;
-
-		internal ISCollectionBase Collection {
-			get {
-				return collection;
-			}
-			set {
-				collection = value;
-			}
-		}
-
-		/// <summary>
-		/// The back-reference is cleared only when the item leaves the collection that owns it.
-		/// Removal from any other collection keeps the owner.
-		/// </summary>
-		protected virtual void OnItemRemove(ISCollectionBase col) {
-			if(collection == col) collection = null;
-		}
-
-		/// <summary>
-		/// The first collection an item joins becomes its owner. Later adds do not move it.
-		/// </summary>
-		protected virtual void OnItemAdd(ISCollectionBase col) {
-			if(collection == null) collection = col;
-		}
-
-		void INamedObject.OnItemAdd(ISCollectionBase col) {
-			OnItemAdd(col);
-		}
-
-		void INamedObject.OnItemRemove(ISCollectionBase col) {
-			OnItemRemove(col);
-		}
-	}
-	#endregion
 
 	#region Padding
 	[Serializable, TypeConverter(typeof(ExpandableObjectConverter)), PersistenceMode(PersistenceMode.InnerProperty)]
@@ -743,7 +657,7 @@ namespace NorroRa.WebUI.WebGrid {
 			// Reading Style creates an empty style on demand, so this check is never false for
 			// null. Its result rests only on Style.HasCustomSettings.
 			if(Style != null) {
-				if(Style.HasCustomSettings()) return true;
+				if(Style.HasStyle()) return true;
 			}
 
 			return false;
@@ -833,6 +747,8 @@ namespace NorroRa.WebUI.WebGrid {
 
 		public string ParentRowIndex = "";
 		internal string keyValue = "";
+		// The key values of a row with a composite key, when the client sent them.
+		internal System.Collections.ArrayList keyValueList = null;
 		internal System.Collections.ArrayList keyValues = null;
 
 		public SelectedObject() {

@@ -209,7 +209,7 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				info.AddValue("BaseEditorType", (object)BaseEditorType);
 			}
-			if (IsHasDropdownButtonNonDefault())
+			if (IsDropdownButtonTypeNonDefault())
 			{
 				info.AddValue("HasDropdownButton", HasDropdownButton);
 			}
@@ -279,7 +279,7 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				return true;
 			}
-			if (IsHasDropdownButtonNonDefault())
+			if (IsDropdownButtonTypeNonDefault())
 			{
 				return true;
 			}
@@ -543,7 +543,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 	}
 
-	public sealed class WebGridDesigner : BaseDataListDesigner
+	public sealed partial class WebGridDesigner : BaseDataListDesigner
 	{
 		private DesignerVerbCollection verbs;
 		private WebGrid grid = null;
@@ -556,6 +556,25 @@ namespace NorroRa.WebUI.WebGrid
 			this.verbs.Add(new DesignerVerb("Retrieve &Hierarchical Structure", new EventHandler(OnRHSClick)));
 			DesignerVerb value = new DesignerVerb("&WebGrid.NET Designer...", new EventHandler(OnGridDesignerClick));
 			verbs.Add(value);
+		}
+
+		/// <summary>
+		/// Names the Visual Studio that hosts this designer ("V2005", "V2008", "V2010"), read from
+		/// the version of its automation object; "Unknown" without one. The client-side event
+		/// editor calls this by reflection.
+		/// </summary>
+		public string GetVisualStudioVersion()
+		{
+			Type dteType = Type.GetType("EnvDTE.DTE, envdte");
+			object dte = (dteType == null || Component.Site == null) ? null : Component.Site.GetService(dteType);
+			string version = dte == null ? null : Type.GetType("EnvDTE._DTE, envdte").GetProperty("Version").GetValue(dte, null) as string;
+			switch (version)
+			{
+				case "8.0": return "V2005";
+				case "9.0": return "V2008";
+				case "10.0": return "V2010";
+			}
+			return "Unknown";
 		}
 
 		/// <summary>
@@ -784,7 +803,7 @@ namespace NorroRa.WebUI.WebGrid
 				filterText = value;
 				if (column != null)
 				{
-					column.adh = value;
+					column.filterText = value;
 				}
 			}
 		}
@@ -803,7 +822,7 @@ namespace NorroRa.WebUI.WebGrid
 				filterType = value;
 				if (column != null)
 				{
-					column.adi = value;
+					column.filterType = value;
 				}
 			}
 		}
@@ -862,7 +881,7 @@ namespace NorroRa.WebUI.WebGrid
 			filterText = objSource.filterText;
 			filterType = objSource.FilterType;
 			Name = objSource.Name;
-			ٹ = objSource.ٹ;
+			table = objSource.table;
 		}
 
 		/// <summary>

@@ -14,7 +14,7 @@ namespace NorroRa.WebUI.WebGrid
 	[Serializable()]
 	[PersistenceMode(PersistenceMode.InnerProperty)]
 	[Description("")]
-	public class TextSettings : ISerializable
+	public partial class TextSettings : ISerializable
 	{
 		/// <summary>
 		/// Virtual path that acts as both the default and the marker for "not overridden".
@@ -57,7 +57,7 @@ namespace NorroRa.WebUI.WebGrid
 					return localizationFolder;
 				// The application setting is skipped in design mode, so the designer always shows
 				// either the stored value or the default.
-				if (!_Grid.IsDesignMode)
+				if (!_Grid.DesignMode)
 				{
 					string str = _Grid.GetAppSetting("LocalizationDirectory");
 					// An empty or unset application setting falls back to the default folder.
@@ -113,8 +113,8 @@ namespace NorroRa.WebUI.WebGrid
 				}
 				// Attaches the grid only when no grid is set yet, so an existing link is never
 				// overwritten.
-				if (textItems._grid == null)
-					textItems._grid = _Grid;
+				if (textItems.grid == null)
+					textItems.grid = _Grid;
 				return textItems;
 			}
 		}

@@ -82,7 +82,7 @@ namespace NorroRa.WebUI.WebGrid
 			// Single-row layout reads the flat column list and skips hidden columns. Other layouts
 			// read the column sets and add every column placed in a layout, whether visible or
 			// not. Columns.Add throws if the same name is added twice.
-			if (this._wgTbl.RowLayout == RowLayout.SingleRow)
+			if (this._wgTbl.RowLayout == RowLayoutMode.PlainColumn)
 			{
 				foreach (WebGridColumn column in this._wgTbl.Columns)
 				{

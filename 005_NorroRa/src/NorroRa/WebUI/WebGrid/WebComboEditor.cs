@@ -117,7 +117,7 @@ namespace NorroRa.WebUI.WebGrid
 				{
 					// Choosing a combo also switches the column's edit type, so the two settings
 					// always change together.
-					_col.ComboEditor = nextValue;
+					_col.WebComboID = nextValue;
 					_col.EditType = EditType.WebComboNET;
 				}
 

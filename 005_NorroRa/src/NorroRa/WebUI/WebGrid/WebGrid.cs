@@ -318,8 +318,8 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				if(layoutSet == null)
 					layoutSet = new LayoutSet();
-				if(layoutSet.ParentGrid == null)
-					layoutSet.ParentGrid = this;
+				if(layoutSet.Grid == null)
+					layoutSet.grid = this;
 				return layoutSet;
 			}
 			set
@@ -343,8 +343,8 @@ namespace NorroRa.WebUI.WebGrid
 					webGridTable = new WebGridTable();
 				if(webGridTable.layout == null)
 					webGridTable.layout = layoutSet;
-				if(webGridTable.layout.ParentGrid == null)
-					webGridTable.layout.ParentGrid = this;
+				if(webGridTable.layout.Grid == null)
+					webGridTable.layout.grid = this;
 				return webGridTable;
 			}
 			set
@@ -1284,7 +1284,7 @@ namespace NorroRa.WebUI.WebGrid
 			}
 			table.SetSortedColumns(sorts);
 
-			if(table.HasChildTable && layoutSet.HierarchicalData)
+			if(table.HasChildTable && layoutSet.Hierarchical)
 			{
 				foreach(WebGridTable childTable in table.childTables)
 				{
@@ -1297,7 +1297,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			XmlNode filterNode = document.SelectSingleNode("//table[@name='" + table.Name + "']/filterColumns");
 			WebGridFilterCollection filters = new WebGridFilterCollection();
-			filters.SetTable(table);
+			filters.CorrectRefs(table);
 			foreach(XmlNode columnNode in filterNode.ChildNodes)
 			{
 				WebGridFilter filter = new WebGridFilter();
@@ -1531,9 +1531,9 @@ namespace NorroRa.WebUI.WebGrid
 				{
 					if(dataSourceValue is System.Data.SqlClient.SqlDataReader || dataSourceValue is System.Data.OleDb.OleDbDataReader)
 					{
-						layoutSet.HierarchicalData = false;
+						layoutSet.Hierarchical = false;
 						
-						DataTable tempDTable = callbackHandler.CreateTableFromReader(dataSourceValue);
+						DataTable tempDTable = callbackHandler.DataReaderToTable(dataSourceValue);
 						DataSet tempDSet = new DataSet("DataSetDR1");
 						tempDSet.Tables.Add(tempDTable);
 
@@ -1541,9 +1541,9 @@ namespace NorroRa.WebUI.WebGrid
 					}
 					else if(dataSourceValue is System.Collections.IEnumerable && dataSourceValue.GetType().Namespace.IndexOf("C1") == -1)
 					{
-						layoutSet.HierarchicalData = false;
+						layoutSet.Hierarchical = false;
 
-						DataTable tempDTable = callbackHandler.CreateTableFromEnumerable((IEnumerable)dataSourceValue);
+						DataTable tempDTable = callbackHandler.EnumerableToTable((IEnumerable)dataSourceValue);
 						DataSet tempDSet = new DataSet("DataSetIE1");
 						tempDSet.Tables.Add(tempDTable);
 
@@ -1996,7 +1996,7 @@ namespace NorroRa.WebUI.WebGrid
 
 			foreach(WebGridColumn col in table.Columns)
 			{
-				col.SetTable(table);
+				col.setParentTable(table);
 			}
 
 			foreach(WebGridGroup group in table.GroupedColumns)
@@ -2074,7 +2074,7 @@ namespace NorroRa.WebUI.WebGrid
 					throw e;
 				}
 			}
-			layout.ParentGrid = this;
+			layout.grid = this;
 			layoutSet = layout;
 		}
 
@@ -2233,7 +2233,7 @@ namespace NorroRa.WebUI.WebGrid
 				{
 					WebGridTable rootTable = CreateChildTable(ds, ds.Relations[0].ParentTable.TableName);
 					webGridTable = rootTable;
-					LayoutSettings.HierarchicalData = true;
+					LayoutSettings.Hierarchical = true;
 					createdTables.Add(rootTable.Name, rootTable);
 					CreateChildTablesFromRelations(ds.Relations, rootTable, ds);
 
@@ -2531,7 +2531,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			get
 			{
-				return layoutSet.cellSpacing;
+				return layoutSet.cellSpacingDefault;
 			}
 			set
 			{

@@ -546,12 +546,12 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			// The Column property never returns null, so the null test always passes and the
 			// result depends only on the column's own check.
-			return this.Column != null && this.Column.ش();
+			return this.Column != null && this.Column.isPropModified();
 		}
 
 		protected bool HasStyleSettings()
 		{
-			return this.Style != null && this.Style.ش();
+			return this.Style != null && this.Style.HasStyle();
 		}
 
 		protected bool HasImage()

@@ -734,7 +734,7 @@ namespace NorroRa.WebUI.WebGrid {
 				if (valueList == null) {
 					valueList = new WebValueList();
 					if (__Table != null) {
-						valueList.Owner = __Table.layout.Owner;
+						valueList.OwnerGrid = __Table.layout.Grid;
 					}
 					valueList.BoundColumn = this;
 				}
@@ -2348,7 +2348,7 @@ namespace NorroRa.WebUI.WebGrid {
 			// The CellStyle getter creates a style when none exists, so the null test never holds.
 			// Calling this check allocates an empty style, which then reports no changes. The same
 			// applies to the other style, value list and column set checks below.
-			return !(CellStyle == null || !CellStyle.isPropModified());
+			return !(CellStyle == null || !CellStyle.HasStyle());
 		}
 
 		protected bool IsDataMemberSet() {
@@ -2380,7 +2380,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 
 		protected bool IsHeaderStyleSet() {
-			return !(HeaderStyle == null || !HeaderStyle.isPropModified());
+			return !(HeaderStyle == null || !HeaderStyle.HasStyle());
 		}
 
 		protected bool IsHeaderImageSet() {
@@ -2441,7 +2441,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 
 		protected bool IsFooterStyleSet() {
-			return !(FooterStyle == null || !FooterStyle.isPropModified());
+			return !(FooterStyle == null || !FooterStyle.HasStyle());
 		}
 
 		protected bool IsFooterTextSet() {
@@ -2451,7 +2451,7 @@ namespace NorroRa.WebUI.WebGrid {
 		protected bool IsValueListSet() {
 			// The ValueList getter also creates a list bound to this column when none exists.
 			// Asking whether it is modified therefore attaches one.
-			return !(ValueList == null || !ValueList.isPropModified());
+			return !(ValueList == null || !ValueList.ShouldSerialize());
 		}
 
 		protected bool IsTagSet() {
@@ -2459,7 +2459,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 
 		protected bool IsButtonStyleSet() {
-			return !(ButtonStyle == null || !ButtonStyle.isPropModified());
+			return !(ButtonStyle == null || !ButtonStyle.HasStyle());
 		}
 
 		protected bool IsAutoFitContentSet() {

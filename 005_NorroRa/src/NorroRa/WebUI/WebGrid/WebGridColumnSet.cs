@@ -10,7 +10,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// A column set: a block of columns laid out by its row layouts (one per row and column of the set).
 	/// </summary>
 	[Serializable, PersistenceMode(PersistenceMode.InnerProperty)]
-	public class WebGridColumnSet : NamedObjectBase, ISerializable
+	public partial class WebGridColumnSet : NamedObjectBase, ISerializable
 	{
 		internal WebGridTable table = null;
 		internal string name = "";

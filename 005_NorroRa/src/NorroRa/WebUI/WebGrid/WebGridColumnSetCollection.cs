@@ -135,7 +135,7 @@ namespace NorroRa.WebUI.WebGrid
 			{
                 WebGridRowLayoutCollection layouts = new WebGridRowLayoutCollection();
                 layouts.OwnerColumnSet = webGridColumnSet;
-                for (int row = 0; row < this.OwnerTable.RowLayoutCount; ++row)
+                for (int row = 0; row < this.OwnerTable.ColumnSetRowCount; ++row)
                     for (int col = 0; col < webGridColumnSet.ColumnCount; ++col)
                         layouts.Add(webGridColumnSet.FindLayout(row, col));
 

@@ -513,6 +513,11 @@ namespace NorroRa.WebUI.WebGrid
 			return Index != DEFAULT_INDEX;
 		}
 
+		protected bool HasJavascriptEncoded()
+		{
+			return JavascriptEncodedValue != DEFAULT_JAVASCRIPT_ENCODED;
+		}
+
 		protected bool HasControlType()
 		{
 			return ControlType != DEFAULT_CONTROLTYPE;
@@ -535,7 +540,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		protected bool HasBehavior()
 		{
-			return (Behavior != null) && (Behavior.DoSerializationProperty());
+			return (Behavior != null) && (Behavior.IsAnyValueNonDefault());
 		}
 
 		protected bool HasServerControlFullName()

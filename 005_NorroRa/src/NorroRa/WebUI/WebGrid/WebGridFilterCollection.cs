@@ -110,7 +110,7 @@ namespace NorroRa.WebUI.WebGrid
         // order.
         WebGridFilter.Index = iRetValue;
         if (_Table != null)
-          WebGridFilter._Table = _Table;
+          WebGridFilter.table = _Table;
         return iRetValue;
       }
       return -1;
@@ -222,7 +222,7 @@ namespace NorroRa.WebUI.WebGrid
         // "", "B>2" give "A=1 and B>2".
         foreach (WebGridFilter WebGridFilter in this)
         {
-          string strTemp = WebGridFilter.Column.FilterExpression;
+          string strTemp = WebGridFilter.Column.buildColumnSelectContent(false);
           if (strTemp != "")
           {
             if (strRetValue != "")

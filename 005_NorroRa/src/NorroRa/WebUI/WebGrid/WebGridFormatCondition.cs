@@ -500,7 +500,7 @@ namespace NorroRa.WebUI.WebGrid
     {
       // Reading FormatStyle creates it if absent, so this check never sees null and can leave an
       // empty style object behind.
-      return (this.FormatStyle != null && this.FormatStyle.IsSet());
+      return (this.FormatStyle != null && this.FormatStyle.HasStyle());
     }
 
     protected bool HasNonDefaultTargetObject()
@@ -516,12 +516,12 @@ namespace NorroRa.WebUI.WebGrid
     protected bool HasColumn()
     {
       // Reading Column here creates an empty column on first call; the null test never fails.
-      return (this.Column != null && this.Column.IsSet());
+      return (this.Column != null && this.Column.isPropModified());
     }
 
     protected bool HasTargetColumn()
     {
-      return (this.TargetColumn != null && this.TargetColumn.IsSet());
+      return (this.TargetColumn != null && this.TargetColumn.isPropModified());
     }
 
     protected bool HasName()
@@ -550,7 +550,7 @@ namespace NorroRa.WebUI.WebGrid
           FormatColumn.DataType = FormatCell.Column.DataType;
           FormatColumn.FilterText = this.ConditionText;
           FormatColumn.FilterType = this.Operator;
-          FormatColumn.CorrectRefs(FormatCell.Column.Table);
+          FormatColumn.setParentTable(FormatCell.Column.Table);
 
           System.Data.DataRowView ChkRow = (System.Data.DataRowView)TableRow.DataRow;
           System.Data.DataRow ChkDataRow = ChkRow.Row;
@@ -563,11 +563,11 @@ namespace NorroRa.WebUI.WebGrid
           // just this row.
           System.Data.DataTable FormatTable = FormatConds.BackingData.Clone();
           FormatTable.ImportRow(ChkDataRow);
-          System.Data.DataRow[] FormatRows = FormatTable.Select(FormatColumn.FilterExpression);
+          System.Data.DataRow[] FormatRows = FormatTable.Select(FormatColumn.buildColumnSelectContent(false));
 
           // Any match adds this rule to the row; the row then carries every rule it satisfied.
           if ((FormatRows).Length > 0)
-            TableRow.MyFormatConditions.Add(this);
+            TableRow.AppliedFormatConditions.Add(this);
         }
         else
         {
@@ -583,7 +583,7 @@ namespace NorroRa.WebUI.WebGrid
           // expression syntax against the source columns.
           System.Data.DataRow[] FormatRows = FormatTable.Select(this.CustomConditionText);
           if ((FormatRows).Length > 0)
-            TableRow.MyFormatConditions.Add(this);
+            TableRow.AppliedFormatConditions.Add(this);
         }
       }
 		}

@@ -11,7 +11,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// </summary>
 	[Serializable(),
 	 DescriptionAttribute("")]
-	public class WebGridGroup : NorroRa.WebUI.WebGrid.NamedObjectBase, ISerializable 
+	public class WebGridGroup : NorroRa.WebUI.NamedObjectBase, ISerializable 
 	{
 		internal WebGridColumn column = null;
 		internal int index = 0;
@@ -82,6 +82,14 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			get{return this.rowValueFormatString;}
 			set{this.rowValueFormatString = value;}
+		}
+
+		/// <summary>
+		/// The one-based level of the group (the first grouped column is level 1).
+		/// </summary>
+		internal int Level
+		{
+			get { return this.Index + 1; }
 		}
 
 		/// <summary>
@@ -269,6 +277,25 @@ namespace NorroRa.WebUI.WebGrid
 		#region ISerializable Members
 
 		/// <summary>
+		/// Reads back the entries GetObjectData writes; an absent entry keeps its default.
+		/// </summary>
+		protected WebGridGroup(SerializationInfo info, StreamingContext context)
+		{
+			foreach (SerializationEntry entry in info)
+			{
+				switch (entry.Name)
+				{
+					case "Index": this.index = (int)entry.Value; break;
+					case "ColumnMember": this.columnMember = (string)entry.Value; break;
+					case "SortOrder": this.sortOrder = (SortOrder)entry.Value; break;
+					case "GroupInterval": this.interval = (GroupInterval)entry.Value; break;
+					case "GroupMode": this.groupMode = (GroupMode)entry.Value; break;
+					case "GroupRowInfoFormat": this.rowValueFormatString = (string)entry.Value; break;
+				}
+			}
+		}
+
+		/// <summary>
 		/// Writes only values that differ from their defaults, so a group left at defaults
 		/// serializes with no entries. The format string is stored under the key
 		/// "GroupRowInfoFormat", not its property name.
@@ -341,7 +368,7 @@ namespace NorroRa.WebUI.WebGrid
 		{			
 			if (this.Column != null)
 			{
-				return this.Column.HasCustomSettings();
+				return this.Column.isPropModified();
 			}
 			return false;
 		}
@@ -353,7 +380,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			if (this.Table != null)
 			{
-				return this.Table.HasCustomSettings();
+				return this.Table.HasChanges();
 			}
 			return false;
 		}

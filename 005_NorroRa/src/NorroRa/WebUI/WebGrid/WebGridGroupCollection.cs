@@ -10,7 +10,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// A collection of WebGridGroup objects.
 	/// </summary>
 	[Serializable()]
-	public class WebGridGroupCollection : NorroRa.WebUI.WebGrid.ISCollectionBase, System.Runtime.Serialization.ISerializable, 		System.Collections.IEnumerable
+	public class WebGridGroupCollection : NorroRa.WebUI.ISCollectionBase, System.Runtime.Serialization.ISerializable, 		System.Collections.IEnumerable
 	{
 		/// <summary>
 		/// Collection of groups for one table; each item's Index records its intended position,

@@ -131,7 +131,7 @@ namespace NorroRa.WebUI.WebGrid {
 			get {
 				if( this.childRows == null ) {
 					this.childRows = new WebGridRowCollection();
-					this.childRows.ownerRow = this;
+					this.childRows.RelationshipRow = this;
 				}
 				return this.childRows; 
 			}
@@ -150,7 +150,7 @@ namespace NorroRa.WebUI.WebGrid {
 			get {
 				if( this.selfRefChildRows == null ) {
 					this.selfRefChildRows = new WebGridRowCollection();
-					this.selfRefChildRows.selfRefOwnerRow = this;
+					this.selfRefChildRows.RelationshipRow = this;
 				}
 				return this.selfRefChildRows; 
 			}
@@ -483,7 +483,7 @@ namespace NorroRa.WebUI.WebGrid {
 			if(rows != null) {
 				// The collection and each of its rows are linked back to this row, so GetParentRow
 				// and GetRowPathKey can walk up to it later.
-				rows.ownerRow = this;
+				rows.RelationshipRow = this;
 				foreach( WebGridRow row in rows ) {
 					row.parentTableRow = this;
 				}
@@ -603,7 +603,7 @@ namespace NorroRa.WebUI.WebGrid {
 				DataColumn dtCol = dr.ParentColumns[i]; 
 				DataColumn dtColTemp = dr.ChildColumns[i];
 				WebGridColumn column = new WebGridColumn();
-				column.SetTable( this.Table.ParentTable );
+				column.setParentTable( this.Table.ParentTable );
 				// The data may be a DataRowView or a DataRow, so both forms are read; for any
 				// other type the filter text stays unset.
 				if( this.DataRow is DataRowView ) {
@@ -616,7 +616,7 @@ namespace NorroRa.WebUI.WebGrid {
 				// parent table's view.
 				column.dataType = dtCol.DataType.ToString();                   
 				column.DataMember = dtCol.ColumnName;   
-				string columnFilter = column.ToFilteringSql(); 
+				string columnFilter = column.buildColumnSelectContent(false); 
 				if( filterExpr != "" )
 					filterExpr += " and ";
 				filterExpr += columnFilter;              
@@ -639,7 +639,7 @@ namespace NorroRa.WebUI.WebGrid {
 			// single key field is set.
 			if(ownerTable.DataKeyField != "") {
 				row.keyValueField = dataRowView[ownerTable.DataKeyField];
-			} else if(ownerTable.hasCompositeDataKey) {
+			} else if(ownerTable.m_bIsCompositeKey) {
 				// Composite key values are added in the order the key fields are listed.
 				System.Collections.IEnumerator keyFields = ownerTable.GetCompositeDataKeyFields().GetEnumerator();
 				while(keyFields.MoveNext()) {
@@ -822,8 +822,8 @@ namespace NorroRa.WebUI.WebGrid {
 			// Climbs one self referencing level per step; selfRefLevel says how many levels
 			// separate this row from its root.
 			for( int level = 1; level < this.selfRefLevel;  level++ )
-				collection = collection.selfRefOwnerRow.selfRefParentCollection;
-			return collection.selfRefOwnerRow;
+				collection = collection.RelationshipRow.selfRefParentCollection;
+			return collection.RelationshipRow;
 		}
 
 		/// <summary>
@@ -1144,7 +1144,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 
 		protected bool HasStyleToSerialize() {
-			if( this.Style != null && this.Style.HasSettingsToSerialize() )
+			if( this.Style != null && this.Style.HasStyle() )
 				return true;
 			else return false;
 		}

@@ -114,7 +114,7 @@ namespace NorroRa.WebUI.WebGrid
 				// Both position fields are set to the index the row was added at. For example,
 				// adding to a collection of three rows gives both fields the value 3.
 				webGridRow.Position = position;
-				webGridRow._Position = position;
+				webGridRow.positionValue = position;
 				return position;
 			}
 			else

@@ -267,7 +267,7 @@ namespace NorroRa.WebUI.WebGrid
 				// when value has been changed...
 				if (OwnerGrid != null)
 				{
-					if (OwnerGrid.IsInDesigner)
+					if (OwnerGrid.DesignMode)
 					{
 						int oldValue = RowSpanCount;
 						int newValue = value;
@@ -326,7 +326,7 @@ namespace NorroRa.WebUI.WebGrid
 					
 				if (objWebGrid != null)
 				{
-					if (objWebGrid.IsInDesigner)
+					if (objWebGrid.DesignMode)
 					{
 						int oldValue = ColSpanCount;
 						int newValue = value; 
@@ -558,7 +558,7 @@ namespace NorroRa.WebUI.WebGrid
 		protected bool HasColumn()
 		{
 			// This reads Column, which can trigger the lazy lookup by name.
-			return this.Column != null && Column.ShouldSerialize();
+			return this.Column != null && Column.isPropModified();
 		}
 		
 		protected bool HasRowSpan()

@@ -176,7 +176,7 @@ namespace NorroRa.WebUI.WebGrid
   {
    get
    {
-    return this.layout.OwnerGrid;
+    return this.layout.Grid;
    }
   }
  
@@ -270,7 +270,7 @@ namespace NorroRa.WebUI.WebGrid
  
   internal bool IsRenderedByGrid()
   {
-   return this.layout.OwnerGrid.HasNestedRows(this);
+   return this.layout.Grid.HasNestedRows(this);
   }
  
   internal void SetParentTable(WebGridTable newValue)
@@ -1440,7 +1440,7 @@ namespace NorroRa.WebUI.WebGrid
     if (groupedColumns == null)
     {
      groupedColumns = new WebGridGroupCollection();
-     groupedColumns.SetOwner(this);
+     groupedColumns.SetTable(this);
     }
     return groupedColumns;
    }
@@ -1460,7 +1460,7 @@ namespace NorroRa.WebUI.WebGrid
     if (sortedColumns == null)
     {
      sortedColumns = new WebGridGroupCollection();
-     sortedColumns.SetOwner(this);
+     sortedColumns.SetTable(this);
     }
     return sortedColumns;
    }
@@ -1482,7 +1482,7 @@ namespace NorroRa.WebUI.WebGrid
      filteredColumns = new WebGridFilterCollection();
      // Goes through the property while the field is already set, so SetOwner is applied to the new
      // instance.
-     FilteredColumns.SetOwner(this);
+     FilteredColumns.CorrectRefs(this);
     }
     return filteredColumns;
    }
@@ -1602,7 +1602,7 @@ namespace NorroRa.WebUI.WebGrid
     if (columnSets == null)
     {
      columnSets = new WebGridColumnSetCollection();
-     columnSets.table = this;
+     columnSets.OwnerTable = this;
     }
     return columnSets;
    }
@@ -1950,7 +1950,7 @@ namespace NorroRa.WebUI.WebGrid
    foreach (object item in m_oAlWebGridRowCollection)
    {
     WebGridRowCollection rowCollection = (WebGridRowCollection)item;
-    if (rowCollection.CollectionId == rowsId)
+    if (rowCollection.mvarName == rowsId)
     {
      return rowCollection;
     }
@@ -1987,17 +1987,17 @@ namespace NorroRa.WebUI.WebGrid
    {
     return null;
    }
-   this.layout.OwnerGrid.CallbackHandler.BindChildTable(dataTable.DefaultView, this, rowsId, "");
+   this.layout.Grid.callbackHandler.BindChildTable(dataTable.DefaultView, this, rowsId, "");
    // This relies on BindChildTable having appended exactly one collection, so the last entry is
    // the one just bound.
    rowCollection = (WebGridRowCollection)m_oAlWebGridRowCollection[m_oAlWebGridRowCollection.Count - 1];
-   rowCollection.CollectionId = rowsId;
+   rowCollection.mvarName = rowsId;
    rowCollection.tblSubID = parentId;
    rowCollection.OwnerTable = this;
    rowCollection.SortKey = sortKey;
    // pageIndex must be a decimal integer string; otherwise int.Parse throws after the collection
    // has already been added.
-   rowCollection.PageIndex = int.Parse(pageIndex);
+   rowCollection.ClonedChildWebGridRowCollection_PageIndex = int.Parse(pageIndex);
    return rowCollection;
   }
  
@@ -2011,7 +2011,7 @@ namespace NorroRa.WebUI.WebGrid
    DataTable dataTable = null;
    if (dataSourceObject == null)
    {
-    object dataSource = this.layout.OwnerGrid.DataSource;
+    object dataSource = this.layout.Grid.DataSource;
    }
    dataTable = DispatchDataTableFromDataSource();
    if (dataTable == null)
@@ -2059,14 +2059,14 @@ namespace NorroRa.WebUI.WebGrid
    }
    else
    {
-    source = this.layout.OwnerGrid.DataSource;
+    source = this.layout.Grid.DataSource;
    }
    if (source == null)
    {
-    WebGridDesigner designer = this.layout.OwnerGrid.Designer;
+    WebGridDesigner designer = this.layout.Grid.Designer;
     if (designer != null)
     {
-     source = this.layout.OwnerGrid.Designer.GetResolvedSelectedDataSource();
+     source = this.layout.Grid.Designer.GetResolvedSelectedDataSource();
     }
    }
    // This throws NullReferenceException when the data member can't be resolved, because there is
@@ -3144,7 +3144,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return GroupRowInfoStyle.HasChanges();
+   return GroupRowInfoStyle.HasStyle();
   }
  
   protected bool HasAlternatingRowStyle()
@@ -3153,7 +3153,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return AlternatingRowStyle.HasChanges();
+   return AlternatingRowStyle.HasStyle();
   }
  
   protected bool HasRowHeaders()
@@ -3171,7 +3171,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return FocusCellStyle.HasChanges();
+   return FocusCellStyle.ShouldSerialize();
   }
  
   protected bool HasCaption()
@@ -3230,7 +3230,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return RowStyle.HasChanges();
+   return RowStyle.HasStyle();
   }
  
   protected bool HasSelectedRowStyle()
@@ -3239,7 +3239,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return SelectedRowStyle.HasChanges();
+   return SelectedRowStyle.HasStyle();
   }
  
   protected bool HasHeaderStyle()
@@ -3248,7 +3248,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return HeaderStyle.HasChanges();
+   return HeaderStyle.HasStyle();
   }
  
   protected bool HasFooterStyle()
@@ -3257,7 +3257,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return FooterStyle.HasChanges();
+   return FooterStyle.HasStyle();
   }
  
   protected bool HasRowHeaderWidth()
@@ -3296,7 +3296,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return NewRowStyle.HasChanges();
+   return NewRowStyle.HasStyle();
   }
  
   /// <summary>
@@ -3334,7 +3334,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return Layout.HasChanges();
+   return Layout.IsChanged();
   }
  
   /// <summary>
@@ -3364,7 +3364,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return TableHeaderStyle.HasChanges();
+   return TableHeaderStyle.HasStyle();
   }
  
   protected bool HasGroupTotalStyle()
@@ -3373,7 +3373,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return GroupTotalStyle.HasChanges();
+   return GroupTotalStyle.HasStyle();
   }
  
   protected bool HasGroupedColumns()
@@ -3430,7 +3430,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return CheckedRowStyle.HasChanges();
+   return CheckedRowStyle.HasStyle();
   }
  
   protected bool HasRowHeaderStyle()
@@ -3439,7 +3439,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return RowHeaderStyle.HasChanges();
+   return RowHeaderStyle.HasStyle();
   }
  
   protected bool HasSortedColumnStyle()
@@ -3448,7 +3448,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return SortedColumnStyle.HasChanges();
+   return SortedColumnStyle.HasStyle();
   }
  
   protected bool HasPreviewRowSettings()
@@ -3457,7 +3457,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return this.PreviewRowSettings.HasChanges();
+   return this.PreviewRowSettings.HasCustomSettings();
   }
  
   /// <summary>
@@ -3487,7 +3487,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return this.ColumnSetSettings.HasChanges();
+   return this.ColumnSetSettings.HaveSomethingSet();
   }
  
   protected bool HasHyperlinkStyle()
@@ -3496,7 +3496,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return HyperlinkStyle.HasChanges();
+   return HyperlinkStyle.HasStyle();
   }
  
   protected bool HasSelfReferencingSettings()
@@ -3505,7 +3505,7 @@ namespace NorroRa.WebUI.WebGrid
    {
     return false;
    }
-   return this.SelfReferencingSettings.HasChanges();
+   return this.SelfReferencingSettings.IsModified();
   }
  }
 }

@@ -537,7 +537,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			// Reading Column creates an empty column when none is set, so the null check always
 			// passes.
-			return ( Column!=null && Column.ShouldSerialize());
+			return ( Column!=null && Column.isPropModified());
 		}
 		
 		protected bool HasDataSource()
@@ -563,7 +563,7 @@ namespace NorroRa.WebUI.WebGrid
 		protected bool HasStyle()
 		{
 			// Reading Style creates a default style when none is set.
-			return ( (Style!=null) && Style.ShouldSerialize());
+			return ( (Style!=null) && Style.HasStyle());
 		}
 		
 		protected bool HasPrompt()

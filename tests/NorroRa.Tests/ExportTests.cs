@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Text;
+using DataDynamics.ActiveReports.Export.Text;
+using NorroRa.WebUI.WebGrid;
+using Xunit;
+
+namespace NorroRa.Tests
+{
+	/// <summary>WebGrid export: ExportGrid and the Export callback on the sample site, and the report rules.</summary>
+	public class ExportTests
+	{
+		private static readonly string Site = (Environment.GetEnvironmentVariable("NORRORA_SITE_URL") ?? "http://127.0.0.1:8080/").TrimEnd('/') + "/";
+
+		private static string Post(string page, string form)
+		{
+			using (WebClient client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+				client.Headers[HttpRequestHeader.UserAgent] = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";
+				return client.UploadString(Site + page, form);
+			}
+		}
+
+		private static string Fetch(string url, string format)
+		{
+			using (WebClient client = new WebClient())
+			{
+				byte[] file = client.DownloadData(new Uri(new Uri(Site), url));
+				// The PDF text is Latin-1 in its content stream; the TIFF text is drawn, so only its header is read.
+				return format == "tiff" ? Encoding.ASCII.GetString(file, 0, 4) : Encoding.GetEncoding(28591).GetString(file);
+			}
+		}
+
+		// The page's button calls WebGrid.ExportGrid(DynARInfo) with the chosen format.
+		[Theory]
+		[InlineData("excel", ".xls", "<Data ss:Type=\"String\">Chai</Data>")]
+		[InlineData("html", ".html", ">Chai</td>")]
+		[InlineData("pdf", ".pdf", "(Chai) Tj")]
+		[InlineData("rtf", ".rtf", "Chai\\cell")]
+		[InlineData("text", ".txt", "Chai")]
+		[InlineData("tiff", ".tif", "II*\0")]
+		public void ExportButtonWritesTheGridInEachFormat(string format, string extension, string expected)
+		{
+			string reply = Post("WebGridExport.aspx", "__VIEWSTATE=&ExportFormat=" + format + "&ExportButton=Export");
+			int start = reply.IndexOf("href=\"", reply.IndexOf("id=\"ExportResult\"")) + 6;
+			string url = reply.Substring(start, reply.IndexOf('"', start) - start);
+			Assert.EndsWith(extension, url);
+			string file = Fetch(url, format);
+			Assert.Contains(expected, file);
+			if (format != "tiff")
+			{
+				Assert.Contains("Region : East", file);
+				Assert.Contains("Products", file);
+			}
+			Assert.Contains("Export PrepareExportExecute ExportCompleted", reply);
+		}
+
+		// The client's Export action comes back with the URL of the written file.
+		[Fact]
+		public void ExportCallbackRepliesWithTheFileUrl()
+		{
+			string request = "$islt;request id=\"WebGrid1\" action=\"Export\" tblName=\"Products\" exportType=\"html\" exportOrientation=\"Portrait\"/>";
+			string reply = Post("WebGridExport.aspx", "wgr=" + Uri.EscapeDataString(request));
+			Assert.Contains("<action>Export</action>", reply);
+			Assert.Contains("<status>Ok</status>", reply);
+			int start = reply.IndexOf("<outputFile>") + "<outputFile>".Length;
+			string url = reply.Substring(start, reply.IndexOf("</outputFile>") - start);
+			Assert.Contains("/TempReports/WGridRpt", url);
+			string html = Fetch(url, "html");
+			Assert.Contains("<title>Products - WebGrid.NET Report Document</title>", html);
+			Assert.Contains("Tofu", html);
+		}
+
+		private static DataSet Orders()
+		{
+			DataTable table = new DataTable("Products");
+			table.Columns.Add("Region");
+			table.Columns.Add("Product");
+			table.Columns.Add("Qty", typeof(int));
+			table.Rows.Add("West", "Tofu", 5);
+			table.Rows.Add("East", "Chai", 10);
+			table.Rows.Add("East", "Chang", 20);
+			// Marked as already converted, so the report reads these rows rather than the grid's.
+			((Hashtable)table.ExtendedProperties)["IsConverted"] = "true";
+			DataSet set = new DataSet("Orders");
+			set.Tables.Add(table);
+			return set;
+		}
+
+		// Groups come sorted, each with its header and its subtotal; the grand total closes the report.
+		[Fact]
+		public void ReportGroupsRowsWithSubtotalsAndGrandTotal()
+		{
+			WebGrid grid = new WebGrid();
+			grid.DataSource = Orders();
+			grid.RetrieveStructure();
+			WebGridTable table = grid.RootTable;
+			table.Caption = "Orders";
+			table.GroupTotalVisible = true;
+			table.ColumnFooters = ColumnVisibility.Yes;
+			table.Columns.GetNamedItem("Qty").AggregateFunction = AggregateFunctions.Sum;
+			table.GroupedColumns.Add(new WebGridGroup("Region", SortOrder.Ascending));
+			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
+			info.DisablePaging = true;
+
+			GridReport report = new GridReport((DataSet)grid.DataSource, table, null, info);
+			report.Run();
+			string file = Path.Combine(Path.GetTempPath(), info.ReportName);
+			new TextExport().Export(report.Document, file);
+			string[] lines = File.ReadAllLines(file);
+			File.Delete(file);
+
+			List<string> words = new List<string>();
+			foreach (string line in lines)
+				words.AddRange(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+			Assert.Equal("Product Qty Region : East Chai 10 Chang 20 30 Region : West Tofu 5 5 35", string.Join(" ", words));
+		}
+
+		[Fact]
+		public void SummaryFunctionFollowsTheColumnAggregate()
+		{
+			Assert.Equal(DataDynamics.ActiveReports.SummaryFunc.Avg, SummaryFunctionMapper.GetSummaryFunction(AggregateFunctions.Average));
+			Assert.Equal(DataDynamics.ActiveReports.SummaryFunc.Count, SummaryFunctionMapper.GetSummaryFunction(AggregateFunctions.Count));
+			Assert.Equal(DataDynamics.ActiveReports.SummaryFunc.Max, SummaryFunctionMapper.GetSummaryFunction(AggregateFunctions.Max));
+			Assert.Equal(DataDynamics.ActiveReports.SummaryFunc.Min, SummaryFunctionMapper.GetSummaryFunction(AggregateFunctions.Min));
+			Assert.Equal(DataDynamics.ActiveReports.SummaryFunc.Sum, SummaryFunctionMapper.GetSummaryFunction(AggregateFunctions.Custom));
+		}
+
+		// The report file name always carries the current type's extension; an unknown type takes the custom one.
+		[Fact]
+		public void ReportNameFollowsTheReportType()
+		{
+			DynARInfo info = new DynARInfo("PDF", "reports/");
+			Assert.StartsWith("WGridRpt", info.ReportName);
+			Assert.EndsWith(".pdf", info.ReportName);
+			info.ReportType = "Excel";
+			Assert.EndsWith(".xls", info.ReportName);
+			info.ReportTypeExtension = "DOC";
+			info.ReportType = "word";
+			Assert.EndsWith(".doc", info.ReportName);
+			Assert.Equal(1, info.ReportName.Split('.').Length - 1);
+		}
+	}
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Web;
+using System.IO;
+using System.Net;
+using System.Web.UI;
+using NorroRa.WebUI.WebGrid;
+using Xunit;
+
+namespace NorroRa.Tests
+{
+	/// <summary>WebGrid (005): a bound grid renders its rows; the rules the render rests on.</summary>
+	public class WebGridRenderTests
+	{
+		private static readonly string Site = (Environment.GetEnvironmentVariable("NORRORA_SITE_URL") ?? "http://127.0.0.1:8080/").TrimEnd('/') + "/";
+
+		/// <summary>A grid that runs its own Init, Load and PreRender (the page lifecycle) with no page.</summary>
+		private class LifecycleGrid : WebGrid
+		{
+			public LifecycleGrid(DataSet data)
+			{
+				ID = "G1";
+				// With no page there is no cache or session to keep the data in.
+				AllowAutoDataCaching = false;
+				InitializeDataSource += delegate(object s, DataSourceEventArgs e) { e.DataSource = data; };
+				DataSource = data;
+			}
+
+			/// <summary>Puts the grid on a page of a request made in memory (an MSIE browser), then runs its lifecycle.</summary>
+			public void RunLifecycle()
+			{
+				HttpRequest request = new HttpRequest("WebGrid.aspx", "http://localhost/WebGrid.aspx", "");
+				request.Browser = new HttpBrowserCapabilities { Capabilities = new Hashtable { { "browser", "IE" }, { "majorversion", "6" }, { "version", "6.0" } } };
+				HttpContext.Current = new HttpContext(request, new HttpResponse(new StringWriter()));
+				Page page = new Page();
+				page.Controls.Add(this);
+				OnInit(EventArgs.Empty);
+				OnLoad(EventArgs.Empty);
+				OnPreRender(EventArgs.Empty);
+			}
+
+			/// <summary>What Render writes past the licence gate: the renderer Render calls.</summary>
+			public string RenderPastGate()
+			{
+				StringWriter text = new StringWriter();
+				GetRenderer().Render(new HtmlTextWriter(text));
+				return text.ToString();
+			}
+
+			public string RenderControl()
+			{
+				StringWriter text = new StringWriter();
+				Render(new HtmlTextWriter(text));
+				return text.ToString();
+			}
+		}
+
+		private static DataSet Shop()
+		{
+			DataSet data = new DataSet("Shop");
+			DataTable customers = data.Tables.Add("Customers");
+			customers.Columns.Add("CustomerID", typeof(int));
+			customers.Columns.Add("Name");
+			customers.Columns.Add("City");
+			customers.Rows.Add(1, "Alfreds", "Berlin");
+			customers.Rows.Add(2, "Chop-suey", "Bern");
+			customers.Rows.Add(3, "Bottom-Dollar", "Berlin");
+			DataTable orders = data.Tables.Add("Orders");
+			orders.Columns.Add("OrderID", typeof(int));
+			orders.Columns.Add("CustomerID", typeof(int));
+			orders.Rows.Add(10, 1);
+			orders.Rows.Add(11, 1);
+			orders.Rows.Add(12, 3);
+			data.Relations.Add("CustomerOrders", customers.Columns["CustomerID"], orders.Columns["CustomerID"]);
+			return data;
+		}
+
+		private static LifecycleGrid BoundGrid(Action<LifecycleGrid> layout)
+		{
+			LifecycleGrid grid = new LifecycleGrid(Shop());
+			grid.RetrieveHierarchicalStructure();
+			if (layout != null)
+				layout(grid);
+			grid.RunLifecycle();
+			return grid;
+		}
+
+		// The job: a bound grid that has run its lifecycle renders its captions and every row's values.
+		[Fact]
+		public void BoundGridRendersItsRows()
+		{
+			LifecycleGrid grid = BoundGrid(null);
+			string html = grid.RenderPastGate();
+			Assert.Equal(3, grid.RootTable.Rows.Count);
+			foreach (string value in new[] { "CustomerID", "Name", "City", "Alfreds", "Chop-suey", "Bottom-Dollar", "Bern" })
+				Assert.Contains(value, html);
+			Assert.Contains("wg_init", html);
+			Assert.Contains("G1_VS", html);
+		}
+
+		// The licence stays in force: an unlicensed grid writes its notice and no rows.
+		[Fact]
+		public void UnlicensedGridRendersOnlyTheNotice()
+		{
+			string html = BoundGrid(null).RenderControl();
+			Assert.Contains("Unlicensed version", html);
+			Assert.DoesNotContain("Alfreds", html);
+		}
+
+		// Sorting and grouping: rows come sorted and fall under one group row per value.
+		[Fact]
+		public void SortedAndGroupedRowsFollowTheLayout()
+		{
+			LifecycleGrid sorted = BoundGrid(g => g.RootTable.SortedColumns.Add(new WebGridGroup("Name", NorroRa.WebUI.WebGrid.SortOrder.Descending)));
+			Assert.Equal("Chop-suey", sorted.RootTable.Rows[0].Cells[1].Text);
+			string html = sorted.RenderPastGate();
+			Assert.True(html.IndexOf("Chop-suey") < html.IndexOf("Alfreds"));
+
+			LifecycleGrid grouped = BoundGrid(g => g.RootTable.GroupedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Ascending)));
+			WebGridRowCollection groups = grouped.RootTable.Rows;
+			Assert.Equal(2, groups.Count);
+			Assert.Equal(RowType.GroupHeader, groups[0].Type);
+			Assert.Equal("Berlin", groups[0].Cells[0].Text);
+			Assert.Equal(2, groups[0].Children.Count);
+		}
+
+		// A filter keeps only the matching rows.
+		[Fact]
+		public void FilteredColumnKeepsMatchingRows()
+		{
+			LifecycleGrid grid = BoundGrid(g =>
+			{
+				WebGridFilter filter = new WebGridFilter();
+				filter.ColumnMember = "City";
+				filter.FilterType = ColumnFilterType.EqualTo;
+				filter.FilterText = "Bern";
+				g.RootTable.FilteredColumns.Add(filter);
+			});
+			Assert.Equal(1, grid.RootTable.Rows.Count);
+			Assert.Equal("Chop-suey", grid.RootTable.Rows[0].Cells[1].Text);
+		}
+
+		// Child rows: the key a parent row renders leads the child bind to that parent's rows only.
+		[Fact]
+		public void ChildTableBindsTheParentRowsChildren()
+		{
+			LifecycleGrid grid = BoundGrid(g => g.LayoutSettings.Hierarchical = true);
+			WebGridTable orders = grid.RootTable.ChildTables[0];
+			string key = grid.callbackHandler.GetRelationNames(grid.RootTable, grid.RootTable.Rows[0]);
+			WebGridRowCollection rows = orders.GetRowCollection("1_0", key, "", "0");
+			Assert.Equal(2, rows.Count);
+			Assert.Same(rows, orders.FindRowCollection(key));
+		}
+
+		// The served page runs the whole ASP.NET lifecycle: the unlicensed notice is shown.
+		[Fact]
+		public void ServedPageShowsTheUnlicensedNotice()
+		{
+			using (WebClient client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.UserAgent] = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";
+				string html = client.DownloadString(Site + "WebGrid.aspx");
+				Assert.Contains("Unlicensed version", html);
+			}
+		}
+	}
+}
