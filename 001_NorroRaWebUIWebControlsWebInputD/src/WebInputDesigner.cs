@@ -7,7 +7,6 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using NorroRa.WebUI.Editor;
-	using NorroRa.WebUI.Editor.WebInput;
 	using NorroRa.WebUI.WebControls;
 	using NorroRa.WebUI;
 	using NorroRa.WebUI.WebInput;

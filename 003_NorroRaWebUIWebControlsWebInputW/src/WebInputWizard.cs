@@ -550,6 +550,8 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard
             }
             else
             {
+                // Finish's DialogResult would close the wizard anyway: keep it open to correct the input.
+                this.DialogResult = DialogResult.None;
                 MessageBox.Show(this, ex.Message, "Web Input Wizard constraint violation", MessageBoxButtons.OK);
             }
         }
@@ -579,8 +581,6 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard
         /// </summary>
         private void navigateLinkControl_NavigateLinkClick(object sender, NorroRa.WebUI.WebControls.WebInputWizard.SubWizards.NavigateLinkEventArgs e)
         {
-            this.navigateLinkControl.SetCurrentLink(e.CurrentFullLinkName);
-            
             int currentIndex = (currentSubWizardIndex - 1);
 
             if(e.CurrentIndex != currentIndex)

@@ -35,6 +35,8 @@ namespace NorroRa.WebUI.WebGrid.Editor
 			_host.Add(_grid, _grid.ID);
 			_designer = (WebGridDesigner)_host.GetDesigner(_grid);
 			_grid.LayoutSettings.TextSettings.LocalizationFolder = "~/Localization";
+			_grid.DataSourceID = data.ID;
+			_designer.OnRetrieveHierarchicalStructure(this, EventArgs.Empty, _grid);
 
 			Text = "WebGrid editor";
 			ClientSize = new Size(560, 420);
@@ -129,8 +131,10 @@ namespace NorroRa.WebUI.WebGrid.Editor
 
 		/// <summary>
 		/// A data source control with a small related DataSet (Customers and their Orders), so the
-		/// editor can retrieve a flat or a hierarchical structure from it.
+		/// editor can retrieve a flat or a hierarchical structure from it. (Mono's DataSourceDesigner
+		/// can't be created, so it gets a plain component designer.)
 		/// </summary>
+		[System.ComponentModel.Designer(typeof(System.ComponentModel.Design.ComponentDesigner))]
 		internal class SampleDataSource : DataSourceControl, IDataSourceControlOperation
 		{
 			public DataSet GetHierarchicalDataSet()

@@ -79,7 +79,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro
                                // would bind the panel to the wrong table.
                                WebGridColumnSetCollection ColumnSets = enumerable as WebGridColumnSetCollection;
                               
-                               WebGridTable table = ColumnSets.Table;
+                               WebGridTable table = ColumnSets.OwnerTable;
 
                                ColumnsetPanel.DataContext = new TableSettingsViewModel(DesignerView, table);
 
@@ -172,7 +172,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro
         /// </summary>
         /// <param name="originalObject">Grid being edited .</param>
         /// <param name="designObject">Copy of the edited grid.</param>
-        public void Apply(NorroRaControl originalObject, NorroRaControl designObject)
+        public void Apply(System.Web.UI.WebControls.WebControl originalObject, System.Web.UI.WebControls.WebControl designObject)
         {
             WebGrid grid = originalObject as WebGrid;
             WebGrid designGrid = designObject as WebGrid;
@@ -315,56 +315,56 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro
             // copy's objects need their parent links restored before editing.
             if (table.Columns.Count > 0)
             {
-                table.Columns.setTable(table);
+                table.Columns.SetTable(table);
                 foreach (WebGridColumn column in table.Columns)
                 {
-                    column.setTable(table);
+                    column.setParentTable(table);
                 }
             }
             if (table.GroupedColumns.Count > 0)
             {
-                table.GroupedColumns.setTable(table);
+                table.GroupedColumns.SetTable(table);
                 foreach (WebGridGroup group in table.GroupedColumns)
                 {
-                    group.setTable(table);
+                    group.table = table;
                 }
             }
             if (table.FilteredColumns.Count > 0)
             {
-                table.FilteredColumns.setTable(table);
+                table.FilteredColumns.CorrectRefs(table);
                 foreach (WebGridFilter group in table.FilteredColumns)
                 {
-                    group.setTable(table);
+                    group.table = table;
                 }
             }
             if (table.SortedColumns.Count > 0)
             {
-                table.SortedColumns.setTable(table);
+                table.SortedColumns.SetTable(table);
                 foreach (WebGridGroup group in table.SortedColumns)
                 {
-                    group.setTable(table);
+                    group.table = table;
                 }
             }
             if (table.FormatConditions.Count > 0)
             {
-                table.FormatConditions.setTable(table);
+                table.FormatConditions.Table = table;
                 foreach (WebGridFormatCondition format in table.FormatConditions)
                 {
-                    format.setTable(table);
+                    format.gridTable = table;
                 }
             }
             if (table.ColumnSets.Count > 0)
             {
-                table.ColumnSets.setTable(table);
+                table.ColumnSets.OwnerTable = table;
                 foreach (WebGridColumnSet columnSet in table.ColumnSets)
                 {
-                    columnSet.setTable(table);
+                    columnSet.table = table;
                 }
             }
             // A table without its own layout falls back to the grid's layout settings.
             if (table.Layout == null)
             {
-                table.SetLayout(grid.LayoutSettings);
+                table.layout = grid.LayoutSettings;
             }
             if (table.HasChildTable)
             {
@@ -382,13 +382,13 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro
         /// <param name="grid">Parent grid.</param>
         private void InitializeTextSettings(WebGrid grid)
         {
-            grid.LayoutSettings.TextSettings.setGrid(grid);
-            grid.LayoutSettings.TextSettings.TextItems.setGrid(grid);
+            grid.LayoutSettings.TextSettings._Grid = grid;
+            grid.LayoutSettings.TextSettings.TextItems.grid = grid;
             if (grid.LayoutSettings.TextSettings.TextItems.Count > 0)
             {
                 foreach (WebGridTextItem item in grid.LayoutSettings.TextSettings.TextItems)
                 {
-                    item.Collection = grid.LayoutSettings.TextSettings.TextItems;
+                    item.grid = grid;
                 }
             }
         }

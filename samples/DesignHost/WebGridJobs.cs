@@ -81,6 +81,10 @@ namespace DesignHost
 						return 2;
 					}
 					string[] actions = args.Skip(2).ToArray();
+					// The designer dialog copies the root table, which needs the table's name: the hierarchical structure is
+					// retrieved first, as a user does after choosing the data source.
+					if (verb.Text.EndsWith("Designer..."))
+						designer.OnRHSClick(designer, EventArgs.Empty);
 					if (actions.Length > 0)
 					{
 						WhenShown<Form>(f => f.GetType().Name == "LicenseInfoForm", f => { PrintLabels(f); f.Close(); });

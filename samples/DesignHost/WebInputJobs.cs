@@ -77,6 +77,10 @@ namespace DesignHost
 			Button next = Field<Button>(wizard, "nNext");
 			while (next.Enabled)
 			{
+				// A page left on its custom choice with an empty box is refused: take its first preset.
+				RadioButton custom = pages.Controls[0].Controls["nRdoCustomFormat"] as RadioButton;
+				if (custom != null && custom.Checked)
+					((RadioButton)(pages.Controls[0].Controls["nRdoSimpleLongDateUS"] ?? pages.Controls[0].Controls["nRdoPhoneNumber"])).Checked = true;
 				next.PerformClick();
 				Console.WriteLine("page: " + pages.Controls[0].GetType().Name);
 			}

@@ -41,11 +41,11 @@
 			a.Layout.RowHeaders = RowHeaders.Yes;
 			a.Layout.AlternatingColors = true;
 		};
+		GridHolder.Controls.Add(grid);
 		grid.DataSource = CustomersAndOrders();
 		grid.RetrieveHierarchicalStructure();
 		grid.RootTable.Caption = "Customers";
 		grid.RootTable.SortedColumns.Add(new WebGridGroup("Name", NorroRa.WebUI.WebGrid.SortOrder.Ascending));
-		GridHolder.Controls.Add(grid);
 	}
 </script>
 <html>

@@ -120,8 +120,9 @@ namespace NorroRa.Tests
 		public void EngineAnswersATableWithNoRows()
 		{
 			ChartConfig config = Config(new WebGrid(), ChartType.Column, null, ChartAggregateFunction.Sum);
+			// The series is still listed on the legend (docked right); the plot holds no column.
 			using (Bitmap bitmap = new NorroRa.WebUI.WebGrid.ChartEngine.ChartEngine().GenerateChartImage(config, Sales().Clone()))
-				Assert.Equal(0, Count(bitmap, config.ChartSettings.SeriesColorCollection.PredefinedCollection[0].ColorFillStyle.Color, 0, bitmap.Width));
+				Assert.Equal(0, Count(bitmap, config.ChartSettings.SeriesColorCollection.PredefinedCollection[0].ColorFillStyle.Color, 0, 250));
 		}
 
 		[Fact]
@@ -140,7 +141,13 @@ namespace NorroRa.Tests
 			new ChartRequestHandler().ProcessRequest(context);
 			Assert.Equal("image/png", response.ContentType);
 			Assert.Equal(200, response.StatusCode);
+			response.Flush();
+			byte[] png = output.ToArray();
+			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new[] { png[0], png[1], png[2], png[3] });
+			using (Bitmap bitmap = new Bitmap(new MemoryStream(png)))
+				Assert.Equal(new Size(400, 300), bitmap.Size);
 
+			response = new HttpResponse(writer);
 			new ChartRequestHandler().ProcessRequest(new HttpContext(new HttpRequest("ISChart.axd", "http://localhost/ISChart.axd", "id=unknown"), response));
 			Assert.Equal(404, response.StatusCode);
 		}

@@ -97,9 +97,15 @@ namespace NorroRa.Tests
 		public void ReportGroupsRowsWithSubtotalsAndGrandTotal()
 		{
 			WebGrid grid = new WebGrid();
-			grid.DataSource = Orders();
-			grid.RetrieveStructure();
+			grid.LayoutSettings.Culture = System.Globalization.CultureInfo.InvariantCulture;
 			WebGridTable table = grid.RootTable;
+			foreach (string member in new[] { "Region", "Product", "Qty" })
+			{
+				WebGridColumn column = new WebGridColumn();
+				column.Name = column.DataMember = column.Caption = member;
+				table.Columns.Add(column);
+			}
+			table.DataMember = "Products";
 			table.Caption = "Orders";
 			table.GroupTotalVisible = true;
 			table.ColumnFooters = ColumnVisibility.Yes;
@@ -108,7 +114,7 @@ namespace NorroRa.Tests
 			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
 			info.DisablePaging = true;
 
-			GridReport report = new GridReport((DataSet)grid.DataSource, table, null, info);
+			GridReport report = new GridReport(Orders(), table, null, info);
 			report.Run();
 			string file = Path.Combine(Path.GetTempPath(), info.ReportName);
 			new TextExport().Export(report.Document, file);

@@ -27,25 +27,27 @@ namespace NorroRa.Tests
 				DataSource = data;
 			}
 
-			/// <summary>Puts the grid on a page of a request made in memory (an MSIE browser), then runs its lifecycle.</summary>
+			/// <summary>
+			/// On a page made in memory: Init's part that needs no request (the licence state, the
+			/// client id, the callback handler), then Load (InitializeLayout, InitializeDataSource,
+			/// DataBind). PreRender only registers the page's client scripts, which need a request.
+			/// </summary>
 			public void RunLifecycle()
 			{
+				new Page().Controls.Add(this);
+				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+				AppDomain.CurrentDomain.SetData(".appVPath", "/");
 				HttpRequest request = new HttpRequest("WebGrid.aspx", "http://localhost/WebGrid.aspx", "");
 				request.Browser = new HttpBrowserCapabilities { Capabilities = new Hashtable { { "browser", "IE" }, { "majorversion", "6" }, { "version", "6.0" } } };
 				HttpContext.Current = new HttpContext(request, new HttpResponse(new StringWriter()));
-				Page page = new Page();
-				page.Controls.Add(this);
-				OnInit(EventArgs.Empty);
+				EnsureLicense();
 				OnLoad(EventArgs.Empty);
-				OnPreRender(EventArgs.Empty);
 			}
 
-			/// <summary>What Render writes past the licence gate: the renderer Render calls.</summary>
+			/// <summary>What Render writes past the licence gate for an IE 5+ browser.</summary>
 			public string RenderPastGate()
 			{
-				StringWriter text = new StringWriter();
-				GetRenderer().Render(new HtmlTextWriter(text));
-				return text.ToString();
+				return new GridRenderer(this).Render2();
 			}
 
 			public string RenderControl()

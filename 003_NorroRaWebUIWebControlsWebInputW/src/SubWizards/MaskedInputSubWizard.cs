@@ -69,9 +69,9 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard.SubWizards
 					nRdoVATNumber.Checked = true;
 					break;
 				default:
-					// The custom text box is not filled from maskExpression here, so a custom mask
-					// shows with the box unchanged.
+					// A custom mask is shown in the custom text box.
 					nRdoCustomFormat.Checked = true;
+					nTxtMaskExpression.Text = maskExpression;
 					break;
 			}
 			

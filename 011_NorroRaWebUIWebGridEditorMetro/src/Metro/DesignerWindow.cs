@@ -27,7 +27,7 @@ namespace NorroRa.WebUI.Editor.Metro
 		private readonly ContentControl _page = new ContentControl();
 		private readonly UXTabControl _tabs = new UXTabControl();
 
-		public DesignerWindow(WebGridDesigner designer, NorroRaControl originalObject, NorroRaControl designObject, object initializer)
+		public DesignerWindow(WebGridDesigner designer, System.Web.UI.WebControls.WebControl originalObject, System.Web.UI.WebControls.WebControl designObject, object initializer)
 		{
 			Designer = designer;
 			OriginalObject = originalObject;
@@ -58,7 +58,7 @@ namespace NorroRa.WebUI.Editor.Metro
 			AddTab("LayoutManager", "Layout Manager", new TextBlock());
 			RegisterName("MainTabControl", _tabs);
 
-			StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
+			StackPanel buttons = new StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
 			buttons.Children.Add(Button("OK", (s, e) => { Apply(); DialogResult = true; }));
 			buttons.Children.Add(Button("Cancel", (s, e) => { _container.Resolve<ISupportEditorTransaction>().Cancel(); DialogResult = false; }));
 			buttons.Children.Add(Button("Apply", (s, e) => Apply()));
@@ -77,10 +77,11 @@ namespace NorroRa.WebUI.Editor.Metro
 		public object DesignObject { get; private set; }
 		public bool IsDirty { get; set; }
 
-		/// <summary>Copies the design object back to the original through the registered transaction.</summary>
+		/// <summary>Copies the design object's settings back to the original, then lets the registered transaction finish the work.</summary>
 		public void Apply()
 		{
-			_container.Resolve<ISupportEditorTransaction>().Apply((NorroRaControl)OriginalObject, (NorroRaControl)DesignObject);
+			((WebGrid.WebGrid)OriginalObject).CopyFrom((WebGrid.WebGrid)DesignObject);
+			_container.Resolve<ISupportEditorTransaction>().Apply((System.Web.UI.WebControls.WebControl)OriginalObject, (System.Web.UI.WebControls.WebControl)DesignObject);
 			IsDirty = false;
 		}
 

@@ -14,7 +14,7 @@ namespace NorroRa.WebUI.Editor.Metro
 	/// <summary>Receives the designer window's OK (Apply) and Cancel.</summary>
 	public interface ISupportEditorTransaction
 	{
-		void Apply(NorroRaControl original, NorroRaControl design);
+		void Apply(System.Web.UI.WebControls.WebControl original, System.Web.UI.WebControls.WebControl design);
 		void Cancel();
 	}
 }

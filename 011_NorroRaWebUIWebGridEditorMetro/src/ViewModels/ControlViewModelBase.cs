@@ -11,7 +11,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.ViewModels
     {
         #region Declarations
 
-        NorroRaControl _control;
+        System.Web.UI.WebControls.WebControl _control;
         DesignerWindow _designer;
 
         #endregion
@@ -37,7 +37,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.ViewModels
         /// <summary>
         /// Gets the NorroRa Control.
         /// </summary>
-        public NorroRaControl Control
+        public System.Web.UI.WebControls.WebControl Control
         {
             get
             {

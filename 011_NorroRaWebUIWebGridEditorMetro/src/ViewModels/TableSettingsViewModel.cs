@@ -37,21 +37,21 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.ViewModels
         #region EnableColumnSet
 
         /// <summary>
-        /// Column sets are on exactly when the table's row layout is Columns; turning it off always
-        /// sets Grid, even if another layout was in place.
+        /// Column sets are on exactly when the table's row layout is ColumnSet; turning it off always
+        /// sets PlainColumn.
         /// </summary>
         public bool EnableColumnSet
         {
-            get { return Table.RowLayout == RowLayoutMode.Columns; }
+            get { return Table.RowLayout == RowLayoutMode.ColumnSet; }
             set 
             {
                 if (value)
                 {
-                    Table.RowLayout = RowLayoutMode.Columns;
+                    Table.RowLayout = RowLayoutMode.ColumnSet;
                 }
                 else
                 {
-                    Table.RowLayout = RowLayoutMode.Grid;
+                    Table.RowLayout = RowLayoutMode.PlainColumn;
                 }
 
                 // The dialog command is enabled only by this flag, so it must be told to recheck

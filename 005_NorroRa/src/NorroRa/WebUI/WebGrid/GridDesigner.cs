@@ -235,7 +235,8 @@ namespace NorroRa.WebUI.WebGrid
 					// List.xml loaded by _ListBox_Click, then reads its PreviewImage file name
 					// from that element.
 					imgFile += this._xmlData.SelectSingleNode("//LayoutItem[@Name='" + e.Node.Text + "']").Attributes.GetNamedItem("PreviewImage").Value;
-					this._previewPictureBox.Image = System.Drawing.Image.FromFile(imgFile);
+					// Read through File, whose path mapping also serves Mono (GDI+ opens files itself).
+					this._previewPictureBox.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(imgFile)));
 					return;
 				}
 			}

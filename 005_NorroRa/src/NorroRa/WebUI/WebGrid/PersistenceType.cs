@@ -12,6 +12,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <remarks/>
 		ClientLevel,
 		/// <remarks/>
-		ControlLevel = GridLevel
+		ControlLevel = GridLevel,
+		None
 	}
 }

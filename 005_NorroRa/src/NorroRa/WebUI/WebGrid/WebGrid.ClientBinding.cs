@@ -81,6 +81,7 @@ namespace NorroRa.WebUI.WebGrid
 			CopySettings(ChartDataCollection, source.ChartDataCollection);
 			CopySettings(ChartSeriesCollection, source.ChartSeriesCollection);
 			CopySettings(ChartCategoryCollection, source.ChartCategoryCollection);
+			CopySettings(ChartFilterCollection, source.ChartFilterCollection);
 		}
 
 		/// <summary>

@@ -119,7 +119,7 @@ namespace NorroRa.WebUI.WebGrid
 				return;
 
 			HttpRequest request = Page.Request;
-			if(!layoutSet.AlwaysUseCachedDataOnFirstLoad && !Page.IsPostBack)
+			if(!LayoutSettings.AlwaysUseCachedDataOnFirstLoad && !Page.IsPostBack)
 				ClearCachedDataSource();
 
 			if(allowAutoDataCaching && IsDataCached())

@@ -64,7 +64,7 @@ namespace NorroRa.WebUI.WebGrid
   internal WebGridRow m_oCaptionRow;
   internal WebGridRow m_oHeaderRow;
   internal WebGridRow m_oColumnsFooterRow;
-  internal ArrayList m_oAlWebGridRowCollection;
+  internal ArrayList m_oAlWebGridRowCollection = new ArrayList();
   internal WebGridRowCollection m_oRows;
   internal bool m_bIsCompositeKey;
   internal System.Collections.ArrayList checkedRows;
@@ -87,7 +87,7 @@ namespace NorroRa.WebUI.WebGrid
   internal int cellSpacingDefault;
   internal ColumnVisibility columnHeaders;
   internal ColumnVisibility columnFooters;
-  private Unit columnWidthDefault;
+  private Unit columnWidthDefault = Unit.Pixel(100);
   internal GridLines gridLines;
   private Color gridLineColor;
   private BorderStyle gridLineStyle;

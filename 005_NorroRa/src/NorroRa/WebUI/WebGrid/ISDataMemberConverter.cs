@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 
-namespace NorroRa.WebUI.WebGrid.Editor
+namespace NorroRa.WebUI.WebGrid
 {
 	/// <summary>
 	/// Lists the view names (data members) of the data source control that the grid's designer (or,
