@@ -210,6 +210,7 @@ internal partial class GridCallbackHandler
 			WebGridRow row = new WebGridRow().CreateDataRow(table, rowView, index);
 			ApplyChangedRowStyles(table, rowView, row);
 			rows.Add(row);
+			row.SetParentCollection(rows);
 			row.Position = index;
 			index++;
 		}

@@ -64,6 +64,10 @@ namespace DesignHost
 			string html = designer.GetDesignTimeHtml();
 			switch (job)
 			{
+				case "debugload":
+					designer.OnRHSClick(designer, EventArgs.Empty); new GridDesigner(grid, null).Dispose();
+					try { var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); bf.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple; bf.Deserialize(System.IO.File.OpenRead(args[1])); Console.WriteLine("ok"); } catch (Exception e) { Console.WriteLine(e); }
+					return 0;
 				case "html":
 					Console.WriteLine(html);
 					return 0;

@@ -3,6 +3,8 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Web;
 using NorroRa.WebUI.WebGrid;
 using NorroRa.WebUI.WebGrid.Chart;
@@ -150,6 +152,21 @@ namespace NorroRa.Tests
 			response = new HttpResponse(writer);
 			new ChartRequestHandler().ProcessRequest(new HttpContext(new HttpRequest("ISChart.axd", "http://localhost/ISChart.axd", "id=unknown"), response));
 			Assert.Equal(404, response.StatusCode);
+		}
+
+		[Fact]
+		public void SitePageShowsTheChartServedAtISChartAxd()
+		{
+			string site = (Environment.GetEnvironmentVariable("NORRORA_SITE_URL") ?? "http://127.0.0.1:8080/").TrimEnd('/') + "/";
+			using (WebClient client = new WebClient())
+			{
+				string page = client.DownloadString(site + "WebGridChart.aspx?type=Pie");
+				string src = Regex.Match(page, "src=\"(ISChart\\.axd\\?id=\\w+)\"").Groups[1].Value;
+				byte[] png = client.DownloadData(site + src);
+				Assert.Equal("image/png", client.ResponseHeaders[HttpResponseHeader.ContentType]);
+				using (Bitmap bitmap = new Bitmap(new MemoryStream(png)))
+					Assert.Equal(new Size(400, 300), bitmap.Size);
+			}
 		}
 	}
 }

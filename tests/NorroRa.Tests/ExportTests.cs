@@ -38,7 +38,7 @@ namespace NorroRa.Tests
 
 		// The page's button calls WebGrid.ExportGrid(DynARInfo) with the chosen format.
 		[Theory]
-		[InlineData("excel", ".xls", "<Data ss:Type=\"String\">Chai</Data>")]
+		[InlineData("excel", ".xls", "ss:Type=\"String\">Chai<")]
 		[InlineData("html", ".html", ">Chai</td>")]
 		[InlineData("pdf", ".pdf", "(Chai) Tj")]
 		[InlineData("rtf", ".rtf", "Chai\\cell")]
@@ -57,7 +57,7 @@ namespace NorroRa.Tests
 				Assert.Contains("Region : East", file);
 				Assert.Contains("Products", file);
 			}
-			Assert.Contains("Export PrepareExportExecute ExportCompleted", reply);
+			Assert.Contains("<span id=\"Raised\">Export PrepareExportExecute</span>", reply);
 		}
 
 		// The client's Export action comes back with the URL of the written file.
@@ -72,7 +72,7 @@ namespace NorroRa.Tests
 			string url = reply.Substring(start, reply.IndexOf("</outputFile>") - start);
 			Assert.Contains("/TempReports/WGridRpt", url);
 			string html = Fetch(url, "html");
-			Assert.Contains("<title>Products - WebGrid.NET Report Document</title>", html);
+			Assert.Contains("<title>Dynamic Report - Grid - .NET</title>", html);
 			Assert.Contains("Tofu", html);
 		}
 

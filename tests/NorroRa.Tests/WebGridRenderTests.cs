@@ -149,10 +149,48 @@ namespace NorroRa.Tests
 		{
 			LifecycleGrid grid = BoundGrid(g => g.LayoutSettings.Hierarchical = true);
 			WebGridTable orders = grid.RootTable.ChildTables[0];
+			Assert.Equal("Orders", orders.DataMember);
+			Assert.Equal(2, orders.Columns.Count);
 			string key = grid.callbackHandler.GetRelationNames(grid.RootTable, grid.RootTable.Rows[0]);
 			WebGridRowCollection rows = orders.GetRowCollection("1_0", key, "", "0");
 			Assert.Equal(2, rows.Count);
 			Assert.Same(rows, orders.FindRowCollection(key));
+		}
+
+		// The layout and the tables' structure come back from their files.
+		[Fact]
+		public void LayoutAndTablesStructureRoundTripThroughFiles()
+		{
+			LifecycleGrid grid = BoundGrid(g =>
+			{
+				g.LayoutSettings.AlternatingColors = true;
+				g.RootTable.GroupedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Descending));
+				g.RootTable.PreviewRowSettings.DataMember = "Name";
+			});
+			string layoutFile = Path.GetTempFileName(), tablesFile = Path.GetTempFileName();
+			grid.SaveLayout(layoutFile);
+			grid.SaveTablesStructure(tablesFile);
+			WebGrid loaded = new WebGrid();
+			loaded.LoadLayout(layoutFile);
+			loaded.LoadTablesStructure(tablesFile);
+			File.Delete(layoutFile);
+			File.Delete(tablesFile);
+			Assert.True(loaded.LayoutSettings.AlternatingColors);
+			Assert.Equal(3, loaded.RootTable.Columns.Count);
+			Assert.Equal("City", loaded.RootTable.GroupedColumns[0].ColumnMember);
+			Assert.Equal(NorroRa.WebUI.WebGrid.SortOrder.Descending, loaded.RootTable.GroupedColumns[0].SortOrder);
+			Assert.Equal("Name", loaded.RootTable.PreviewRowSettings.DataMember);
+			Assert.Equal("Orders", loaded.RootTable.ChildTables[0].DataMember);
+		}
+
+		// A bound grid table converts to a DataTable of its rows.
+		[Fact]
+		public void GridTableConvertsToDataTable()
+		{
+			LifecycleGrid grid = BoundGrid(null);
+			DataTable table = (DataTable)WGridTableConvertManager.Convert(grid.RootTable, null, "DataTable", false);
+			Assert.Equal(3, table.Rows.Count);
+			Assert.Equal("Alfreds", table.Rows[0]["Name"]);
 		}
 
 		// The served page runs the whole ASP.NET lifecycle: the unlicensed notice is shown.
@@ -164,6 +202,24 @@ namespace NorroRa.Tests
 				client.Headers[HttpRequestHeader.UserAgent] = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";
 				string html = client.DownloadString(Site + "WebGrid.aspx");
 				Assert.Contains("Unlicensed version", html);
+			}
+		}
+
+		// A LoadChild callback through the served page answers with the parent row's child rows.
+		[Fact]
+		public void LoadChildCallbackRepliesWithTheParentsOrders()
+		{
+			string request = "$islt;request id=\"WebGrid1\" action=\"LoadChild\" tblName=\"Customers\" uniqueConstraints=\"\" parentPos=\"0\" position=\"0\">"
+				+ "$islt;relNames>Customers$islb;0]$islt;/relNames>$islt;parentRelNames>$islt;/parentRelNames>$islt;/request>";
+			using (WebClient client = new WebClient())
+			{
+				client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+				client.Headers[HttpRequestHeader.UserAgent] = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";
+				string reply = client.UploadString(Site + "WebGrid.aspx", "wgr=" + Uri.EscapeDataString(request));
+				Assert.Contains("<status>Ok</status>", reply);
+				Assert.Contains("<rowCounts>2</rowCounts>", reply);
+				Assert.Contains("120.5", reply);
+				Assert.DoesNotContain("42", reply);
 			}
 		}
 	}

@@ -76,9 +76,15 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
             dialog = (UserControl)System.Activator.CreateInstance(this.GetType().Assembly.GetType("NorroRa.WebUI.WebGrid.Editor.Dialogs." + node.Name));
             dialog.Dock = DockStyle.Fill;
+            // As on the Quick Start, a page is initialized before it is added (its feature pane
+            // needs its object when it loads); it is then only shown, as its OnLoad would
+            // initialize it a second time. Pages without OnInitialized load themselves.
+            System.Reflection.MethodInfo initialized = dialog.GetType().GetMethod("OnInitialized");
+            if (initialized != null)
+                initialized.Invoke(dialog, new object[] { this });
             this._loadedDialogs.Add(dialog);
             this._splitContainer.Panel2.Controls.Add(dialog);
-            dialog.GetType().GetMethod("OnLoad")?.Invoke(dialog, null);
+            dialog.GetType().GetMethod(initialized != null ? "OnShow" : "OnLoad")?.Invoke(dialog, null);
         }
     }
 }

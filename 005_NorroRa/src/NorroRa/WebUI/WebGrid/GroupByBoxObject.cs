@@ -27,6 +27,22 @@ namespace NorroRa.WebUI.WebGrid {
         /// Initializes a new instance of the WebGrid.GroupByBoxObject class.
         /// </summary>
 		public GroupByBoxObject() {}
+
+		/// <summary>
+		/// Reads back the entries GetObjectData writes; an absent entry keeps its default.
+		/// </summary>
+		protected GroupByBoxObject(SerializationInfo info, StreamingContext context) {
+			foreach(SerializationEntry entry in info) {
+				switch(entry.Name) {
+					case nameof(InfoText): InfoTextValue = (string)entry.Value; break;
+					case nameof(ConnectorLineColor): _ConnectorLineColor = Color.FromArgb((int)entry.Value); break;
+					case nameof(ConnectorLineStyle): _ConnectorLineStyle = (System.Web.UI.WebControls.BorderStyle)Enum.Parse(typeof(System.Web.UI.WebControls.BorderStyle), (string)entry.Value); break;
+					case nameof(Style): StyleValue = (WebGridFormatStyle)entry.Value; break;
+					case nameof(LabelStyle): LabelStyleValue = (WebGridFormatStyle)entry.Value; break;
+					case nameof(ContextMenu): ContextMenuValue = (bool)entry.Value; break;
+				}
+			}
+		}
         /// <summary>
         /// Specifies the default info text when no group columns exist.
         /// </summary>

@@ -496,6 +496,25 @@ namespace NorroRa.WebUI.WebGrid {
 		internal bool expandedByDefault;
 		internal WebGridTable table;
 
+		public PreviewRowSettings() {
+		}
+
+		/// <summary>
+		/// Reads back the entries GetObjectData writes; an absent entry keeps its default.
+		/// </summary>
+		protected PreviewRowSettings(SerializationInfo info, StreamingContext context) {
+			foreach(SerializationEntry entry in info) {
+				switch(entry.Name) {
+					case "Style": style = (WebGridFormatStyle)entry.Value; break;
+					case "Indentation": indentation = Unit.Parse((string)entry.Value); break;
+					case "Height": height = Unit.Parse((string)entry.Value); break;
+					case "DataMember": dataMember = (string)entry.Value; break;
+					case "Expandable": expandable = (bool)entry.Value; break;
+					case "DefaultExpanded": expandedByDefault = (bool)entry.Value; break;
+				}
+			}
+		}
+
 		/// <summary>
 		/// Gets or sets the style of the preview row cell
 		/// </summary>

@@ -65,6 +65,7 @@ namespace NorroRa.WebUI.WebGrid
 			useDefaultStyle = source.useDefaultStyle;
 			defaultStyleMode = source.defaultStyleMode;
 			LayoutSettings.CopyFrom(source.LayoutSettings);
+			LayoutSettings.CopyEditorSettingsFrom(source.LayoutSettings);
 			LayoutSettings.TextSettings.UseWebResources = source.LayoutSettings.TextSettings.UseWebResources;
 			LayoutSettings.TextSettings.LocalizationFolder = source.LayoutSettings.TextSettings.LocalizationFolder;
 			RootTable.CopyFrom(source.RootTable);

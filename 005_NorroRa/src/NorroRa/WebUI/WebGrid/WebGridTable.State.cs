@@ -1,5 +1,9 @@
 using System.Collections;
 using System.Data;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Web.UI.WebControls;
 
 namespace NorroRa.WebUI.WebGrid
 {
@@ -112,6 +116,31 @@ namespace NorroRa.WebUI.WebGrid
 		protected bool HasPreviewRowVisible()
 		{
 			return this.PreviewRowVisible != p_DefPreviewRowVisible;
+		}
+
+		public WebGridTable()
+		{
+		}
+
+		/// <summary>
+		/// Reads back what GetObjectData writes: each entry goes to the field of the same name
+		/// (first letter lower-cased), units and colours from their stored string and ARGB forms;
+		/// an absent entry keeps its default.
+		/// </summary>
+		protected WebGridTable(SerializationInfo info, StreamingContext context)
+		{
+			foreach (SerializationEntry entry in info)
+			{
+				FieldInfo field = typeof(WebGridTable).GetField(char.ToLower(entry.Name[0]) + entry.Name.Substring(1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (field == null)
+					continue;
+				object value = entry.Value;
+				if (field.FieldType == typeof(Unit) && value is string)
+					value = Unit.Parse((string)value);
+				else if (field.FieldType == typeof(Color) && value is int)
+					value = Color.FromArgb((int)value);
+				field.SetValue(this, value);
+			}
 		}
 	}
 }

@@ -12,8 +12,11 @@ namespace NorroRa.WebUI.WebGrid.Chart
 	/// axes, legend, header, walls, lighting, projection and image format. The chart engine maps
 	/// them onto its drawing objects.
 	/// </summary>
-	public partial class ChartSettings
+	public class ChartSettings
 	{
+		/// <summary>The grid the settings belong to.</summary>
+		public WebGrid Grid { get; set; }
+
 		public ChartType ChartType { get; set; } = ChartType.Column;
 		public ChartImageFormat ImageFormat { get; set; } = ChartImageFormat.Png;
 		public BoundsMode BoundsMode { get; set; }
