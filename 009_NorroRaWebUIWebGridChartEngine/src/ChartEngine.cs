@@ -324,6 +324,16 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 									markerIndex = 0;
 								}
 								break;
+							case ChartType.Point:
+								SeriesPoint seriesPointConfiguration = chartSettings.SeriesPointSettings.Settings;
+								chartFillStyle.ChartFillType = seriesPointConfiguration.ChartFillType;
+								chartBevelAndEmbossImageFilterSettings = seriesPointConfiguration.BevelAndEmbossImageFilter;
+								chartBlurImageFilterSettings = seriesPointConfiguration.BlurImageFilter;
+								chartGlowImageFilterSettings = seriesPointConfiguration.GlowImageFilter;
+								chartLightingImageFilterSettings = seriesPointConfiguration.LightingImageFilter;
+								chartSeries = this.InitializePointSeries(chart, chartSettings, dataTable);
+								ChartSeriesXYSettingsBridge.ApplySettings(seriesPointConfiguration, chartSeries as NPointSeries);
+								break;
 						}
 
 						// The colour index wraps to 0 once every colour has been used. For
@@ -736,6 +746,14 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 			return stepLineSeries;
 		}
 
+		private NSeries InitializePointSeries(NChart chart, ChartSettings settings, DataTable seriesData)
+		{
+			NPointSeries pointSeries = chart.Series.Add(SeriesType.Point) as NPointSeries;
+			pointSeries.Name = seriesData.TableName;
+			this.InitializeSeries(pointSeries, settings.SeriesPointSettings.Settings.InteractiveStyle, seriesData);
+			return pointSeries;
+		}
+
 		private NSeries InitializeSmoothLineSeries(NChart chart, ChartSettings settings, DataTable seriesData)
 		{
 			NSmoothLineSeries smoothLineSeries = chart.Series.Add(SeriesType.SmoothLine) as NSmoothLineSeries;
@@ -1037,7 +1055,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 		{
 			foreach (ChartScaleStripStyle chartScaleStripStyle in settings.StripStyles)
 			{
-				chartScaleStripStyle.Axis = ChartAxis.AxisY;
+				chartScaleStripStyle.Axis = ChartAxis.Z;
 			}
 
 			NAxis zAxis = chart.Axis(StandardAxis.Depth);

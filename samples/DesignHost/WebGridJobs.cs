@@ -64,10 +64,6 @@ namespace DesignHost
 			string html = designer.GetDesignTimeHtml();
 			switch (job)
 			{
-				case "debugload":
-					designer.OnRHSClick(designer, EventArgs.Empty); new GridDesigner(grid, null).Dispose();
-					try { var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); bf.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple; bf.Deserialize(System.IO.File.OpenRead(args[1])); Console.WriteLine("ok"); } catch (Exception e) { Console.WriteLine(e); }
-					return 0;
 				case "html":
 					Console.WriteLine(html);
 					return 0;
@@ -91,6 +87,7 @@ namespace DesignHost
 						designer.OnRHSClick(designer, EventArgs.Empty);
 					if (actions.Length > 0)
 					{
+						MessageBoxes();
 						WhenShown<Form>(f => f.GetType().Name == "LicenseInfoForm", f => { PrintLabels(f); f.Close(); });
 						WhenShown<GridDesigner>(f => true, f => ScriptGridDesigner(f, actions));
 					}
@@ -353,6 +350,25 @@ namespace DesignHost
 			timer.Start();
 		}
 
+		// A scripted run answers the message boxes the dialogs show: it prints each one and closes it.
+		private static void MessageBoxes()
+		{
+			Timer timer = new Timer { Interval = 300 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+					if (text != null && form.Visible)
+					{
+						Console.WriteLine("message: " + text.GetValue(form));
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+		}
+
 		private static bool patched;
 
 		private static void Patch()
@@ -377,11 +393,25 @@ namespace DesignHost
 			}
 			harmony.Patch(typeof(WebControlDesigner).GetProperty("IsDirty").GetSetMethod(), prefix: skip);
 			harmony.Patch(typeof(WebControlDesigner).GetProperty("IsDirty").GetGetMethod(), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("NotDirty", BindingFlags.Static | BindingFlags.NonPublic)));
+			// The IIS metabase (ADSI) has no Mono counterpart: a virtual directory maps to the folder of
+			// that name in the install folder.
+			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("Connect"), prefix: skip);
+			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("Disconnect"), prefix: skip);
+			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("CekVirtualDirectory"), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("VirtualDirectory", BindingFlags.Static | BindingFlags.NonPublic)));
 			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("GetSelectedDataSource", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("SelectedDataSource", BindingFlags.Static | BindingFlags.NonPublic)));
 			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("GetResolvedSelectedDataSource", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("ResolvedSelectedDataSource", BindingFlags.Static | BindingFlags.NonPublic)));
 		}
 
 		private static bool Skip() { return false; }
+
+		private static bool VirtualDirectory(string nameDirectory, ref string realPath, ref bool __result)
+		{
+			string install = (string)typeof(WebGrid).GetMethod("GetInstallFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new WebGrid(), null);
+			string folder = install == null ? null : System.IO.Path.Combine(install, nameDirectory);
+			__result = folder != null && System.IO.Directory.Exists(folder);
+			realPath = __result ? folder : "";
+			return false;
+		}
 		private static bool NotDirty(ref bool __result) { __result = false; return false; }
 
 		private static bool Initialize(ComponentDesigner __instance, IComponent component)

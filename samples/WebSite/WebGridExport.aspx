@@ -30,6 +30,7 @@
 		grid.Export += delegate { raised.Add("Export"); };
 		grid.PrepareExportExecute += delegate { raised.Add("PrepareExportExecute"); };
 		grid.ExportCompleted += delegate { raised.Add("ExportCompleted"); };
+		GridHolder.Controls.Add(grid);
 		grid.DataSource = Products();
 		grid.RetrieveStructure();
 		grid.RootTable.Caption = "Products";
@@ -37,7 +38,6 @@
 		grid.RootTable.ColumnFooters = ColumnVisibility.Yes;
 		grid.RootTable.Columns.GetNamedItem("Qty").AggregateFunction = AggregateFunctions.Sum;
 		grid.RootTable.GroupedColumns.Add(new WebGridGroup("Region", NorroRa.WebUI.WebGrid.SortOrder.Ascending));
-		GridHolder.Controls.Add(grid);
 	}
 
 	protected void ExportButton_Click(object sender, EventArgs e)

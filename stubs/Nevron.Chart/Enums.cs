@@ -9,7 +9,7 @@ namespace Nevron.Chart
 	public enum LabelGenerationMode { None, PurePosition, PureValue }
 	public enum LabelFitMode { None, Rotate90, Wrap, Stagger2, Stagger3 }
 	public enum ScaleLabelAngleMode { View, Scale }
-	public enum SeriesType { Bar, Line, Area, Pie, SmoothLine, StepLine }
+	public enum SeriesType { Bar, Line, Area, Pie, SmoothLine, StepLine, Point }
 	public enum MultiAreaMode { Series, Stacked, StackedPercent }
 	public enum MultiBarMode { Series, Clustered, Stacked, StackedPercent }
 	public enum MultiLineMode { Series, Overlapped, Stacked, StackedPercent }

@@ -210,6 +210,7 @@ namespace Nevron.Chart
 				NBarSeries bar = series as NBarSeries;
 				if (bar != null) this.PaintBars(bar);
 				else if (series is NAreaSeries) this.PaintArea(series);
+				else if (series is NPointSeries) this.PaintPoints((NPointSeries)series);
 				else this.PaintLine(series as NLineSeriesBase);
 			}
 			foreach (NSeries series in this._series) this.PaintDataLabels(series);
@@ -461,6 +462,20 @@ namespace Nevron.Chart
 						this._graphics.DrawRectangle(pen, mark.X, mark.Y, mark.Width, mark.Height);
 					}
 				}
+			}
+		}
+
+		private void PaintPoints(NPointSeries series)
+		{
+			double[] tops = this._tops[series];
+			float size = Math.Max(4f, series.Size.ToPixels(Math.Min(this._plot.Width, this._plot.Height)));
+			for (int i = 0; i < tops.Length; i++)
+			{
+				if (NDataSeries.ToDouble(series.Values[i]) == null) continue;
+				PointF point = this.PointAt(i, tops[i]);
+				RectangleF mark = new RectangleF(point.X - size / 2, point.Y - size / 2, size, size);
+				using (Brush brush = series.FillStyle.CreateBrush(mark)) this._graphics.FillEllipse(brush, mark);
+				using (Pen pen = series.BorderStyle.CreatePen()) this._graphics.DrawEllipse(pen, mark);
 			}
 		}
 

@@ -247,6 +247,7 @@ namespace Nevron.Chart
 				case SeriesType.StepLine: series = new NStepLineSeries(); break;
 				case SeriesType.Area: series = new NAreaSeries(); break;
 				case SeriesType.Pie: series = new NPieSeries(); break;
+				case SeriesType.Point: series = new NPointSeries(); break;
 				default: series = new NBarSeries(); break;
 			}
 			series.FillStyle = new NColorFillStyle(NPalette.Colors[this._items.Count % NPalette.Colors.Length]);

@@ -177,7 +177,7 @@ namespace Nevron.Chart
 
 	public class NPointSeries : NXYZScatterSeries
 	{
-		public NLength Size { get; set; }
+		public NLength Size { get; set; } = new NLength(4f, NRelativeUnit.ParentPercentage);
 		public LevelOfDetail SphereDetail { get; set; }
 	}
 

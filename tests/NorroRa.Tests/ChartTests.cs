@@ -106,6 +106,7 @@ namespace NorroRa.Tests
 		[InlineData(ChartType.Bar)]
 		[InlineData(ChartType.StepLine)]
 		[InlineData(ChartType.SmoothLine)]
+		[InlineData(ChartType.Point)]
 		public void EngineDrawsEachChartTypeInTheSeriesColours(ChartType type)
 		{
 			WebGrid grid = new WebGrid();

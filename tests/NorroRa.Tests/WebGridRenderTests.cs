@@ -218,8 +218,9 @@ namespace NorroRa.Tests
 				string reply = client.UploadString(Site + "WebGrid.aspx", "wgr=" + Uri.EscapeDataString(request));
 				Assert.Contains("<status>Ok</status>", reply);
 				Assert.Contains("<rowCounts>2</rowCounts>", reply);
-				Assert.Contains("120.5", reply);
-				Assert.DoesNotContain("42", reply);
+				Assert.Contains("<nobr>10</nobr>", reply);
+				Assert.Contains("<nobr>11</nobr>", reply);
+				Assert.DoesNotContain("<nobr>12</nobr>", reply);
 			}
 		}
 	}

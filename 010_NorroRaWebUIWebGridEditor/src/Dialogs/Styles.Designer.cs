@@ -46,7 +46,10 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			// 
 			// _imageList
 			// 
-			this._imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("_imageList.ImageStream")));
+			// The two list images ship as embedded files (Dialogs.Style.png, Dialogs.DynamicStyle.png):
+			// an ImageListStreamer can't be kept in a resx built by the dotnet SDK and read under Mono.
+			this._imageList.Images.Add(new System.Drawing.Bitmap(typeof(WebGridEditor), "Dialogs.Style.png"));
+			this._imageList.Images.Add(new System.Drawing.Bitmap(typeof(WebGridEditor), "Dialogs.DynamicStyle.png"));
 			this._imageList.TransparentColor = System.Drawing.Color.Transparent;
 			this._imageList.Images.SetKeyName(0, "Style.png");
 			this._imageList.Images.SetKeyName(1, "DynamicStyle.PNG");

@@ -1319,6 +1319,11 @@ namespace NorroRa.WebUI.WebGrid
 				MessageBox.Show("Unable to find list file in the specified LocalizationFolder.");
 				return false;
 			}
+			// The paths are stored once the list file has loaded, before the list box is filled: its
+			// selection reads the language file from this folder. Later custom reloads and file edits
+			// use the last folder that worked.
+			_manageLanguagePath = filePath;
+			_customLanguagePath = rootPath;
 			DataTable tmpBox = new DataTable();
 			DataColumnCollection colCol = tmpBox.Columns;
 			DataColumn colColType = new DataColumn("Name");
@@ -1341,10 +1346,6 @@ namespace NorroRa.WebUI.WebGrid
 			// Entry 0 is treated as the default language file, which the delete handler refuses to
 			// remove.
 			this._cultureListBox.SelectedIndex = 0;
-			// The paths are stored only after a successful load, so later custom reloads and file
-			// edits use the last folder that worked.
-			_manageLanguagePath = filePath;
-			_customLanguagePath = rootPath;
 			return true;
 		}
 		/// <summary>
@@ -1543,6 +1544,7 @@ namespace NorroRa.WebUI.WebGrid
 			XmlDocument doc = new System.Xml.XmlDocument();
 			doc.XmlResolver = null;
 			string filePath = _customLanguagePath + "\\" + page;
+Console.WriteLine("DEBUG " + filePath + " root=" + _customLanguagePath);
 			doc.Load(filePath);
 			
 			this._currentDataFileTreeView.Nodes.Clear();

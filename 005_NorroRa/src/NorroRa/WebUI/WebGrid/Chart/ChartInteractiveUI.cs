@@ -5,7 +5,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 	// The pivot chart's ribbons: which of them show and which chart types they offer. The chart
 	// editor edits these by property name.
 
-	public class ChartInteractiveUI
+	public partial class ChartInteractiveUI
 	{
 		public bool ChartAutoRefresh { get; set; } = true;
 		public RibbonState RibbonState { get; set; }

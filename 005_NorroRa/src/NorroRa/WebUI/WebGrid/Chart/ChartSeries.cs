@@ -137,5 +137,6 @@ namespace NorroRa.WebUI.WebGrid.Chart
 	public class ChartSeriesStepLineSettings { public SeriesStepLine Settings { get; set; } = new SeriesStepLine(); public SeriesStepLineType Type { get; set; } }
 	public class ChartSeriesSmoothLineSettings { public SeriesSmoothLine Settings { get; set; } = new SeriesSmoothLine(); public SeriesSmoothLineType Type { get; set; } }
 	public class ChartSeriesPieSettings { public SeriesPie Settings { get; set; } = new SeriesPie(); public SeriesPieType Type { get; set; } }
+	public class ChartSeriesPointSettings { public SeriesPoint Settings { get; set; } = new SeriesPoint(); }
 	public class ChartSeriesDoughnutSettings { public SeriesPie Settings { get; set; } = new SeriesPie { InnerRadius = 50f }; public SeriesDoughnutType Type { get; set; } }
 }

@@ -36,6 +36,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		public ChartSeriesSmoothLineSettings SeriesSmoothLineSettings { get; } = new ChartSeriesSmoothLineSettings();
 		public ChartSeriesPieSettings SeriesPieSettings { get; } = new ChartSeriesPieSettings();
 		public ChartSeriesDoughnutSettings SeriesDoughnutSettings { get; } = new ChartSeriesDoughnutSettings();
+		public ChartSeriesPointSettings SeriesPointSettings { get; } = new ChartSeriesPointSettings();
 
 		public ChartXAxisSettings XAxis { get; } = new ChartXAxisSettings();
 		public ChartYAxisSettings YAxis { get; } = new ChartYAxisSettings();
