@@ -34,9 +34,12 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro
 
                     int index = 0;
                     // Enum.GetValues returns values in ascending order of their underlying
-                    // numbers, so the list follows that order rather than declaration order.
+                    // numbers, so the list follows that order rather than declaration order. A
+                    // value that has a second name is listed once.
                     foreach (object flagsValue in Enum.GetValues(type))
                     {
+                        if (paramList.Contains(flagsValue))
+                            continue;
                         paramList.Add(flagsValue);
 
                         index++;

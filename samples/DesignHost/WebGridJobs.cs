@@ -95,7 +95,7 @@ namespace DesignHost
 					PrintGrid(grid);
 					return 0;
 				case "editor":
-					return Edit(host, grid, args.Length > 1 ? args[1] : "Column.DataMember", args.Length > 2 ? int.Parse(args[2]) : -1);
+					return Edit(host, designer, grid, args.Length > 1 ? args[1] : "Column.DataMember", args.Length > 2 ? int.Parse(args[2]) : -1);
 			}
 			Console.Error.WriteLine("unknown job: " + job);
 			return 2;
@@ -237,10 +237,16 @@ namespace DesignHost
 			Field<Button>(form, "btnClose").PerformClick();
 		}
 
-		private static int Edit(DesignSurfaceHost host, WebGrid grid, string target, int pick)
+		private static int Edit(DesignSurfaceHost host, WebGridDesigner designer, WebGrid grid, string target, int pick)
 		{
 			designerPick = pick;
-			grid.RetrieveStructure();
+			// A WebCombo on the page for the WebCombo editor to list.
+			NorroRa.WebUI.WebCombo.WebCombo combo = new NorroRa.WebUI.WebCombo.WebCombo();
+			combo.ID = "WebCombo1";
+			host.Add(combo, combo.ID);
+			if (host.GetDesigner(combo) != null)
+				GC.SuppressFinalize(host.GetDesigner(combo));
+			designer.OnRHSClick(designer, EventArgs.Empty);
 			WebGridTable table = grid.RootTable;
 			string[] parts = target.Split('.');
 			object instance;
@@ -381,6 +387,7 @@ namespace DesignHost
 			HarmonyMethod skip = new HarmonyMethod(typeof(WebGridJobs).GetMethod("Skip", BindingFlags.Static | BindingFlags.NonPublic));
 			foreach (Type type in new[] { typeof(WebControlDesigner), typeof(TemplatedControlDesigner), typeof(BaseDataListDesigner) })
 				harmony.Patch(type.GetConstructor(all, null, Type.EmptyTypes, null), prefix: skip);
+			harmony.Patch(typeof(WebControlDesigner).GetMethod("Initialize", all, null, new[] { typeof(IComponent) }, null), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("Initialize", BindingFlags.Static | BindingFlags.NonPublic)));
 			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("Initialize", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("Initialize", BindingFlags.Static | BindingFlags.NonPublic)));
 			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("Dispose", all, null, new[] { typeof(bool) }, null), prefix: skip);
 			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("OnDataSourceChanged", all), prefix: skip);

@@ -5,7 +5,43 @@
 <script runat="server">
 	// WebGrid sample: customers and their orders (two related tables made in code), bound through
 	// the grid's InitializeDataSource event; InitializeLayout sets the layout options.
+	// The data is kept in the session, so the row events below change it. WebGrid.aspx?group=City
+	// groups the customers by a column; WebGrid.aspx?tree=1 shows a self-referencing staff table.
 	private WebGrid grid;
+
+	private DataSet Data
+	{
+		get
+		{
+			string key = Request.QueryString["tree"] != null ? "staff" : "shop";
+			if (Session[key] == null)
+				Session[key] = key == "staff" ? Staff() : CustomersAndOrders();
+			return (DataSet)Session[key];
+		}
+	}
+
+	private static DataSet Staff()
+	{
+		DataSet data = new DataSet("Company");
+		DataTable staff = data.Tables.Add("Staff");
+		staff.Columns.Add("EmployeeID", typeof(int));
+		staff.Columns.Add("ReportsTo", typeof(int));
+		staff.Columns.Add("Name");
+		staff.PrimaryKey = new DataColumn[] { staff.Columns["EmployeeID"] };
+		staff.Rows.Add(1, DBNull.Value, "Fuller");
+		staff.Rows.Add(2, 1, "Davolio");
+		staff.Rows.Add(3, 1, "Leverling");
+		staff.Rows.Add(4, 2, "Peacock");
+		return data;
+	}
+
+	// A row event checks the row's values: a customer with no name is refused with an error.
+	private static void CheckName(WebGridRow row)
+	{
+		WebGridCell name = row.Cells.GetNamedItem("Name");
+		if (name != null && (name.Text == null || name.Text.Trim() == ""))
+			throw new ApplicationException("A customer needs a name.");
+	}
 
 	private static DataSet CustomersAndOrders()
 	{
@@ -34,18 +70,58 @@
 	{
 		grid = new WebGrid();
 		grid.ID = "WebGrid1";
-		grid.InitializeDataSource += delegate(object s, DataSourceEventArgs a) { a.DataSource = CustomersAndOrders(); };
+		grid.InitializeDataSource += delegate(object s, DataSourceEventArgs a) { a.DataSource = Data; };
 		grid.InitializeLayout += delegate(object s, LayoutEventArgs a)
 		{
-			a.Layout.Hierarchical = true;
+			a.Layout.Hierarchical = Request.QueryString["tree"] == null;
 			a.Layout.RowHeaders = RowHeaders.Yes;
 			a.Layout.AlternatingColors = true;
+			a.Layout.AllowAddNew = AddNew.Yes;
+			a.Layout.AllowEdit = Edit.Yes;
+			a.Layout.AllowDelete = Delete.Yes;
+		};
+		grid.AddRow += delegate(object s, RowEventArgs a) { CheckName(a.Row); };
+		grid.UpdateRow += delegate(object s, RowEventArgs a) { CheckName(a.Row); };
+		grid.DeleteRow += delegate(object s, RowEventArgs a)
+		{
+			WebGridCell name = a.Row.Cells.GetNamedItem("Name");
+			if (name != null && name.Text == "Alfreds")
+				throw new ApplicationException("Alfreds has orders and stays.");
+		};
+		// A button column's click (callback or full postback) is answered with a client-side alert.
+		grid.ButtonClick += delegate(object s, ButtonEventArgs a)
+		{
+			grid.ClientAction.Alert("Clicked " + a.Column.Name + " of " + a.CellValue);
+			Clicked.Text = "Clicked " + a.Column.Name + " of " + a.CellValue;
+		};
+		// A Custom action answers with the number of customers.
+		grid.InitializePostBack += delegate(object s, PostbackEventArgs a)
+		{
+			if (a.Action == PostBackAction.Custom)
+				a.CustomActionData = Data.Tables[0].Rows.Count + " rows in " + Data.Tables[0].TableName;
 		};
 		GridHolder.Controls.Add(grid);
-		grid.DataSource = CustomersAndOrders();
+		grid.DataSource = Data;
 		grid.RetrieveHierarchicalStructure();
+		if (Request.QueryString["tree"] != null)
+		{
+			grid.RootTable.SelfReferencingSettings.Enabled = true;
+			grid.RootTable.SelfReferencingSettings.ParentDataMember = "EmployeeID";
+			grid.RootTable.SelfReferencingSettings.ChildDataMember = "ReportsTo";
+			grid.RootTable.SelfReferencingSettings.ExpandColumnMember = "Name";
+			grid.RootTable.SelfReferencingSettings.LoadOnDemand = true;
+			return;
+		}
 		grid.RootTable.Caption = "Customers";
 		grid.RootTable.SortedColumns.Add(new WebGridGroup("Name", NorroRa.WebUI.WebGrid.SortOrder.Ascending));
+		if (Request.QueryString["group"] != null)
+			grid.RootTable.GroupedColumns.Add(new WebGridGroup(Request.QueryString["group"], NorroRa.WebUI.WebGrid.SortOrder.Ascending));
+		WebGridColumn details = new WebGridColumn();
+		details.Name = "Details";
+		details.Caption = "Details";
+		details.ColumnType = ColumnType.Button;
+		details.Bound = false;
+		grid.RootTable.Columns.Add(details);
 	}
 </script>
 <html>
@@ -53,6 +129,7 @@
 <body>
   <form id="form1" runat="server">
     <asp:PlaceHolder ID="GridHolder" runat="server" />
+    <asp:Label ID="Clicked" runat="server" />
   </form>
 </body>
 </html>

@@ -6,6 +6,9 @@ using NorroRa.WebUI.Editor;
 
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 {
+  /// <summary>
+  /// The pivot charting tree's "Chart Filter Collection" entry: the grid's ChartFilterCollection.
+  /// </summary>
   public class ChartFilterCollection : System.Windows.Forms.UserControl
   {
     private bool _isLoading;

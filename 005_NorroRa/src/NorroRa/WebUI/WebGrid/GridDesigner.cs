@@ -1544,7 +1544,6 @@ namespace NorroRa.WebUI.WebGrid
 			XmlDocument doc = new System.Xml.XmlDocument();
 			doc.XmlResolver = null;
 			string filePath = _customLanguagePath + "\\" + page;
-Console.WriteLine("DEBUG " + filePath + " root=" + _customLanguagePath);
 			doc.Load(filePath);
 			
 			this._currentDataFileTreeView.Nodes.Clear();

@@ -92,7 +92,7 @@ namespace NorroRa.WebUI.WebGrid
   private Color gridLineColor;
   private BorderStyle gridLineStyle;
   internal HeaderClick headerClickAction;
-  internal string groupRowInfoFormatDefault;
+  internal string groupRowInfoFormatDefault = p_DefGroupRowInfoFormatDefault;
   internal WebGridFormatStyle groupRowInfoStyle;
   internal WebGridFormatStyle alternatingRowStyle;
   internal RowHeaders rowHeaders;

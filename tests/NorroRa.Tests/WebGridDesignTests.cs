@@ -1,0 +1,100 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace NorroRa.Tests
+{
+	// 005 design time, run from the design-host example: mono DesignHost.exe WebGrid <job>.
+	public class WebGridDesignTests
+	{
+		private static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(WebGridDesignTests).Assembly.CodeBase).LocalPath), "../../../.."));
+
+		// The install folder is found through the registry, seeded here as Mono keeps it.
+		private static string Registry()
+		{
+			string registry = Path.Combine(Path.GetTempPath(), "norrora-webgrid-registry");
+			string key = Path.Combine(registry, "LocalMachine/software/intersoft solutions/webgrid/3.5");
+			Directory.CreateDirectory(key);
+			File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"InstallFolder\"\ntype=\"string\">" + Path.Combine(Root, "005_NorroRa/Install") + "</value>\n</values>\n");
+			return registry;
+		}
+
+		private static string Run(string args)
+		{
+			string exe = Path.Combine(Root, "samples/DesignHost/bin/Debug/DesignHost.exe");
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" WebGrid " + args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry();
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process p = Process.Start(start))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				string error = p.StandardError.ReadToEnd();
+				p.WaitForExit();
+				Assert.True(p.ExitCode == 0, output + error);
+				return output.Replace("\r", "");
+			}
+		}
+
+		[Fact]
+		public void DesignTimeHtmlRefusesWithoutLicence()
+		{
+			Assert.Contains("Unlicensed version", Run("html"));
+		}
+
+		[Fact]
+		public void AboutVerbShowsLicenceState()
+		{
+			string output = Run("verb About close");
+			Assert.Contains("label: No License Key found.", output);
+			Assert.Contains("label: Unlicensed User.", output);
+		}
+
+		[Fact]
+		public void RetrieveHierarchicalStructureAddsChildTables()
+		{
+			string output = Run("verb \"Retrieve Hierarchical Structure\"");
+			Assert.Contains("table: Orders (Orders)", output);
+			Assert.Contains("  table: Items (Items)", output);
+			Assert.Contains("    column: Quantity = Quantity", output);
+		}
+
+		[Fact]
+		public void GridDesignerOkCopiesWorkingCopyAndCancelLeavesGrid()
+		{
+			Assert.Contains("layout: AllowSorting=Yes", Run("verb \"WebGrid.NET Designer...\" AllowSorting=Yes ok"));
+			Assert.DoesNotContain("AllowSorting", Run("verb \"WebGrid.NET Designer...\" AllowSorting=Yes cancel"));
+		}
+
+		[Fact]
+		public void GridDesignerAppliesLayoutFromInstallFolderList()
+		{
+			string output = Run("verb \"WebGrid.NET Designer...\" layout=Classic ok");
+			Assert.Contains("layouts: Default, Classic", output);
+			Assert.Contains("layout: AlternatingColors=True", output);
+		}
+
+		[Fact]
+		public void ColumnSetDesignerPlacesAndResizesColumns()
+		{
+			string output = Run("verb \"WebGrid.NET Designer...\" columnset=2 ok");
+			Assert.Contains("table: Orders (Orders) rowlayout=ColumnSet", output);
+			Assert.Contains("columnset: ColumnSet0 columns=2", output);
+			// The widened first cell widens its whole column; the picked member is placed in it.
+			Assert.Contains("cell: 0,0 width=150 member=OrderID", output);
+			Assert.Contains("cell: 1,0 width=150 member=", output);
+			Assert.Contains("cell: 0,1 width=100 member=", output);
+		}
+
+		[Fact]
+		public void PropertyEditorsListDataColumnsGridColumnsAndCombos()
+		{
+			string data = Run("editor Column.DataMember 1");
+			Assert.Contains("item: Customer", data);
+			Assert.Contains("value: Customer", data);
+			// FieldTypeEditor's list box is created and its click applies the choice.
+			Assert.Contains("value: Customer", Run("editor Group.ColumnMember 1"));
+			Assert.Contains("value: WebCombo1", Run("editor Column.WebComboID 0"));
+		}
+	}
+}
