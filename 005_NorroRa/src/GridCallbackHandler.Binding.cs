@@ -174,20 +174,18 @@ internal partial class GridCallbackHandler
 
 	/// <summary>
 	/// Sets the view's row filter from the table's filters and its sort from the grouped columns
-	/// (grouping needs rows sorted by the group value) followed by the sorted columns.
+	/// (grouping needs rows sorted by the group value) followed by the sorted columns; a view kept
+	/// from an earlier request loses the filter and sort that the table no longer has.
 	/// </summary>
 	private void ApplyViewSettings(WebGridTable table, DataView view)
 	{
-		string filter = table.FilteredColumns.GetFilterExpression();
-		if (filter != "")
-			view.RowFilter = filter;
+		view.RowFilter = table.FilteredColumns.GetFilterExpression();
 		string sort = "";
 		foreach (WebGridGroup group in table.GroupedColumns)
 			sort = AppendSortPart(sort, group.Column, group.SortOrder, view);
 		foreach (WebGridGroup sorted in table.SortedColumns)
 			sort = AppendSortPart(sort, sorted.Column, sorted.SortOrder, view);
-		if (sort != "")
-			view.Sort = sort;
+		view.Sort = sort;
 	}
 
 	private static string AppendSortPart(string sort, WebGridColumn column, NorroRa.WebUI.WebGrid.SortOrder order, DataView view)

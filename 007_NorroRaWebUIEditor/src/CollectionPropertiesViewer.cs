@@ -32,6 +32,11 @@ namespace NorroRa.WebUI.Editor
 			Controls.Add(_list);
 		}
 
+		internal bool HasItemPanels
+		{
+			get { return AfterSelect != null; }
+		}
+
 		public Control.ControlCollection ViewerContainer
 		{
 			get { return _viewer.Controls; }

@@ -82,7 +82,15 @@ namespace NorroRa.WebUI.Editor
 				_collectionObj.Dispose();
 				_collectionObj = null;
 			}
-			if (node != null && node.NodeType != NodeType.Normal && node.Tag is ISCollectionBase)
+			_collectionViewer.Visible = false;
+			if (node != null && node.NodeType != NodeType.Normal && node.Tag is ISCollectionBase && _collectionViewer.HasItemPanels)
+			{
+				// A host with its own item panels (it handles CollectionViewer.AfterSelect) gets the items listed there.
+				_commonViewer.Visible = false;
+				_collectionViewer.InitializeCustomCollection((System.Collections.IEnumerable)node.Tag);
+				_collectionViewer.Visible = true;
+			}
+			else if (node != null && node.NodeType != NodeType.Normal && node.Tag is ISCollectionBase)
 			{
 				_commonViewer.Visible = false;
 				_collectionObj = new CollectionObj(ref node);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Text;
 using System.Web.UI;
@@ -26,6 +27,15 @@ namespace NorroRa.WebUI.WebGrid.Editor
 
 		public Form1()
 		{
+			// On Mono the program runs again with inlining off, so the designer patches hold.
+			string[] args = Environment.GetCommandLineArgs();
+			if (System.Reflection.Assembly.GetEntryAssembly() == typeof(Form1).Assembly)
+			{
+				int? exitCode = MonoDesignerPatches.RestartWithoutInlining(args.Skip(1).ToArray());
+				if (exitCode != null)
+					Environment.Exit(exitCode.Value);
+			}
+			MonoDesignerPatches.Apply();
 			_host.AddService(typeof(IWebApplication), new SampleWebApplication(AppDomain.CurrentDomain.BaseDirectory));
 			SampleDataSource data = new SampleDataSource();
 			data.ID = "SampleData";
@@ -34,6 +44,7 @@ namespace NorroRa.WebUI.WebGrid.Editor
 			_grid.ID = "WebGrid1";
 			_host.Add(_grid, _grid.ID);
 			_designer = (WebGridDesigner)_host.GetDesigner(_grid);
+			GC.SuppressFinalize(_designer);
 			_grid.LayoutSettings.TextSettings.LocalizationFolder = "~/Localization";
 			_grid.DataSourceID = data.ID;
 			_designer.OnRetrieveHierarchicalStructure(this, EventArgs.Empty, _grid);
@@ -54,7 +65,6 @@ namespace NorroRa.WebUI.WebGrid.Editor
 			Controls.Add(buttons);
 			_output.Text = "WebGrid1:" + Environment.NewLine + Describe(Snapshot(_grid));
 
-			string[] args = Environment.GetCommandLineArgs();
 			_startDialog = args.Length > 1 ? args[1] : null;
 		}
 

@@ -1,21 +1,21 @@
 // Design-host jobs of WebGrid (005). A WebGrid "WebGrid1" and a DataSet "dataSet1" (tables Orders and
 // Items, related) are put on a design surface; the grid's designer (its [Designer] attribute) gets
 // "dataSet1" as its data source and draws its design-time HTML first, as Visual Studio does.
+//   mono DesignHost.exe WebGrid seed [folder]               writes the registry key of the install folder (default
+//                                                           005_NorroRa/Install) where Mono keeps it (MONO_REGISTRY_PATH)
 //   mono DesignHost.exe WebGrid html                        the design-time HTML (the licence notice)
 //   mono DesignHost.exe WebGrid preview                     the preview past the licence check (GridRenderer called directly)
 //   mono DesignHost.exe WebGrid verb <verb> [action...]     runs the designer verb (About, Retrieve Structure,
 //                                                           Retrieve Hierarchical Structure, WebGrid.NET Designer...)
-//   mono DesignHost.exe WebGrid editor <Object>.<Property> [n]
-//                                                           opens the property editor; Object is Column (root table's
-//                                                           first column), Table, Group, Condition or SelfRef
+//   mono DesignHost.exe WebGrid editor <Object>.<Property> [n] [<Object>.<Property> [n]...]
+//                                                           opens each property editor in turn; Object is Column (root
+//                                                           table's first column), Table, Group, Condition or SelfRef
 // With no action the dialogs wait for the user. Actions script them instead (the grid is printed after):
-//   About: close.  Designer: Prop=Value (on Layout Settings), layout=<name> (Layout tab), language=UseCulture
-//   (Language tab), columnset=<columns> (ColumnSet Designer on the root table: adds a set of that many
+//   About: close.  Designer: Prop=Value (on Layout Settings), layout=<name> (Layout tab), language=<mode>[,<culture>]
+//   (Language tab: UseDefault, UseCulture or UseCustom with a culture such as fr-FR), columnset=<columns> (ColumnSet Designer on the root table: adds a set of that many
 //   columns, widens its first cell), then ok or cancel. Editor: n picks the n-th listed item (0-based).
 // The property window's drop-down is a plain stand-in: it shows the list in a small window (or picks item n).
-// Under Mono, System.Web.UI.Design's ControlDesigner/BaseDataListDesigner are not implemented
-// (NotImplementedException): their constructor, Initialize, IsDirty, UpdateDesignTimeHtml, data source
-// resolution and Dispose are patched (Lib.Harmony) to the plain behaviour Visual Studio's designer gives;
+// Under Mono, System.Web.UI.Design's unimplemented designer members are patched (MonoDesignerPatches.cs);
 // the patch needs Mono's inlining off, so the job restarts itself with --optimize=-inline.
 using System;
 using System.Collections;
@@ -40,6 +40,8 @@ namespace DesignHost
 	{
 		public static int Run(string[] args)
 		{
+			if (args.Length > 0 && args[0] == "seed")
+				return Seed(args.Length > 1 ? args[1] : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "../../../../005_NorroRa/Install"));
 			if (Type.GetType("Mono.Runtime") != null && ("" + Environment.GetEnvironmentVariable("MONO_ENV_OPTIONS")).IndexOf("-inline") < 0)
 			{
 				ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Assembly.GetExecutingAssembly().Location + "\" WebGrid " +
@@ -95,10 +97,29 @@ namespace DesignHost
 					PrintGrid(grid);
 					return 0;
 				case "editor":
-					return Edit(host, designer, grid, args.Length > 1 ? args[1] : "Column.DataMember", args.Length > 2 ? int.Parse(args[2]) : -1);
+					return Edit(host, designer, grid, args.Length > 1 ? args.Skip(1).ToArray() : new[] { "Column.DataMember" });
 			}
 			Console.Error.WriteLine("unknown job: " + job);
 			return 2;
+		}
+
+		// The grid finds its install folder under the registry key that GetInstallFolder opens: the vendor key
+		// (its first string) and the product's own ProductInformation.GetProductRegistryPath(). Under Mono the key
+		// is written into MONO_REGISTRY_PATH.
+		private static int Seed(string folder)
+		{
+			BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			MethodInfo getInstallFolder = typeof(WebGrid).GetMethod("GetInstallFolder", all);
+			byte[] il = getInstallFolder.GetMethodBody().GetILAsByteArray();
+			// ldstr (0x72) with a user-string token (0x70......).
+			int at = Enumerable.Range(0, il.Length - 4).First(i => il[i] == 0x72 && il[i + 4] == 0x70);
+			string vendor = getInstallFolder.Module.ResolveString(BitConverter.ToInt32(il, at + 1));
+			object product = typeof(WebGrid).GetProperty("ProductInformation", all).GetValue(new WebGrid());
+			string path = vendor + "\\" + product.GetType().GetMethod("GetProductRegistryPath").Invoke(product, null);
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(path))
+				key.SetValue("InstallFolder", System.IO.Path.GetFullPath(folder));
+			Console.WriteLine("install folder: " + getInstallFolder.Invoke(new WebGrid(), null));
+			return 0;
 		}
 
 		private static DataSet CreateData()
@@ -121,7 +142,7 @@ namespace DesignHost
 		{
 			Console.WriteLine("grid: " + grid.ID + " " + grid.Width + "x" + grid.Height);
 			PrintTable(grid.RootTable, "");
-			Console.WriteLine("language: " + grid.LayoutSettings.TextSettings.Language);
+			Console.WriteLine("language: " + grid.LayoutSettings.TextSettings.Language + " " + grid.LayoutSettings.TextSettings.UseLanguage);
 			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(grid.LayoutSettings))
 				if (property.PropertyType.IsPrimitive || property.PropertyType.IsEnum || property.PropertyType == typeof(string))
 					try
@@ -195,7 +216,11 @@ namespace DesignHost
 						break;
 					case "language":
 						tabs.SelectedIndex = 2;
-						Field<RadioButton>(form, pair[1] == "UseCulture" ? "_uiCultureRadioButton" : pair[1] == "UseCustom" ? "_customRadioButton" : "_defaultRadioButton").Checked = true;
+						string[] language = pair[1].Split(',');
+						Field<RadioButton>(form, language[0] == "UseCulture" ? "_uiCultureRadioButton" : language[0] == "UseCustom" ? "_customRadioButton" : "_defaultRadioButton").Checked = true;
+						if (language.Length > 1)
+							Field<ComboBox>(form, "_customComboBox").SelectedValue = language[1];
+						Console.WriteLine("language files: " + string.Join(", ", Field<TreeView>(form, "_currentDataFileTreeView").Nodes.Cast<TreeNode>().Select(n => n.Text)));
 						break;
 					case "columnset":
 						tabs.SelectedIndex = 0;
@@ -237,9 +262,8 @@ namespace DesignHost
 			Field<Button>(form, "btnClose").PerformClick();
 		}
 
-		private static int Edit(DesignSurfaceHost host, WebGridDesigner designer, WebGrid grid, string target, int pick)
+		private static int Edit(DesignSurfaceHost host, WebGridDesigner designer, WebGrid grid, string[] targets)
 		{
-			designerPick = pick;
 			// A WebCombo on the page for the WebCombo editor to list.
 			NorroRa.WebUI.WebCombo.WebCombo combo = new NorroRa.WebUI.WebCombo.WebCombo();
 			combo.ID = "WebCombo1";
@@ -248,6 +272,14 @@ namespace DesignHost
 				GC.SuppressFinalize(host.GetDesigner(combo));
 			designer.OnRHSClick(designer, EventArgs.Empty);
 			WebGridTable table = grid.RootTable;
+			for (int i = 0; i < targets.Length; i += 2)
+				EditOne(host, table, targets[i], i + 1 < targets.Length ? int.Parse(targets[i + 1]) : -1);
+			return 0;
+		}
+
+		private static void EditOne(DesignSurfaceHost host, WebGridTable table, string target, int pick)
+		{
+			designerPick = pick;
 			string[] parts = target.Split('.');
 			object instance;
 			switch (parts[0])
@@ -274,7 +306,6 @@ namespace DesignHost
 			if (!Equals(result, value))
 				property.SetValue(instance, result);
 			Console.WriteLine("value: " + property.GetValue(instance));
-			return 0;
 		}
 
 		private static int designerPick = -1;
@@ -375,76 +406,9 @@ namespace DesignHost
 			timer.Start();
 		}
 
-		private static bool patched;
-
 		private static void Patch()
 		{
-			if (patched)
-				return;
-			patched = true;
-			Harmony harmony = new Harmony("DesignHost.WebGrid");
-			BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			HarmonyMethod skip = new HarmonyMethod(typeof(WebGridJobs).GetMethod("Skip", BindingFlags.Static | BindingFlags.NonPublic));
-			foreach (Type type in new[] { typeof(WebControlDesigner), typeof(TemplatedControlDesigner), typeof(BaseDataListDesigner) })
-				harmony.Patch(type.GetConstructor(all, null, Type.EmptyTypes, null), prefix: skip);
-			harmony.Patch(typeof(WebControlDesigner).GetMethod("Initialize", all, null, new[] { typeof(IComponent) }, null), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("Initialize", BindingFlags.Static | BindingFlags.NonPublic)));
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("Initialize", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("Initialize", BindingFlags.Static | BindingFlags.NonPublic)));
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("Dispose", all, null, new[] { typeof(bool) }, null), prefix: skip);
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("OnDataSourceChanged", all), prefix: skip);
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("OnComponentChanged", all), prefix: skip);
-			foreach (Type type in new[] { typeof(WebControlDesigner), typeof(TemplatedControlDesigner), typeof(BaseDataListDesigner) })
-			{
-				MethodInfo update = type.GetMethod("UpdateDesignTimeHtml", all | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				if (update != null)
-					harmony.Patch(update, prefix: skip);
-			}
-			harmony.Patch(typeof(WebControlDesigner).GetProperty("IsDirty").GetSetMethod(), prefix: skip);
-			harmony.Patch(typeof(WebControlDesigner).GetProperty("IsDirty").GetGetMethod(), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("NotDirty", BindingFlags.Static | BindingFlags.NonPublic)));
-			// The IIS metabase (ADSI) has no Mono counterpart: a virtual directory maps to the folder of
-			// that name in the install folder.
-			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("Connect"), prefix: skip);
-			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("Disconnect"), prefix: skip);
-			harmony.Patch(typeof(NorroRa.WebUI.IISManager).GetMethod("CekVirtualDirectory"), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("VirtualDirectory", BindingFlags.Static | BindingFlags.NonPublic)));
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("GetSelectedDataSource", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("SelectedDataSource", BindingFlags.Static | BindingFlags.NonPublic)));
-			harmony.Patch(typeof(BaseDataListDesigner).GetMethod("GetResolvedSelectedDataSource", all), prefix: new HarmonyMethod(typeof(WebGridJobs).GetMethod("ResolvedSelectedDataSource", BindingFlags.Static | BindingFlags.NonPublic)));
-		}
-
-		private static bool Skip() { return false; }
-
-		private static bool VirtualDirectory(string nameDirectory, ref string realPath, ref bool __result)
-		{
-			string install = (string)typeof(WebGrid).GetMethod("GetInstallFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new WebGrid(), null);
-			string folder = install == null ? null : System.IO.Path.Combine(install, nameDirectory);
-			__result = folder != null && System.IO.Directory.Exists(folder);
-			realPath = __result ? folder : "";
-			return false;
-		}
-		private static bool NotDirty(ref bool __result) { __result = false; return false; }
-
-		private static bool Initialize(ComponentDesigner __instance, IComponent component)
-		{
-			typeof(ComponentDesigner).GetField("_component", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(__instance, component);
-			return false;
-		}
-
-		// The component on the page whose ID is the designer's DataSource.
-		private static bool SelectedDataSource(BaseDataListDesigner __instance, ref object __result)
-		{
-			__result = string.IsNullOrEmpty(__instance.DataSource) ? null : __instance.Component.Site.Container.Components[__instance.DataSource];
-			return false;
-		}
-
-		// That component as a list: a DataSet gives its DataMember table (or its first table).
-		private static bool ResolvedSelectedDataSource(BaseDataListDesigner __instance, ref IEnumerable __result)
-		{
-			object selected = null;
-			SelectedDataSource(__instance, ref selected);
-			DataSet data = selected as DataSet;
-			if (data != null && data.Tables.Count > 0)
-				__result = (string.IsNullOrEmpty(__instance.DataMember) ? data.Tables[0] : data.Tables[__instance.DataMember]).DefaultView;
-			else
-				__result = selected as IEnumerable;
-			return false;
+			MonoDesignerPatches.Apply();
 		}
 	}
 }

@@ -32,6 +32,7 @@
 		staff.Rows.Add(2, 1, "Davolio");
 		staff.Rows.Add(3, 1, "Leverling");
 		staff.Rows.Add(4, 2, "Peacock");
+		data.AcceptChanges();
 		return data;
 	}
 
@@ -63,6 +64,7 @@
 		orders.Rows.Add(11, 1, 80m);
 		orders.Rows.Add(12, 3, 42m);
 		data.Relations.Add("CustomerOrders", customers.Columns["CustomerID"], orders.Columns["CustomerID"]);
+		data.AcceptChanges();
 		return data;
 	}
 
@@ -80,13 +82,24 @@
 			a.Layout.AllowEdit = Edit.Yes;
 			a.Layout.AllowDelete = Delete.Yes;
 		};
-		grid.AddRow += delegate(object s, RowEventArgs a) { CheckName(a.Row); };
-		grid.UpdateRow += delegate(object s, RowEventArgs a) { CheckName(a.Row); };
+		grid.AddRow += delegate(object s, RowEventArgs a)
+		{
+			// The new row is already in the table: a refused one is taken out again.
+			try { CheckName(a.Row); }
+			catch { ((DataRow)a.Row.DataRow).Delete(); throw; }
+		};
+		grid.UpdateRow += delegate(object s, RowEventArgs a)
+		{
+			try { CheckName(a.Row); }
+			catch { ((DataRowView)a.Row.DataRow).Row.RejectChanges(); throw; }
+		};
 		grid.DeleteRow += delegate(object s, RowEventArgs a)
 		{
 			WebGridCell name = a.Row.Cells.GetNamedItem("Name");
-			if (name != null && name.Text == "Alfreds")
-				throw new ApplicationException("Alfreds has orders and stays.");
+			if (name == null || name.Text != "Alfreds")
+				return;
+			((DataRowView)a.Row.DataRow).Row.RejectChanges();
+			throw new ApplicationException("Alfreds has orders and stays.");
 		};
 		// A button column's click (callback or full postback) is answered with a client-side alert.
 		grid.ButtonClick += delegate(object s, ButtonEventArgs a)

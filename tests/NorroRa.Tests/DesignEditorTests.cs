@@ -125,7 +125,9 @@ namespace NorroRa.Tests
 				Assert.Equal("DesignEditorItem0", copy.Items[2].Name);
 				Assert.Equal(2, copy.Items[2].Position);
 				Assert.Equal("DesignEditorItem0", items.Nodes[2].Text);
-				((ListView)view.Controls[0].Controls[0]).Items[0].Selected = true;
+				ListView list = (ListView)view.Controls[0].Controls[0];
+				list.CreateControl();
+				list.Items[0].Selected = true;
 				Press(view, "Move Down");
 				Assert.Equal(new[] { "Second", "First", "DesignEditorItem0" }, copy.Items.Cast<DesignEditorItem>().Select(i => i.Name));
 				Assert.Equal(new[] { "Second", "First", "DesignEditorItem0" }, items.Nodes.Cast<TreeNode>().Select(n => n.Text));

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -152,11 +153,20 @@ namespace NorroRa.Tests
 
 	public class RegistryDiscovery : MarshalByRefObject
 	{
+		/// <summary>The vendor key that Utilities reads, taken from its own code (its first string literal).</summary>
+		private static string VendorKey()
+		{
+			MethodInfo method = typeof(Utilities).GetMethod("GetInstalledComponentRegKeys", BindingFlags.NonPublic | BindingFlags.Static);
+			byte[] il = method.GetMethodBody().GetILAsByteArray();
+			int at = Enumerable.Range(0, il.Length - 4).First(i => il[i] == 0x72 && il[i + 4] == 0x70);
+			return method.Module.ResolveString(BitConverter.ToInt32(il, at + 1));
+		}
+
 		public string[] Run(string registryDir, string installFolder, string page)
 		{
 			string previous = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryDir);
-			RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Intersoft Solutions\WebUI.NET\3.0");
+			RegistryKey key = Registry.LocalMachine.CreateSubKey(VendorKey() + @"\WebUI.NET\3.0");
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", previous);
 			key.SetValue("WebUI.NETFrameworkFamily", "1");
 			key.SetValue("PrimaryAssembly2005", Path.Combine(installFolder, "NorroRa.WebUI.Silverlight.dll"));

@@ -10,21 +10,22 @@ namespace NorroRa.Tests
 	{
 		private static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(WebGridDesignTests).Assembly.CodeBase).LocalPath), "../../../.."));
 
-		// The install folder is found through the registry, seeded here as Mono keeps it.
-		private static string Registry()
-		{
-			string registry = Path.Combine(Path.GetTempPath(), "norrora-webgrid-registry");
-			string key = Path.Combine(registry, "LocalMachine/software/intersoft solutions/webgrid/3.5");
-			Directory.CreateDirectory(key);
-			File.WriteAllText(Path.Combine(key, "values.xml"), "<values>\n<value name=\"InstallFolder\"\ntype=\"string\">" + Path.Combine(Root, "005_NorroRa/Install") + "</value>\n</values>\n");
-			return registry;
-		}
+		// The install folder is found through the registry: the example's seed job writes the key the grid's own
+		// code reads, where Mono keeps it.
+		private static readonly string Registry = Path.Combine(Path.GetTempPath(), "norrora-webgrid-registry");
+		private static readonly Lazy<string> Seeded = new Lazy<string>(() => Exec("seed"));
 
 		private static string Run(string args)
 		{
+			Assert.Contains("install folder: " + Path.Combine(Root, "005_NorroRa/Install"), Seeded.Value);
+			return Exec(args);
+		}
+
+		private static string Exec(string args)
+		{
 			string exe = Path.Combine(Root, "samples/DesignHost/bin/Debug/DesignHost.exe");
 			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" WebGrid " + args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry();
+			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			using (Process p = Process.Start(start))
 			{
@@ -75,6 +76,14 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
+		public void GridDesignerLanguageTabReadsLanguageFilesAndSetsTextSettings()
+		{
+			string output = Run("verb \"WebGrid.NET Designer...\" language=UseCustom,fr-FR ok");
+			Assert.Contains("language files: CommonText, Tooltip, Custom", output);
+			Assert.Contains("language: UseCustom fr-FR", output);
+		}
+
+		[Fact]
 		public void ColumnSetDesignerPlacesAndResizesColumns()
 		{
 			string output = Run("verb \"WebGrid.NET Designer...\" columnset=2 ok");
@@ -95,6 +104,15 @@ namespace NorroRa.Tests
 			// FieldTypeEditor's list box is created and its click applies the choice.
 			Assert.Contains("value: Customer", Run("editor Group.ColumnMember 1"));
 			Assert.Contains("value: WebCombo1", Run("editor Column.WebComboID 0"));
+		}
+
+		[Fact]
+		public void CustomEditorEditorsListInstalledEditorsAndMatchingControls()
+		{
+			// The installed custom editor (CustomEditors/list.xml) is a WebCombo: its control on the page is listed.
+			string output = Run("editor Column.CustomEditorName 0 Column.CustomEditorServerId 0");
+			Assert.Contains("item: WebCombo\nvalue: WebCombo\n", output);
+			Assert.Contains("item: WebCombo1\nvalue: WebCombo1\n", output);
 		}
 	}
 }

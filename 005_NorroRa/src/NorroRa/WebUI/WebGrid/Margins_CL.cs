@@ -494,6 +494,7 @@ namespace NorroRa.WebUI.WebGrid {
 		internal string dataMember;
 		internal bool expandable;
 		internal bool expandedByDefault;
+		internal bool loadOnDemand;
 		internal WebGridTable table;
 
 		public PreviewRowSettings() {
@@ -511,6 +512,7 @@ namespace NorroRa.WebUI.WebGrid {
 					case "DataMember": dataMember = (string)entry.Value; break;
 					case "Expandable": expandable = (bool)entry.Value; break;
 					case "DefaultExpanded": expandedByDefault = (bool)entry.Value; break;
+					case "LoadOnDemand": loadOnDemand = (bool)entry.Value; break;
 				}
 			}
 		}
@@ -595,6 +597,19 @@ namespace NorroRa.WebUI.WebGrid {
 			}
 		}
 
+		/// <summary>
+		/// Gets or sets a value indicating whether the preview row's data is loaded when the row is expanded
+		/// </summary>
+		[NotifyParentProperty(true), Description("Load data on demand"), DefaultValue(false)]
+		public bool LoadOnDemand {
+			get {
+				return loadOnDemand;
+			}
+			set {
+				loadOnDemand = value;
+			}
+		}
+
 		public override string ToString() {
 			return "";
 		}
@@ -620,6 +635,7 @@ namespace NorroRa.WebUI.WebGrid {
 			dataMember = objSource.DataMember;
 			expandable = objSource.Expandable;
 			expandedByDefault = objSource.DefaultExpanded;
+			loadOnDemand = objSource.LoadOnDemand;
 		}
 
 		/// <summary>
@@ -653,6 +669,7 @@ namespace NorroRa.WebUI.WebGrid {
 			if(HasCustomDataMember()) info.AddValue("DataMember", DataMember);
 			if(HasCustomExpandable()) info.AddValue("Expandable", Expandable);
 			if(HasCustomDefaultExpanded()) info.AddValue("DefaultExpanded", DefaultExpanded);
+			if(LoadOnDemand) info.AddValue("LoadOnDemand", true);
 		}
 
 		/// <summary>

@@ -81,6 +81,30 @@ namespace NorroRa.WebUI.WebGrid
 			XmlNode caption = tableNode.Attributes.GetNamedItem("caption");
 			if (caption != null)
 				table.caption = caption.Value;
+			// The grouped columns, as GridRenderer.WriteTable writes them under groupColumns.
+			XmlNode groupNode = tableNode.SelectSingleNode("groupColumns");
+			if (groupNode == null)
+				return;
+			WebGridGroupCollection groups = new WebGridGroupCollection();
+			groups.SetTable(table);
+			foreach (XmlNode columnNode in groupNode.SelectNodes("group"))
+			{
+				WebGridGroup group = new WebGridGroup();
+				group.table = table;
+				group.ColumnMember = columnNode.Attributes.GetNamedItem("columnName").Value;
+				if (group.column == null)
+					continue;
+				XmlNode sortOrder = columnNode.Attributes.GetNamedItem("sortOrder");
+				group.SortOrder = sortOrder == null ? SortOrder.Ascending : (SortOrder)Enum.Parse(typeof(SortOrder), sortOrder.Value);
+				XmlNode interval = columnNode.Attributes.GetNamedItem("groupInterval");
+				if (interval != null)
+					group.GroupInterval = (GroupInterval)Enum.Parse(typeof(GroupInterval), interval.Value);
+				XmlNode mode = columnNode.Attributes.GetNamedItem("groupMode");
+				if (mode != null)
+					group.GroupMode = (GroupMode)Enum.Parse(typeof(GroupMode), mode.Value);
+				groups.Add(group);
+			}
+			table.SetGroupedColumns(groups);
 		}
 
 		/// <summary>
@@ -91,6 +115,35 @@ namespace NorroRa.WebUI.WebGrid
 			XmlNode customData = document.SelectSingleNode("//customData");
 			if (customData != null)
 				customActionData = customData.InnerText;
+			// The selected object, in the form wgSetSelectedObject hands the client.
+			XmlNode selected = document.SelectSingleNode("//Object");
+			if (selected == null)
+				return;
+			SelectedObject restored = new SelectedObject();
+			restored.grid = this;
+			restored.RowIndex = int.Parse(selected.Attributes.GetNamedItem("pos").Value);
+			XmlNode attribute = selected.Attributes.GetNamedItem("parentIndex");
+			restored.ParentRowIndex = attribute == null ? "" : attribute.Value;
+			attribute = selected.Attributes.GetNamedItem("type");
+			restored.Type = attribute == null ? "Row" : attribute.Value;
+			attribute = selected.Attributes.GetNamedItem("tblName");
+			restored.table = attribute == null ? RootTable : GetTableByName(attribute.Value);
+			attribute = selected.Attributes.GetNamedItem("tblSubId");
+			if (attribute != null)
+				restored.elementName = attribute.Value;
+			attribute = selected.Attributes.GetNamedItem("keyCount");
+			if (attribute != null)
+			{
+				restored.keyValueList = new ArrayList();
+				for (int index = 0; index < int.Parse(attribute.Value); index++)
+					restored.keyValueList.Add(selected.Attributes.GetNamedItem("keyValue" + index).Value);
+			}
+			else
+			{
+				attribute = selected.Attributes.GetNamedItem("keyValue");
+				restored.keyValue = attribute == null ? "" : attribute.Value;
+			}
+			selectedObject = restored;
 		}
 
 		/// <summary>

@@ -342,7 +342,7 @@ namespace NorroRa.WebUI.WebGrid
 				if(webGridTable == null)
 					webGridTable = new WebGridTable();
 				if(webGridTable.layout == null)
-					webGridTable.layout = layoutSet;
+					webGridTable.layout = LayoutSettings;
 				if(webGridTable.layout.Grid == null)
 					webGridTable.layout.grid = this;
 				return webGridTable;

@@ -802,6 +802,36 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		
 		/// <summary>
+		/// Gets or sets the information text shown while a cell of this column is edited.
+		/// </summary>
+		[DefaultValue(""), Description("The information text shown while a cell of this column is edited."), NotifyParentProperty(true)]
+		public string EditInfoText { get; set; } = "";
+
+		/// <summary>
+		/// Gets or sets the image shown beside the edit information text.
+		/// </summary>
+		[DefaultValue(""), Description("The image shown beside the edit information text."), NotifyParentProperty(true)]
+		public string EditInfoImage { get; set; } = "";
+
+		/// <summary>
+		/// Gets or sets whether a value is required in this column's cells.
+		/// </summary>
+		[DefaultValue(false), Description("Specifies whether a value is required in this column's cells."), NotifyParentProperty(true)]
+		public bool InputRequired { get; set; }
+
+		/// <summary>
+		/// Gets or sets the error text shown when a required value is missing.
+		/// </summary>
+		[DefaultValue(""), Description("The error text shown when a required value is missing."), NotifyParentProperty(true)]
+		public string InputRequiredErrorText { get; set; } = "";
+
+		/// <summary>
+		/// Gets or sets whether the column sorts by the value list's text instead of the cell values.
+		/// </summary>
+		[DefaultValue(false), Description("Specifies whether the column sorts by the value list's text."), NotifyParentProperty(true)]
+		public bool UseValueListForSorting { get; set; }
+
+		/// <summary>
 		/// Gets or sets whether cells that belong to this column can display multiple lines of data.
 		/// </summary>
 		[DefaultValue(DEF_ALLOWMULTILINE), Description("Specifies whether cells that belong to this column can display multiple lines of data."), NotifyParentProperty(true)]
@@ -1615,6 +1645,11 @@ namespace NorroRa.WebUI.WebGrid {
 		/// </summary>
 		/// <param name="objSource"></param>
 		public void CopyFrom(WebGridColumn objSource) {
+			this.EditInfoText = objSource.EditInfoText;
+			this.EditInfoImage = objSource.EditInfoImage;
+			this.InputRequired = objSource.InputRequired;
+			this.InputRequiredErrorText = objSource.InputRequiredErrorText;
+			this.UseValueListForSorting = objSource.UseValueListForSorting;
 			this.AggregateFunction = objSource.AggregateFunction;
 			this.AllowGrouping = objSource.AllowGrouping;
 			this.AllowSizing = objSource.AllowSizing;

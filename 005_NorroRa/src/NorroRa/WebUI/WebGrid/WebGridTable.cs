@@ -137,7 +137,7 @@ namespace NorroRa.WebUI.WebGrid
   internal ColumnSetSettings columnSetSettings;
   internal WebGridFormatStyle hyperlinkStyle;
   internal SelfReferencingSettings selfReferencingSettings;
-  internal string tableName;
+  internal string tableName = "";
   internal WebGridRowCollection ungroupedRowsRoot;
   private WebGridTable parentTable;
   internal int ordinal;

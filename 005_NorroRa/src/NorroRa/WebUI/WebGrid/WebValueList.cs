@@ -110,6 +110,30 @@ namespace NorroRa.WebUI.WebGrid
 		}
 
 		/// <summary>
+		/// Specifies the ID of the data source control that fills the value list.
+		/// </summary>
+		[NotifyParentProperty(true)]
+		[DefaultValue("")]
+		[Description("Specifies the ID of the data source control that fills the value list.")]
+		public string DataSourceID { get; set; } = "";
+
+		/// <summary>
+		/// Specifies whether a cell may hold several values of the list.
+		/// </summary>
+		[NotifyParentProperty(true)]
+		[DefaultValue(false)]
+		[Description("Specifies whether a cell may hold several values of the list.")]
+		public bool EnableMultipleValues { get; set; }
+
+		/// <summary>
+		/// Specifies the text that separates multiple values in a cell.
+		/// </summary>
+		[NotifyParentProperty(true)]
+		[DefaultValue(",")]
+		[Description("Specifies the text that separates multiple values in a cell.")]
+		public string MultipleValuesSeparator { get; set; } = ",";
+
+		/// <summary>
 		/// Specifies the data field which its value will be used to translate cell's value.
 		/// </summary>
 		[NotifyParentProperty(true)]
@@ -429,6 +453,9 @@ namespace NorroRa.WebUI.WebGrid
 			this.DataMemberName=objSource.DataMember;
 			this.DataTextFieldName=objSource.DataTextField;
 			this.DataValueFieldName=objSource.DataValueField;
+			this.DataSourceID=objSource.DataSourceID;
+			this.EnableMultipleValues=objSource.EnableMultipleValues;
+			this.MultipleValuesSeparator=objSource.MultipleValuesSeparator;
 			if (objSource.StyleValue != null)
 				this.Style.CopyFrom((System.Web.UI.WebControls.Style)objSource.Style);
 			this.PromptText = objSource.Prompt;

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using NorroRa.WebUI.Editor;
+using NorroRa.WebUI.WebGrid;
+using NorroRa.WebUI.WebGrid.Editor;
+using NorroRa.WebUI.WebGrid.Editor.Dialogs;
+using Xunit;
+
+namespace NorroRa.Tests
+{
+	/// <summary>The WebGrid editor program: Form1 opens WebGridEditor on its grid, a page edits it, OK/Cancel decide.</summary>
+	public class WebGridEditorTests
+	{
+		// Opens the editor from Form1 as the program does, runs act on the open host form, then closes it with result.
+		private static DialogResult RunEditor(Form1 form, WebGridDesigner.DialogType page, Action<GlobalDesigner> act, DialogResult result)
+		{
+			Timer timer = new Timer { Interval = 300 };
+			timer.Tick += delegate
+			{
+				GlobalDesigner host = Application.OpenForms.OfType<GlobalDesigner>().FirstOrDefault();
+				if (host == null) return;
+				timer.Stop();
+				try { act(host); } finally { host.DialogResult = result; }
+			};
+			timer.Start();
+			return form.OpenEditor(page);
+		}
+
+		private static QuickStart QuickStartOf(GlobalDesigner host)
+		{
+			return (QuickStart)host.ContentTab.TabPages[0].Controls[0];
+		}
+
+		private static CheckBox FindCheckBox(Control parent, string property)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				CheckBox box = child as CheckBox;
+				if (box != null && box.Tag is FeatureItem && ((FeatureItem)box.Tag).PropertyName == property) return box;
+				CheckBox found = FindCheckBox(child, property);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OkCopiesAQuickStartChangeToTheGrid_CancelLeavesIt()
+		{
+			using (Form1 form = new Form1())
+			{
+				bool before = form._grid.LayoutSettings.EditOnClick;
+				string[] loaded = null;
+				Assert.Equal(DialogResult.Cancel, RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
+				{
+					loaded = QuickStartOf(host)._loadedDialogs.Select(d => d.GetType().Name).ToArray();
+					CheckBox box = FindCheckBox(host, "EditOnClick");
+					box.Checked = !box.Checked;
+				}, DialogResult.Cancel));
+				Assert.Equal(new[] { "PopularSettings" }, loaded);
+				Assert.Equal(before, form._grid.LayoutSettings.EditOnClick);
+
+				RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
+				{
+					CheckBox box = FindCheckBox(host, "EditOnClick");
+					box.Checked = !box.Checked;
+				}, DialogResult.OK);
+				Assert.Equal(!before, form._grid.LayoutSettings.EditOnClick);
+			}
+		}
+
+		[Fact]
+		public void EveryQuickStartPageOpensAndTheStylePageIsTheInitialOneForStyle()
+		{
+			using (Form1 form = new Form1())
+			{
+				string[] loaded = null;
+				RunEditor(form, WebGridDesigner.DialogType.Style, host =>
+				{
+					QuickStart quickStart = QuickStartOf(host);
+					Assert.Equal("Styles", quickStart._loadedDialogs[0].GetType().Name);
+					foreach (string page in new[] { "DataSource", "PopularSettings", "UserInterface", "TextSettings" })
+						Helper.ShowDialog(quickStart, new LinkLabel { Tag = page }, quickStart.ComponentSite, quickStart.Designer);
+					loaded = quickStart._loadedDialogs.Select(d => d.GetType().Name).ToArray();
+				}, DialogResult.Cancel);
+				Assert.Equal(new[] { "Styles", "DataSource", "PopularSettings", "UserInterface", "TextSettings" }, loaded);
+			}
+		}
+
+		private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				if (child is T && match((T)child)) return (T)child;
+				T found = Find(child, match);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		// The Advanced tab: the table panel, its column set designer, and a column's panel with its EditType input; OK keeps both.
+		[Fact]
+		public void AdvancedTabEditsTheTableColumnSetsAndAColumn()
+		{
+			using (Form1 form = new Form1())
+			{
+				bool tablePanel = false;
+				RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
+				{
+					host.ContentTab.SelectedIndex = 1;
+					TreeView tree = host.PropertiesViewer.TreeView;
+					TreeNode table = tree.Nodes[0].Nodes[0];
+					((WebGridTable)table.Tag).RowLayout = RowLayoutMode.ColumnSet;
+					tree.SelectedNode = table;
+					WebGridTableUI panel = (WebGridTableUI)host.PropertiesViewer.ViewerContainer["WebGridTableUI"];
+					tablePanel = panel != null;
+					Timer close = new Timer { Interval = 300 };
+					close.Tick += delegate
+					{
+						ColumnSetDesigner designer = Application.OpenForms.OfType<ColumnSetDesigner>().FirstOrDefault();
+						if (designer == null) return;
+						close.Stop();
+						foreach (string button in new[] { "btnAddCS", "btnClose" })
+							((Button)typeof(ColumnSetDesigner).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(designer)).PerformClick();
+					};
+					close.Start();
+					Find<Button>(panel, b => b.Text == "Design ColumnSet...").PerformClick();
+
+					tree.SelectedNode = table.Nodes.Cast<TreeNode>().First(n => n.Text == "Columns");
+					ListBox columns = Find<ListBox>(host.PropertiesViewer.CollectionViewer, l => true);
+					columns.SelectedIndex = 1;
+					EditTypeUI editType = Find<EditTypeUI>(host.PropertiesViewer.CollectionViewer, e => true);
+					Find<RadioButton>(editType, r => r.Text == "DropdownList").Checked = true;
+				}, DialogResult.OK);
+				Assert.True(tablePanel);
+				Assert.Equal(1, form._grid.RootTable.ColumnSets.Count);
+				Assert.Equal(EditType.DropdownList, form._grid.RootTable.Columns[1].EditType);
+			}
+		}
+
+		// The Localization Manager finds the folder "~/Localization" in the web project (the program's folder) and lists its files; Add writes a new one.
+		[Fact]
+		public void LocalizationManagerFindsTheFolderAndAddsALanguageFile()
+		{
+			using (Form1 form = new Form1())
+			{
+				form._grid.LayoutSettings.TextSettings.UseWebResources = false;
+				string resolved = null;
+				int files = 0;
+				RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
+				{
+					LocalizationManager manager = Find<LocalizationManager>(host.ContentTab, c => true);
+					host.ContentTab.SelectedTab = host.ContentTab.TabPages.Cast<TabPage>().First(t => t.Contains(manager));
+					((TabControl)typeof(LocalizationManager).GetField("_mainTab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager)).SelectedIndex = 1;
+					ManageLanguageFile manage = Find<ManageLanguageFile>(manager, c => true);
+					resolved = manage._resolvedPath;
+					files = ((TreeView)typeof(ManageLanguageFile).GetField("_languageFilesList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manage)).Nodes.Count;
+				}, DialogResult.Cancel);
+				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Localization"), resolved);
+				Assert.Equal(2, files);
+			}
+			string folder = Path.Combine(Path.GetTempPath(), "wgloc" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Localization")))
+				File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+			ManageLanguageFile manage = new ManageLanguageFile { _resolvedPath = folder };
+			manage.OnLoad();
+			typeof(ManageLanguageFile).GetMethod("DoLanguageManagementAction", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(manage, new object[] { "Add", "German (Germany)", "de-DE", "German" });
+			XmlDocument list = new XmlDocument();
+			list.Load(Path.Combine(folder, "list.xml"));
+			Assert.NotNull(list.SelectSingleNode("//LanguageFile[@culture='de-DE' and @filename='wglang_de-DE.xml']"));
+			XmlDocument added = new XmlDocument();
+			added.Load(Path.Combine(folder, "wglang_de-DE.xml"));
+			Assert.Equal("de-DE", added.DocumentElement.GetAttribute("culture"));
+			Assert.Equal("", added.SelectSingleNode("//CommonText/Ready").InnerText);
+			Directory.Delete(folder, true);
+		}
+	}
+}
