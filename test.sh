@@ -8,7 +8,7 @@ samples/WebSite/serve.sh
 trap 'samples/WebSite/serve.sh stop' EXIT
 RUNNER="$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe)"
 set +e
-xvfb-run -a mono "$RUNNER" tests/NorroRa.Tests/bin/Debug/NorroRa.Tests.dll -noshadow -parallel none -xml tests/NorroRa.Tests/bin/results.xml "$@"
+xvfb-run -a mono --optimize=-inline "$RUNNER" tests/NorroRa.Tests/bin/Debug/NorroRa.Tests.dll -noshadow -parallel none -xml tests/NorroRa.Tests/bin/results.xml "$@"
 rc=$?
 set -e
 python3 - <<'PY'
