@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.ComponentModel.Design;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using NorroRa.WebUI.Editor;
 using NorroRa.WebUI.WebGrid;
@@ -20,34 +18,23 @@ namespace NorroRa.Tests
 	/// <summary>The editor's pivot chart pages, DataSourceAdvanced and the Cache/PerformanceTuning/CustomEditors links (010).</summary>
 	public class EditorChartPagesTests
 	{
-		// A grid as the program's form makes it, with its designer. Mono's BaseDataListDesigner is not
-		// implemented (constructor, Dispose): the designer gets its component as Initialize gives it.
-		private static WebGridDesigner Designer(WebGrid grid)
-		{
-			WebGridDesigner designer = (WebGridDesigner)FormatterServices.GetUninitializedObject(typeof(WebGridDesigner));
-			GC.SuppressFinalize(designer);
-			typeof(ComponentDesigner).GetField("_component", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(designer, grid);
-			return designer;
-		}
-
-		// Opens the editor on the grid, runs the job on the shown Quick Start and closes it with OK.
-		private static void RunEditor(WebGrid grid, Action<QuickStart> job)
+		// Opens the editor from the program's form on its grid (Quick Start), runs the job on the Quick Start
+		// once the editor shows, then closes it with OK.
+		private static void RunEditor(Form1 program, Action<QuickStart> job)
 		{
 			Exception failure = null;
-			using (WebGridEditor editor = new WebGridEditor(grid, Designer(grid)))
+			Timer timer = new Timer { Interval = 300 };
+			timer.Tick += delegate
 			{
-				GlobalDesigner form = (GlobalDesigner)typeof(WebGridEditor).GetField("_designer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
-				form.Shown += delegate
-				{
-					try { job((QuickStart)form.ContentTab.TabPages[0].Controls[0]); }
-					catch (Exception e) { failure = e; }
-					form.DialogResult = DialogResult.OK;
-				};
-				// The changes are applied first; the last step, Visual Studio redrawing the grid, is not
-				// implemented by Mono unless the program's designer patches are in place.
-				try { Assert.Equal(DialogResult.OK, editor.Show()); }
-				catch (NotImplementedException) { }
-			}
+				GlobalDesigner host = Application.OpenForms.OfType<GlobalDesigner>().FirstOrDefault();
+				if (host == null) return;
+				timer.Stop();
+				try { job((QuickStart)host.ContentTab.TabPages[0].Controls[0]); }
+				catch (Exception e) { failure = e; }
+				host.DialogResult = DialogResult.OK;
+			};
+			timer.Start();
+			Assert.Equal(DialogResult.OK, program.OpenEditor(WebGridDesigner.DialogType.QuickStart));
 			if (failure != null) throw new Exception("editor job failed", failure);
 		}
 
@@ -101,80 +88,86 @@ namespace NorroRa.Tests
 		[Fact]
 		public void PivotChartingOpensEveryTreePageAndAChangeReachesTheGridAndItsChart()
 		{
-			WebGrid grid = new WebGrid();
-			string before = ChartPixels(grid);
-			RunEditor(grid, quickStart =>
+			using (Form1 program = new Form1())
 			{
-				PivotCharting pivot = Open<PivotCharting>(quickStart);
-				TreeView tree = All(pivot).OfType<TreeView>().Single();
-				ChartGeneral general = (ChartGeneral)pivot.GetDialogByName("ChartGeneral");
-				Assert.False(All(general).OfType<CheckBox>().Single().Checked);
-				All(general).OfType<CheckBox>().Single().Checked = true;
-				foreach (TreeNode node in Nodes(tree.Nodes).ToList())
+				string before = ChartPixels(program._grid);
+				RunEditor(program, quickStart =>
 				{
-					tree.SelectedNode = node;
-					Assert.True(pivot.GetDialogByName(node.Name).Visible, node.Name);
-				}
-				tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Name == "ChartLegend");
-				UserControl legend = pivot.GetDialogByName("ChartLegend");
-				Assert.True(All(legend).OfType<RadioButton>().Single(r => r.Text == "Right").Checked);
-				All(legend).OfType<RadioButton>().Single(r => r.Text == "Left").Checked = true;
-			});
-			Assert.True(grid.AllowPivotCharting);
-			Assert.Equal(DockStyle.Left, grid.ChartSettings.LegendSettings.Dock);
-			Assert.NotEqual(before, ChartPixels(grid));
+					PivotCharting pivot = Open<PivotCharting>(quickStart);
+					TreeView tree = All(pivot).OfType<TreeView>().Single();
+					CheckBox allow = All(pivot.GetDialogByName("ChartGeneral")).OfType<CheckBox>().Single();
+					Assert.False(allow.Checked);
+					allow.Checked = true;
+					foreach (TreeNode node in Nodes(tree.Nodes).ToList())
+					{
+						tree.SelectedNode = node;
+						Assert.True(pivot.GetDialogByName(node.Name).Visible, node.Name);
+					}
+					tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Name == "ChartLegend");
+					UserControl legend = pivot.GetDialogByName("ChartLegend");
+					Assert.True(All(legend).OfType<RadioButton>().Single(r => r.Text == "Right").Checked);
+					All(legend).OfType<RadioButton>().Single(r => r.Text == "Left").Checked = true;
+				});
+				Assert.True(program._grid.AllowPivotCharting);
+				Assert.Equal(DockStyle.Left, program._grid.ChartSettings.LegendSettings.Dock);
+				Assert.NotEqual(before, ChartPixels(program._grid));
+			}
 		}
 
 		[Fact]
 		public void DataSourceAdvancedShowsAndSetsTheClientBinding()
 		{
-			WebGrid grid = new WebGrid();
-			grid.ClientBindingSettings.ServiceUrl = "Old.asmx";
-			RunEditor(grid, quickStart =>
+			using (Form1 program = new Form1())
 			{
-				DataSourceAdvanced page = Open<DataSourceAdvanced>(quickStart);
-				RadioButton client = All(page).OfType<RadioButton>().Single(r => r.Name == "_clientMode");
-				TextBox url = All(page).OfType<TextBox>().Single(t => t.Name == "_serviceUrl");
-				Assert.False(client.Checked);
-				Assert.Equal("Old.asmx", url.Text);
-				client.Checked = true;
-				All(page).OfType<RadioButton>().Single(r => r.Name == "_webService").Checked = true;
-				url.Text = "Orders.asmx";
-			});
-			Assert.Equal(BindingMode.ClientSide, grid.BindingOperationMode);
-			Assert.Equal(ClientDataSourceType.WebService, grid.ClientBindingSettings.DataSourceType);
-			Assert.Equal("Orders.asmx", grid.ClientBindingSettings.ServiceUrl);
+				program._grid.ClientBindingSettings.ServiceUrl = "Old.asmx";
+				RunEditor(program, quickStart =>
+				{
+					DataSourceAdvanced page = Open<DataSourceAdvanced>(quickStart);
+					RadioButton client = All(page).OfType<RadioButton>().Single(r => r.Name == "_clientMode");
+					TextBox url = All(page).OfType<TextBox>().Single(t => t.Name == "_serviceUrl");
+					Assert.False(client.Checked);
+					Assert.Equal("Old.asmx", url.Text);
+					client.Checked = true;
+					All(page).OfType<RadioButton>().Single(r => r.Name == "_webService").Checked = true;
+					url.Text = "Orders.asmx";
+				});
+				Assert.Equal(BindingMode.ClientSide, program._grid.BindingOperationMode);
+				Assert.Equal(ClientDataSourceType.WebService, program._grid.ClientBindingSettings.DataSourceType);
+				Assert.Equal("Orders.asmx", program._grid.ClientBindingSettings.ServiceUrl);
+			}
 		}
 
 		[Fact]
 		public void QuickStartCacheCustomEditorsAndPerformanceLinksOpenTheirPages()
 		{
-			WebGrid grid = new WebGrid();
-			WebGridCustomEditor kept = new WebGridCustomEditor();
-			kept.Name = "Kept";
-			grid.CustomEditors.Add(kept);
-			RunEditor(grid, quickStart =>
+			using (Form1 program = new Form1())
 			{
-				LinkLabel[] links = All(quickStart).OfType<LinkLabel>().Where(l => new[] { "Cache", "CustomEditors", "PerformanceTuning" }.Contains(l.Tag)).ToArray();
-				Assert.Equal(3, links.Length);
-				foreach (LinkLabel link in links)
+				WebGridCustomEditor kept = new WebGridCustomEditor();
+				kept.Name = "Kept";
+				program._grid.CustomEditors.Add(kept);
+				RunEditor(program, quickStart =>
 				{
-					Helper.ShowDialog(quickStart, link, quickStart.ComponentSite, quickStart.Designer);
-					Assert.True(quickStart.GetDialogByName((string)link.Tag).Visible);
-				}
-				UserControl cache = quickStart.GetDialogByName("Cache");
-				CheckBox autoCaching = All(cache).OfType<CheckBox>().First();
-				Assert.True(autoCaching.Checked);
-				autoCaching.Checked = false;
-				All(cache).OfType<ComboBox>().Single().SelectedItem = "Session";
-				Assert.Equal("High", All(quickStart.GetDialogByName("PerformanceTuning")).OfType<ComboBox>().Single().SelectedItem);
-				UserControl editors = quickStart.GetDialogByName("CustomEditors");
-				Assert.Equal("Kept", All(editors).OfType<ListBox>().Single().Items.Cast<Nevron.UI.WinForm.Controls.NListBoxItem>().Select(i => i.Text).Single());
-				All(editors).OfType<Button>().Single(b => b.Text == "Add").PerformClick();
-			});
-			Assert.False(grid.AllowAutoDataCaching);
-			Assert.Equal(CacheStorage.Session, grid.DataCacheStorage);
-			Assert.Equal(new[] { "Kept", "CustomEditor2" }, grid.CustomEditors.Cast<WebGridCustomEditor>().Select(e => e.Name).ToArray());
+					LinkLabel[] links = All(quickStart).OfType<LinkLabel>().Where(l => new[] { "Cache", "CustomEditors", "PerformanceTuning" }.Contains(l.Tag)).ToArray();
+					Assert.Equal(3, links.Length);
+					foreach (LinkLabel link in links)
+					{
+						Helper.ShowDialog(quickStart, link, quickStart.ComponentSite, quickStart.Designer);
+						Assert.True(quickStart.GetDialogByName((string)link.Tag).Visible);
+					}
+					UserControl cache = quickStart.GetDialogByName("Cache");
+					CheckBox autoCaching = All(cache).OfType<CheckBox>().First();
+					Assert.True(autoCaching.Checked);
+					autoCaching.Checked = false;
+					All(cache).OfType<ComboBox>().Single().SelectedItem = "Session";
+					Assert.Equal("High", All(quickStart.GetDialogByName("PerformanceTuning")).OfType<ComboBox>().Single().SelectedItem);
+					UserControl editors = quickStart.GetDialogByName("CustomEditors");
+					Assert.Equal("Kept", All(editors).OfType<ListBox>().Single().Items.Cast<Nevron.UI.WinForm.Controls.NListBoxItem>().Select(i => i.Text).Single());
+					All(editors).OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+				});
+				Assert.False(program._grid.AllowAutoDataCaching);
+				Assert.Equal(CacheStorage.Session, program._grid.DataCacheStorage);
+				Assert.Equal(new[] { "Kept", "CustomEditor2" }, program._grid.CustomEditors.Cast<WebGridCustomEditor>().Select(e => e.Name).ToArray());
+			}
 		}
 	}
 }

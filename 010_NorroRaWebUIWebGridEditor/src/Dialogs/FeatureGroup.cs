@@ -165,10 +165,10 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 					label.ForeColor = Color.Black;
 					label.Dock = DockStyle.Top;
 					RadioSelector selector = new RadioSelector();
-					// The selector binds itself to the pane object, so the pane must have its
-					// object set before the group loads.
-					selector._currentObject = _pane._object;
-					selector._currentProperty = item.GetPropertyInfo(selector._currentObject);
+					// The selector binds itself to the object that holds the (possibly dotted)
+					// property, so the pane must have its object set before the group loads.
+					selector._currentProperty = item.GetPropertyInfo(_pane._object);
+					selector._currentObject = Helper.GetRootObject(_pane._object, item.PropertyName);
 
 
 					selector.Dock = DockStyle.Fill;

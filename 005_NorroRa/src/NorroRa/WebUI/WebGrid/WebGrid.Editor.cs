@@ -70,6 +70,7 @@ namespace NorroRa.WebUI.WebGrid
 			LayoutSettings.TextSettings.LocalizationFolder = source.LayoutSettings.TextSettings.LocalizationFolder;
 			RootTable.CopyFrom(source.RootTable);
 			RootTable.layout = LayoutSettings;
+			CopyEditorPagesFrom(source);
 		}
 
 		/// <summary>Copies the templates of the source grid (see NorroRaControl.SynchronizeTemplatesFrom).</summary>
