@@ -56,6 +56,7 @@ namespace NorroRa.WebUI.WebGrid.Editor
 			buttons.Height = 34;
 			AddButton(buttons, "Open editor (Quick Start)", WebGridDesigner.DialogType.QuickStart);
 			AddButton(buttons, "Open editor (Styles)", WebGridDesigner.DialogType.Style);
+			AddButton(buttons, "Open editor (Pivot Charting)", WebGridDesigner.DialogType.PivotChart);
 			_output.Multiline = true;
 			_output.ReadOnly = true;
 			_output.ScrollBars = ScrollBars.Vertical;

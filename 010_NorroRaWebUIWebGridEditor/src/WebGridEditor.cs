@@ -158,7 +158,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             // Matches are collected first and removed in a second loop, because removing items
             // while enumerating the collection would break the enumeration.
             foreach (WebGridCustomEditor editor in grid.CustomEditors) { 
-                if (editor.Persistence != PersistenceType.GridLevel && !String.IsNullOrEmpty(editor.Installer)) {
+                if (editor.Persistence != PersistenceType.None && !String.IsNullOrEmpty(editor.Installer)) {
                     a.Add(editor);
                 }
             }

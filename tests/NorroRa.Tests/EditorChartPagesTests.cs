@@ -18,9 +18,9 @@ namespace NorroRa.Tests
 	/// <summary>The editor's pivot chart pages, DataSourceAdvanced and the Cache/PerformanceTuning/CustomEditors links (010).</summary>
 	public class EditorChartPagesTests
 	{
-		// Opens the editor from the program's form on its grid (Quick Start), runs the job on the Quick Start
-		// once the editor shows, then closes it with OK.
-		private static void RunEditor(Form1 program, Action<QuickStart> job)
+		// Opens the editor from the program's form on its grid (at the page the dialog type names), runs
+		// the job on the Quick Start once the editor shows, then closes it with OK.
+		private static void RunEditor(Form1 program, Action<QuickStart> job, WebGridDesigner.DialogType dialog = WebGridDesigner.DialogType.QuickStart)
 		{
 			Exception failure = null;
 			Timer timer = new Timer { Interval = 300 };
@@ -34,7 +34,7 @@ namespace NorroRa.Tests
 				host.DialogResult = DialogResult.OK;
 			};
 			timer.Start();
-			Assert.Equal(DialogResult.OK, program.OpenEditor(WebGridDesigner.DialogType.QuickStart));
+			Assert.Equal(DialogResult.OK, program.OpenEditor(dialog));
 			if (failure != null) throw new Exception("editor job failed", failure);
 		}
 
@@ -93,7 +93,7 @@ namespace NorroRa.Tests
 				string before = ChartPixels(program._grid);
 				RunEditor(program, quickStart =>
 				{
-					PivotCharting pivot = Open<PivotCharting>(quickStart);
+					PivotCharting pivot = (PivotCharting)quickStart.GetDialogByName("PivotCharting");
 					TreeView tree = All(pivot).OfType<TreeView>().Single();
 					CheckBox allow = All(pivot.GetDialogByName("ChartGeneral")).OfType<CheckBox>().Single();
 					Assert.False(allow.Checked);
@@ -107,7 +107,7 @@ namespace NorroRa.Tests
 					UserControl legend = pivot.GetDialogByName("ChartLegend");
 					Assert.True(All(legend).OfType<RadioButton>().Single(r => r.Text == "Right").Checked);
 					All(legend).OfType<RadioButton>().Single(r => r.Text == "Left").Checked = true;
-				});
+				}, WebGridDesigner.DialogType.PivotChart);
 				Assert.True(program._grid.AllowPivotCharting);
 				Assert.Equal(DockStyle.Left, program._grid.ChartSettings.LegendSettings.Dock);
 				Assert.NotEqual(before, ChartPixels(program._grid));

@@ -53,6 +53,9 @@ namespace NorroRa.Tests
 			using (Form1 form = new Form1())
 			{
 				bool before = form._grid.LayoutSettings.EditOnClick;
+				WebGridCustomEditor editor = new WebGridCustomEditor();
+				editor.Name = "Calendar";
+				form._grid.CustomEditors.Add(editor);
 				string[] loaded = null;
 				Assert.Equal(DialogResult.Cancel, RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
 				{
@@ -69,6 +72,8 @@ namespace NorroRa.Tests
 					box.Checked = !box.Checked;
 				}, DialogResult.OK);
 				Assert.Equal(!before, form._grid.LayoutSettings.EditOnClick);
+				// The custom editors page was never opened: the grid keeps its editors.
+				Assert.NotNull(form._grid.CustomEditors.GetNamedItem("Calendar"));
 			}
 		}
 

@@ -38,8 +38,6 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 		public void OnLoad()
 		{
-			// The design-time grid holds the page grid's editors (copied when the Quick Start opened).
-			this._form._customEditors.CopyFrom(this._form.DesignControl.CustomEditors);
 			this.OnShow();
 		}
 

@@ -101,6 +101,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             // The custom editors and rows are copied from the original into the working copy
             // before any settings page opens, so the pages edit the copy.
             _designControl.CustomEditors.CopyFrom(_originalControl.CustomEditors);
+            _customEditors.CopyFrom(_originalControl.CustomEditors);
             SynchronizeRows(_originalControl, _designControl);
             
             InitializeTextSettings(_designControl);
@@ -243,6 +244,10 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             else if (_designer.InitialDialog == WebGridDesigner.DialogType.Style)
             {
                 Helper.ShowDialog(this, _linkStyles, _site, _designer);
+            }
+            else if (_designer.InitialDialog == WebGridDesigner.DialogType.PivotChart)
+            {
+                Helper.ShowDialog(this, new LinkLabel { Tag = "PivotCharting" }, _site, _designer);
             }
         }
     }
