@@ -1,38 +1,11 @@
-using System.Windows.Forms;
-
 namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 {
-	/// <summary>
-	/// The pivot charting tree's "Background" entry: edits ChartSettings.BackgroundSettings (fill and frame) of the design-time grid in a property grid.
-	/// </summary>
-	public class ChartBackground : UserControl
+	/// <summary>The pivot charting tree's "Background" entry: ChartSettings.BackgroundSettings (fill and frame).</summary>
+	public class ChartBackground : ChartPropertyPage
 	{
-		WebGrid _control;
-		readonly PropertyGrid _propertyGrid = new PropertyGrid();
-
-		public ChartBackground()
+		protected override object[] GetSettings(WebGrid control)
 		{
-			this._propertyGrid.Dock = DockStyle.Fill;
-			this._propertyGrid.PropertySort = PropertySort.Alphabetical;
-			this._propertyGrid.PropertyValueChanged += delegate { Helper.MarkDirty(this); };
-			this.Controls.Add(this._propertyGrid);
-		}
-
-		public void OnInitialized(UserControl rootForm)
-		{
-			this._control = Helper.GetDesignControl(rootForm);
-		}
-
-		public void OnLoad()
-		{
-			this.OnInitialized(this);
-			this.OnShow();
-		}
-
-		public void OnShow()
-		{
-			this._propertyGrid.SelectedObject = this._control.ChartSettings.BackgroundSettings;
+			return new object[] { control.ChartSettings.BackgroundSettings };
 		}
 	}
 }
-
