@@ -238,7 +238,7 @@ namespace NorroRa.WebUI.WebCombo {
 		public string GetVisualStudioVersion() {
 			Type dteType = Type.GetType("EnvDTE.DTE, envdte");
 			object dte = (dteType == null || Component.Site == null) ? null : Component.Site.GetService(dteType);
-			string version = dte == null ? null : Type.GetType("EnvDTE._DTE, envdte").GetProperty("Version").GetValue(dte, null) as string;
+			string version = dte == null ? null : dteType.GetProperty("Version").GetValue(dte, null) as string;
 			switch (version) {
 				case "8.0": return "V2005";
 				case "9.0": return "V2008";

@@ -6,7 +6,8 @@
 //   mono DesignHost.exe Design pick <n>    picks the n-th listed function (0-based) and prints its name
 // Visual Studio's parts are plain stand-ins here: the page document is the mshtml stand-in holding
 // the page's HTML, the root designer reads and writes that document's scripts, the editor service
-// "drops down" the list by choosing the item named on the command line. Mono's System.Design leaves
+// "drops down" the list by choosing the item named on the command line, the automation object
+// (AutomationStandIn) moves a caret over the page's source. Mono's System.Design leaves
 // ControlDesigner.Behavior and RootDesigner unimplemented (NotImplementedException), so they are
 // patched (Lib.Harmony) to hand out the stand-ins, as Visual Studio's designer host would; the
 // patch needs Mono's inlining off, so the job restarts itself with --optimize=-inline.
@@ -40,6 +41,7 @@ namespace DesignHost
 
 		private static PageRootDesigner root;
 		private static PageBehavior behavior;
+		private static AutomationStandIn automation;
 
 		public static int Run(string[] args)
 		{
@@ -56,7 +58,14 @@ namespace DesignHost
 			string value = Edit(doc, "OnChange", "controlId, text", job == "add" ? -2 : job == "pick" ? int.Parse(args[1]) : -1);
 			Console.WriteLine("value: " + value);
 			if (job == "add")
+			{
 				Console.WriteLine(((IHTMLElement)((IHTMLDocument3)doc).getElementsByTagName("head").item(0, 0)).outerHTML);
+				// The editor moves the caret to the new handler on a timer, after the drop-down closes.
+				if (automation.Placed.WaitOne(10000))
+					Console.WriteLine("caret: line " + automation.Line + ", column " + automation.Column + ": " + automation.CurrentLine);
+				else
+					Console.WriteLine("caret: not moved");
+			}
 			return 0;
 		}
 
@@ -77,6 +86,8 @@ namespace DesignHost
 			behavior = new PageBehavior((IHTMLElement)((IHTMLDocument3)doc).getElementsByTagName("isw:WebCombo").item("WebCombo1", 0));
 			host.AddService(typeof(ISelectionService), new Selection(combo));
 			host.AddService(typeof(IWindowsFormsEditorService), new DropDownService(choice));
+			automation = new AutomationStandIn(doc.ToString);
+			host.AddService(typeof(EnvDTE.DTE), automation.Dte);
 
 			ClientEvents events = combo.LayoutSettings.ClientSideEvents;
 			Context context = new Context(events, new ClientEventProperty(eventName, parameters), host);

@@ -71,6 +71,8 @@ namespace NorroRa.Tests
 			Assert.Contains("value: WebCombo1_OnChange_1\n", output);
 			Assert.Contains("function WebCombo1_OnChange_1(controlId, text)", output);
 			Assert.Contains("var WebCombo1 = ISGetObject(controlId);", output);
+			// Then Visual Studio's automation object (the example's stand-in) puts the caret in its body.
+			Assert.Contains("column 4: \t\t\tvar WebCombo1 = ISGetObject(controlId);", output.Substring(output.IndexOf("caret: line ")));
 		}
 
 		[Fact]

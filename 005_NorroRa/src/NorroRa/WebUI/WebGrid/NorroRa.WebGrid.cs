@@ -567,7 +567,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			Type dteType = Type.GetType("EnvDTE.DTE, envdte");
 			object dte = (dteType == null || Component.Site == null) ? null : Component.Site.GetService(dteType);
-			string version = dte == null ? null : Type.GetType("EnvDTE._DTE, envdte").GetProperty("Version").GetValue(dte, null) as string;
+			string version = dte == null ? null : dteType.GetProperty("Version").GetValue(dte, null) as string;
 			switch (version)
 			{
 				case "8.0": return "V2005";
