@@ -12,6 +12,7 @@
 // patched (Lib.Harmony) to hand out the stand-ins, as Visual Studio's designer host would; the
 // patch needs Mono's inlining off, so the job restarts itself with --optimize=-inline.
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -45,14 +46,9 @@ namespace DesignHost
 
 		public static int Run(string[] args)
 		{
-			if (Type.GetType("Mono.Runtime") != null && ("" + Environment.GetEnvironmentVariable("MONO_ENV_OPTIONS")).IndexOf("-inline") < 0)
-			{
-				ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Assembly.GetExecutingAssembly().Location + "\" Design " + string.Join(" ", args)) { UseShellExecute = false };
-				start.EnvironmentVariables["MONO_ENV_OPTIONS"] = "--optimize=-inline";
-				Process p = Process.Start(start);
-				p.WaitForExit();
-				return p.ExitCode;
-			}
+			int? restarted = MonoDesignerPatches.RestartWithoutInlining(new[] { "Design" }.Concat(args).ToArray());
+			if (restarted != null)
+				return restarted.Value;
 			string job = args.Length > 0 ? args[0] : "list";
 			HTMLDocumentClass doc = new HTMLDocumentClass(Page);
 			string value = Edit(doc, "OnChange", "controlId, text", job == "add" ? -2 : job == "pick" ? int.Parse(args[1]) : -1);

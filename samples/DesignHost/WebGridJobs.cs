@@ -42,16 +42,10 @@ namespace DesignHost
 		{
 			if (args.Length > 0 && args[0] == "seed")
 				return Seed(args.Length > 1 ? args[1] : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "../../../../005_NorroRa/Install"));
-			if (Type.GetType("Mono.Runtime") != null && ("" + Environment.GetEnvironmentVariable("MONO_ENV_OPTIONS")).IndexOf("-inline") < 0)
-			{
-				ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Assembly.GetExecutingAssembly().Location + "\" WebGrid " +
-					string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false };
-				start.EnvironmentVariables["MONO_ENV_OPTIONS"] = "--optimize=-inline";
-				Process p = Process.Start(start);
-				p.WaitForExit();
-				return p.ExitCode;
-			}
-			Patch();
+			int? restarted = MonoDesignerPatches.RestartWithoutInlining(new[] { "WebGrid" }.Concat(args).ToArray());
+			if (restarted != null)
+				return restarted.Value;
+			MonoDesignerPatches.Apply();
 			string job = args.Length > 0 ? args[0] : "html";
 			DesignSurfaceHost host = new DesignSurfaceHost();
 			host.Add(CreateData(), "dataSet1");
@@ -404,11 +398,6 @@ namespace DesignHost
 				}
 			};
 			timer.Start();
-		}
-
-		private static void Patch()
-		{
-			MonoDesignerPatches.Apply();
 		}
 	}
 }
