@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using NorroRa.WebUI.Editor;
+using NorroRa.WebUI.Editor.Classes;
 using NorroRa.WebUI.WebGrid;
 using NorroRa.WebUI.WebGrid.Editor;
 using NorroRa.WebUI.WebGrid.Editor.Dialogs;
@@ -183,6 +184,31 @@ namespace NorroRa.Tests
 			Assert.Equal("de-DE", added.DocumentElement.GetAttribute("culture"));
 			Assert.Equal("", added.SelectSingleNode("//CommonText/Ready").InnerText);
 			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void StructureManagerTabSavesTheGridsStructureUnderItsInstallFolder()
+		{
+			using (Form1 form = new Form1())
+			{
+				string saved = null;
+				Exception failure = null;
+				RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
+				{
+					try
+					{
+						StructureManagerTab tab = host.StructureManager;
+						tab.SelectedIndexChanged();
+						saved = Path.Combine(form._grid.InstallFolder, "Structure", "WebGrid", Guid.NewGuid().ToString("N") + ".xml");
+						typeof(StructureManagerTab).GetMethod("InvokeMethodLoadSave", BindingFlags.Instance | BindingFlags.NonPublic)
+							.Invoke(tab, new object[] { tab.SaveMethod, saved });
+					}
+					catch (Exception e) { failure = e; }
+				}, DialogResult.Cancel);
+				Assert.Null(failure);
+				Assert.Contains("Customers", File.ReadAllText(saved));
+				File.Delete(saved);
+			}
 		}
 	}
 }

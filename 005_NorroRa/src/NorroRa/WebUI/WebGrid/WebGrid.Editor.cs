@@ -73,6 +73,23 @@ namespace NorroRa.WebUI.WebGrid
 			CopyEditorPagesFrom(source);
 		}
 
+		/// <summary>
+		/// The folder the grid is installed in (GetInstallFolder), where the component designer keeps
+		/// the structures saved from it; without one, the folder of the grid's assembly, as for a
+		/// NorroRaControl.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public string InstallFolder
+		{
+			get { return GetInstallFolder() ?? Path.GetDirectoryName(GetType().Assembly.Location); }
+		}
+
+		/// <summary>The product the component designer's structure tab files the grid under (see NorroRaControl.Product).</summary>
+		internal NorroRaControl.ProductDescription Product
+		{
+			get { return new NorroRaControl.ProductDescription(GetType()); }
+		}
+
 		/// <summary>Copies the templates of the source grid (see NorroRaControl.SynchronizeTemplatesFrom).</summary>
 		public void SynchronizeTemplatesFrom(WebGrid source)
 		{
