@@ -75,9 +75,7 @@ namespace DesignHost
 			DesignSurfaceHost host = new DesignSurfaceHost();
 			WebCombo combo = new WebCombo();
 			combo.ID = "WebCombo1";
-			// Under Mono the designer is made without its base constructor (see WebComboJobs); the
-			// host then holds it as the combo's designer.
-			((System.Collections.Hashtable)typeof(DesignSurfaceHost).GetField("_designers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host))[combo] = WebComboJobs.CreateDesigner(host, combo);
+			WebComboJobs.CreateDesigner(host, combo);
 			root = new PageRootDesigner(doc);
 			behavior = new PageBehavior((IHTMLElement)((IHTMLDocument3)doc).getElementsByTagName("isw:WebCombo").item("WebCombo1", 0));
 			host.AddService(typeof(ISelectionService), new Selection(combo));

@@ -4,13 +4,12 @@
 //   mono DesignHost.exe WebCombo about                    runs the "&About" verb; prints the About box and closes it
 //   mono DesignHost.exe WebCombo designer [Prop=Value...] runs the designer verb; sets the values in ComboDesigner,
 //                                                         presses OK and prints the layout written back to the combo
-// Under Mono, System.Web.UI.Design.ControlDesigner is not implemented (its constructor, Initialize,
-// UpdateDesignTimeHtml and IsDirty throw NotImplementedException): the job then gives the designer
-// its component as Initialize would, without the base constructor, and runs the verb handlers the
-// designer's constructor would have put on its verbs.
+// Under Mono, System.Web.UI.Design's unimplemented designer members are patched (MonoDesignerPatches.cs);
+// the patch needs Mono's inlining off, so the job restarts itself with --optimize=-inline.
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -22,6 +21,9 @@ namespace DesignHost
 	{
 		public static int Run(string[] args)
 		{
+			int? restarted = MonoDesignerPatches.RestartWithoutInlining(new[] { "WebCombo" }.Concat(args).ToArray());
+			if (restarted != null)
+				return restarted.Value;
 			string job = args.Length > 0 ? args[0] : "html";
 			DesignSurfaceHost host = new DesignSurfaceHost();
 			WebCombo combo = new WebCombo();
@@ -41,7 +43,7 @@ namespace DesignHost
 					return 0;
 				case "about":
 					WhenShown<frmAbout>(f => { Console.WriteLine(f._Info.Text); f.Close(); });
-					Verb(designer, "&About", designer.OnAboutClick);
+					Verb(designer, "&About");
 					return 0;
 				case "designer":
 					WhenShown<ComboDesigner>(f =>
@@ -55,7 +57,7 @@ namespace DesignHost
 						f._Grid.Refresh();
 						f._OK.PerformClick();
 					});
-					Verb(designer, "&WebCombo.NET Designer...", designer.OnComboDesignerClick);
+					Verb(designer, "&WebCombo.NET Designer...");
 					SerializationInfo info = new SerializationInfo(typeof(LayoutSet), new FormatterConverter());
 					combo.LayoutSettings.GetObjectData(info, new StreamingContext());
 					foreach (SerializationEntry entry in info)
@@ -68,34 +70,17 @@ namespace DesignHost
 
 		internal static WebComboDesigner CreateDesigner(DesignSurfaceHost host, WebCombo combo)
 		{
-			try
-			{
-				host.Add(combo, combo.ID);
-				return (WebComboDesigner)host.GetDesigner(combo);
-			}
-			catch (TargetInvocationException e) when (e.GetBaseException() is NotImplementedException)
-			{
-				WebComboDesigner designer = (WebComboDesigner)FormatterServices.GetUninitializedObject(typeof(WebComboDesigner));
-				typeof(ComponentDesigner).GetField("_component", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(designer, combo);
-				return designer;
-			}
+			MonoDesignerPatches.Apply();
+			host.Add(combo, combo.ID);
+			return (WebComboDesigner)host.GetDesigner(combo);
 		}
 
-		private static void Verb(WebComboDesigner designer, string text, EventHandler handler)
+		private static void Verb(WebComboDesigner designer, string text)
 		{
-			if (designer.Verbs != null)
+			foreach (DesignerVerb verb in designer.Verbs)
 			{
-				foreach (DesignerVerb verb in designer.Verbs)
-					if (verb.Text == text)
-						{ DesignerVerb found = verb; handler = (s, e) => found.Invoke(); }
-			}
-			try
-			{
-				handler(designer, EventArgs.Empty);
-			}
-			catch (NotImplementedException e)
-			{
-				Console.WriteLine("(the designer's base class is not implemented here: " + e.TargetSite + ")");
+				if (verb.Text == text)
+					verb.Invoke();
 			}
 		}
 

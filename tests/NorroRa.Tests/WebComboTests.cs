@@ -29,22 +29,14 @@ namespace NorroRa.Tests
 			return keys.OrderBy(n => n, StringComparer.Ordinal).ToArray();
 		}
 
-		// Mono's System.Web.UI.Design.ControlDesigner is not implemented: the designer then gets its
-		// component as Initialize would give it, without the base constructor.
+		// Mono's System.Web.UI.Design.ControlDesigner is not implemented: its members are patched as the
+		// design host and the editor program patch them.
 		private static WebComboDesigner Designer(WebCombo combo)
 		{
-			try
-			{
-				WebComboDesigner designer = new WebComboDesigner();
-				designer.Initialize(combo);
-				return designer;
-			}
-			catch (NotImplementedException)
-			{
-				WebComboDesigner designer = (WebComboDesigner)FormatterServices.GetUninitializedObject(typeof(WebComboDesigner));
-				typeof(ComponentDesigner).GetField("_component", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(designer, combo);
-				return designer;
-			}
+			DesignHost.MonoDesignerPatches.Apply();
+			WebComboDesigner designer = new WebComboDesigner();
+			designer.Initialize(combo);
+			return designer;
 		}
 
 		[Fact]
