@@ -1771,7 +1771,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			NameValueCollection appSettings = ConfigurationSettings.AppSettings;
 			string val;
-			string keyName = ProductInformation.ProductPublisher + ".v" + ProductInformation.ProductKey.Replace(".","_") + "." + key;
+			string keyName = GetProductInfoKey() + "." + key;
 			val = appSettings.Get(keyName);
 			if( val != null )
 				return val; 
