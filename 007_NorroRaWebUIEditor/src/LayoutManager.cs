@@ -2,12 +2,13 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using NorroRa.WebUI.Design;
 
 namespace NorroRa.WebUI.Editor
 {
 	/// <summary>
-	/// Lists the layout files of the edited control's product (&lt;InstallFolder&gt;/Layout),
+	/// Lists the layouts of the edited control's product (&lt;InstallFolder&gt;/Layout/List.xml),
 	/// previews one on a copy of the working control and applies it to the working control through
 	/// the control's LoadLayout(string).
 	/// </summary>
@@ -60,14 +61,17 @@ namespace NorroRa.WebUI.Editor
 			}
 		}
 
-		/// <summary>Lists the layout files.</summary>
+		/// <summary>Lists the layout files that the folder's List.xml names (its LayoutItem DataFile entries).</summary>
 		public void OnLoad()
 		{
 			_layouts.Items.Clear();
-			if (Directory.Exists(LayoutFolder))
+			string list = Path.Combine(LayoutFolder, "List.xml");
+			if (File.Exists(list))
 			{
-				foreach (string file in Directory.GetFiles(LayoutFolder))
-					_layouts.Items.Add(Path.GetFileName(file));
+				XmlDocument layouts = new XmlDocument();
+				layouts.Load(list);
+				foreach (XmlElement item in layouts.DocumentElement.SelectNodes("LayoutItem"))
+					_layouts.Items.Add(item.GetAttribute("DataFile"));
 			}
 			if (_layouts.Items.Count > 0)
 				_layouts.SelectedIndex = 0;

@@ -176,5 +176,21 @@ namespace NorroRa.Tests
 			}
 			Directory.Delete(folder, true);
 		}
+
+		[Fact]
+		public void LayoutManagerListsTheLayoutsItsFoldersListNames()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "norrora-layout-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(folder, "Layout"));
+			File.WriteAllText(Path.Combine(folder, "Layout", "List.xml"), "<Layouts><LayoutItem Name=\"Blue\" DataFile=\"Blue.WGL\" PreviewImage=\"Blue.gif\" /></Layouts>");
+			File.WriteAllText(Path.Combine(folder, "Layout", "Blue.gif"), "");
+			using (GlobalDesigner designer = Open(new DesignEditorControl { ID = "Edited1" }))
+			{
+				((DesignEditorControl)designer.GetModifiedObject()).InstallFolder = folder;
+				designer.LayoutManagerControl.OnLoad();
+				Assert.Equal(new[] { "Blue.WGL" }, designer.LayoutManagerControl.Layouts.Items.Cast<string>());
+			}
+			Directory.Delete(folder, true);
+		}
 	}
 }
