@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -31,9 +32,26 @@ namespace NorroRa.Tests
 			using (WebClient client = new WebClient())
 			{
 				byte[] file = client.DownloadData(new Uri(new Uri(Site), url));
-				// The PDF text is Latin-1 in its content stream; the TIFF text is drawn, so only its header is read.
-				return format == "tiff" ? Encoding.ASCII.GetString(file, 0, 4) : Encoding.GetEncoding(28591).GetString(file);
+				// The PDF text is Latin-1 in its content stream; the TIFF text is drawn, so its header is read and then
+				// its first page's pixel rows that are not blank, a letter each: '-' for a rule, 't' for a row with text.
+				return format == "tiff" ? Encoding.ASCII.GetString(file, 0, 4) + Rows(file) : Encoding.GetEncoding(28591).GetString(file);
 			}
+		}
+
+		private static string Rows(byte[] tiff)
+		{
+			StringBuilder rows = new StringBuilder();
+			using (Bitmap page = new Bitmap(new MemoryStream(tiff)))
+				for (int y = 0; y < page.Height; y++)
+				{
+					int dark = 0;
+					for (int x = 0; x < page.Width; x++)
+						if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+							dark++;
+					if (dark > 0)
+						rows.Append(dark > page.Width / 2 ? '-' : 't');
+				}
+			return rows.ToString();
 		}
 
 		// The page's button calls WebGrid.ExportGrid(DynARInfo) with the chosen format.
@@ -56,6 +74,11 @@ namespace NorroRa.Tests
 			{
 				Assert.Contains("Region : East", file);
 				Assert.Contains("Products", file);
+			}
+			else
+			{
+				// Text above the first rule (the title) and under it (captions, rows and sums), not the rules alone.
+				Assert.Matches("^II\\*\0t+-.*t", file);
 			}
 			Assert.Contains("<span id=\"Raised\">Export PrepareExportExecute</span>", reply);
 		}
