@@ -795,10 +795,6 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 			// OK does nothing.
 			if(!object.Equals(this.orgCtrl,this.ctrl))
 			{
-				// Set before UpdateControl so the form closes with OK on success; on a
-				// NorroRaException it is set back to None so the dialog stays open for the user to
-				// correct the input.
-				this.btnOK.DialogResult = DialogResult.OK;
 				try
 				{
 					this.UpdateControl();
@@ -812,7 +808,6 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 				{
 					if(ex is NorroRaException)
 					{
-						this.btnOK.DialogResult = DialogResult.None;
 						this.DialogResult = DialogResult.None;
 						MessageBox.Show(this,ex.Message,"Error",MessageBoxButtons.OK);
 					}
@@ -822,6 +817,7 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 						{
 							this.ctrl.Dispose();
 						}
+						this.DialogResult = DialogResult.OK;
 					}
 				}
 			}
@@ -1916,7 +1912,6 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 			// btnOK
 			// 
 			this.btnOK.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.btnOK.Location = new System.Drawing.Point(517, 464);
 			this.btnOK.Name = "btnOK";

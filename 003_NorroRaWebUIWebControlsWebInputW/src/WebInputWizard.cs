@@ -546,11 +546,11 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard
 
             if (ex == null)
             {
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
             else
             {
-                // Finish's DialogResult would close the wizard anyway: keep it open to correct the input.
                 this.DialogResult = DialogResult.None;
                 MessageBox.Show(this, ex.Message, "Web Input Wizard constraint violation", MessageBoxButtons.OK);
             }
@@ -791,7 +791,6 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard
             // 
             // nFinish
             // 
-            this.nFinish.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.nFinish.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.nFinish.Location = new System.Drawing.Point(599, 19);
             this.nFinish.Name = "nFinish";

@@ -25,9 +25,11 @@ namespace NorroRa.Tests
 			throw new MissingFieldException(owner.GetType().Name, name);
 		}
 
-		/// <summary>Shows the form modally, runs act once it is shown and closes any message box (its caption is kept).</summary>
-		private static DialogResult RunModal(Form form, Action act, List<string> messageBoxes = null)
+		/// <summary>Shows the form modally, runs act once it is shown and closes any message box (its caption is kept);
+		/// then, if given, runs once the form's message loop has gone on after act.</summary>
+		private static DialogResult RunModal(Form form, Action act, List<string> messageBoxes = null, Action then = null)
 		{
+			bool acted = false;
 			Timer closer = new Timer();
 			closer.Interval = 50;
 			closer.Tick += delegate
@@ -43,8 +45,14 @@ namespace NorroRa.Tests
 						open.Close();
 					}
 				}
+				if (acted && then != null)
+				{
+					Action next = then;
+					then = null;
+					next();
+				}
 			};
-			form.Shown += delegate { closer.Start(); act(); };
+			form.Shown += delegate { closer.Start(); act(); acted = true; };
 			try { return form.ShowDialog(); }
 			finally { closer.Dispose(); }
 		}
@@ -102,7 +110,9 @@ namespace NorroRa.Tests
 			WebInputDesigner dialog = new WebInputDesigner(input);
 			List<string> messages = new List<string>();
 			DialogResult afterOk = DialogResult.OK;
-			RunModal(dialog, delegate
+			bool displayFormatAfterOk = true;
+			string stateAfterRefusal = null;
+			DialogResult result = RunModal(dialog, delegate
 			{
 				Field<TabControl>(dialog, "nTabControl1").SelectedIndex = 1;
 				// Display format on with no expression.
@@ -110,11 +120,23 @@ namespace NorroRa.Tests
 				Field<RadioButton>(dialog, "rdoDisplayTypeNumber").Checked = true;
 				Field<Button>(dialog, "btnOK").PerformClick();
 				afterOk = dialog.DialogResult;
-				Field<Button>(dialog, "btnCancel").PerformClick();
-			}, messages);
+				displayFormatAfterOk = input.DisplayFormat.IsEnabled;
+			}, messages, delegate
+			{
+				stateAfterRefusal = string.Format("{0}:{1}:{2}:{3}", dialog.Visible, Field<TabControl>(dialog, "nTabControl1").SelectedIndex,
+					Field<CheckBox>(dialog, "chkDisplayIsEnabled").Checked, Field<RadioButton>(dialog, "rdoDisplayTypeNumber").Checked);
+				Field<TextBox>(dialog, "txtDisplayFormatExpression").Text = "-n";
+				Field<Button>(dialog, "btnOK").PerformClick();
+			});
 			Assert.Equal(DialogResult.None, afterOk);
 			Assert.Equal(new[] { "Error" }, messages);
-			Assert.False(input.DisplayFormat.IsEnabled);
+			Assert.False(displayFormatAfterOk);
+			// Still open on the Mode tab with the entries made; the corrected OK applies them.
+			Assert.Equal("True:1:True:True", stateAfterRefusal);
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(input.DisplayFormat.IsEnabled);
+			Assert.Equal(FormatType.Number, input.DisplayFormat.Type);
+			Assert.Equal("-n", input.DisplayFormat.Format);
 		}
 
 		[Fact]
@@ -205,19 +227,31 @@ namespace NorroRa.Tests
 			WebInputWizard wizard = new WebInputWizard(input);
 			List<string> messages = new List<string>();
 			DialogResult afterFinish = DialogResult.OK;
-			RunModal(wizard, delegate
+			bool displayFormatAfterFinish = true;
+			string stateAfterRefusal = null;
+			Panel panel = Field<Panel>(wizard, "pnlSubWizard");
+			DialogResult result = RunModal(wizard, delegate
 			{
-				Panel panel = Field<Panel>(wizard, "pnlSubWizard");
 				((RadioButton)panel.Controls[0].Controls["nRdoDateTimeFreeInput"]).Checked = true;
 				Field<Button>(wizard, "nNext").PerformClick();
 				// The page's custom format is left empty: Finish doesn't check the page, CheckConstrains refuses.
 				Field<Button>(wizard, "nFinish").PerformClick();
 				afterFinish = wizard.DialogResult;
-				Field<Button>(wizard, "nCancel").PerformClick();
-			}, messages);
+				displayFormatAfterFinish = input.DisplayFormat.IsEnabled;
+			}, messages, delegate
+			{
+				stateAfterRefusal = wizard.Visible + ":" + panel.Controls[0].GetType().Name;
+				((RadioButton)panel.Controls[0].Controls["nRdoSimpleLongDateUS"]).Checked = true;
+				Field<Button>(wizard, "nFinish").PerformClick();
+			});
 			Assert.Equal(DialogResult.None, afterFinish);
 			Assert.Equal(new[] { "Web Input Wizard constraint violation" }, messages);
-			Assert.False(input.DisplayFormat.IsEnabled);
+			Assert.False(displayFormatAfterFinish);
+			// Still open on the page; Finish with a format picked applies it.
+			Assert.Equal("True:DateTimeFreeInputSubWizard", stateAfterRefusal);
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(input.DisplayFormat.IsEnabled);
+			Assert.Equal("MM/dd/yyyy", input.DisplayFormat.Format);
 		}
 	}
 }
