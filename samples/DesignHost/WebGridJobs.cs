@@ -179,6 +179,18 @@ namespace DesignHost
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
+		/// <summary>Presses a dialog button as a user does, who can press only one that shows inside the dialog.</summary>
+		private static void Press(Form form, Button button)
+		{
+			System.Drawing.Rectangle bounds = form.RectangleToClient(button.RectangleToScreen(button.ClientRectangle));
+			if (!form.ClientRectangle.Contains(bounds))
+			{
+				Console.Error.WriteLine("button " + button.Text + " at " + bounds + " lies outside the dialog's " + form.ClientRectangle);
+				Environment.Exit(3);
+			}
+			button.PerformClick();
+		}
+
 		private static void ClickToolBar(ToolBar toolBar, string text)
 		{
 			ToolBarButton button = toolBar.Buttons.Cast<ToolBarButton>().First(b => b.Text == text);
@@ -196,10 +208,10 @@ namespace DesignHost
 				switch (pair[0])
 				{
 					case "ok":
-						Field<Button>(form, "_okButton").PerformClick();
+						Press(form, Field<Button>(form, "_okButton"));
 						return;
 					case "cancel":
-						Field<Button>(form, "_cancelButton").PerformClick();
+						Press(form, Field<Button>(form, "_cancelButton"));
 						return;
 					case "layout":
 						tabs.SelectedIndex = 1;

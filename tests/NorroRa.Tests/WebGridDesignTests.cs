@@ -38,9 +38,12 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
-		public void DesignTimeHtmlRefusesWithoutLicence()
+		public void DesignTimeHtmlRefusesWithoutLicenceAndPreviewShowsTheColumns()
 		{
 			Assert.Contains("Unlicensed version", Run("html"));
+			string preview = Run("preview");
+			Assert.Contains("colName='OrderID'", preview);
+			Assert.Contains("colName='Customer'", preview);
 		}
 
 		[Fact]
@@ -52,8 +55,11 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
-		public void RetrieveHierarchicalStructureAddsChildTables()
+		public void RetrieveStructureNamesTheRootTableAndHierarchicalAddsChildTables()
 		{
+			string flat = Run("verb \"Retrieve Structure\"");
+			Assert.Contains("table: Orders (Orders) rowlayout=Columns\n  column: OrderID = OrderID\n  column: Customer = Customer\n", flat);
+			Assert.DoesNotContain("table: Items", flat);
 			string output = Run("verb \"Retrieve Hierarchical Structure\"");
 			Assert.Contains("table: Orders (Orders)", output);
 			Assert.Contains("  table: Items (Items)", output);

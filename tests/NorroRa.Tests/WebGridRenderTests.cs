@@ -88,17 +88,28 @@ namespace NorroRa.Tests
 			return grid;
 		}
 
-		// The job: a bound grid that has run its lifecycle renders its captions and every row's values.
+		// The job: a bound grid that has run its lifecycle renders its captions and every row's values;
+		// a format condition added to the table gives the matching rows' cells its style rule.
 		[Fact]
 		public void BoundGridRendersItsRows()
 		{
-			LifecycleGrid grid = BoundGrid(null);
+			LifecycleGrid grid = BoundGrid(g =>
+			{
+				WebGridFormatCondition berlin = new WebGridFormatCondition();
+				berlin.Name = "InBerlin";
+				berlin.ColumnMember = "City";
+				berlin.ConditionText = "Berlin";
+				berlin.FormatStyle.BackColor = System.Drawing.Color.Yellow;
+				g.RootTable.FormatConditions.Add(berlin);
+			});
 			string html = grid.RenderPastGate();
 			Assert.Equal(3, grid.RootTable.Rows.Count);
 			foreach (string value in new[] { "CustomerID", "Name", "City", "Alfreds", "Chop-suey", "Bottom-Dollar", "Bern" })
 				Assert.Contains(value, html);
 			Assert.Contains("wg_init", html);
 			Assert.Contains("G1_VS", html);
+			// Two of the three customers live in Berlin: their three cells each carry the rule.
+			Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(html, "class='[^']*G1-Customers-InBerlin").Count);
 		}
 
 		// The licence stays in force: an unlicensed grid writes its notice and no rows.
@@ -176,6 +187,13 @@ namespace NorroRa.Tests
 			File.Delete(layoutFile);
 			File.Delete(tablesFile);
 			Assert.True(loaded.LayoutSettings.AlternatingColors);
+			// The tables keep their settings' defaults, both as made and as loaded.
+			foreach (WebGridTable table in new[] { grid.RootTable, loaded.RootTable })
+			{
+				Assert.True(table.AlternatingColors && table.AutomaticSort && table.AutomaticFilter);
+				Assert.Equal(GroupMode.Collapsed, table.GroupMode);
+				Assert.Equal(-1, table.RowHeaderWidth);
+			}
 			Assert.Equal(3, loaded.RootTable.Columns.Count);
 			Assert.Equal("City", loaded.RootTable.GroupedColumns[0].ColumnMember);
 			Assert.Equal(NorroRa.WebUI.WebGrid.SortOrder.Descending, loaded.RootTable.GroupedColumns[0].SortOrder);

@@ -346,7 +346,7 @@
             {
                 // The row builder is reset before group rows are built, so grouping starts from a
                 // fresh state.
-                this.Grid.callbackHandler.Initialize(null);
+                new GridCallbackHandler(this.Grid).Initialize(null);
                 // In this mode the row collection is replaced by the grouped rows built from the
                 // rebound rows and columns.
                 this.rowCollection = this.BuildGroupRows(this.Grid.RootTable, this.rowCollection, this.columnCollection);

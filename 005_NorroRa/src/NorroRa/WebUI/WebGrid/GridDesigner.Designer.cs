@@ -66,7 +66,7 @@ namespace NorroRa.WebUI.WebGrid
 			this._headerPanel.Controls.Add(this.label6);
 			Panel buttonPanel = new Panel();
 			buttonPanel.Dock = DockStyle.Bottom;
-			buttonPanel.Height = 40;
+			buttonPanel.Size = new Size(780, 40);
 			this._okButton = new Button();
 			Place(this._okButton, 508, 8, 80, 24, "OK");
 			this._okButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;

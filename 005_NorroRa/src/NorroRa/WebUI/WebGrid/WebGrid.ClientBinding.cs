@@ -65,11 +65,12 @@ namespace NorroRa.WebUI.WebGrid
 		public ClientBindingSettings ClientBindingSettings { get; } = new ClientBindingSettings();
 
 		/// <summary>
-		/// Copies what the editor's cache, performance, data source (advanced) and pivot chart pages
-		/// edit from another grid; CopyFrom calls it.
+		/// Copies what the editor's common settings, cache, performance, data source (advanced) and
+		/// pivot chart pages edit from another grid; CopyFrom calls it.
 		/// </summary>
 		internal void CopyEditorPagesFrom(WebGrid source)
 		{
+			RenderingMode = source.RenderingMode;
 			AllowAutoDataCaching = source.AllowAutoDataCaching;
 			DataCacheStorage = source.DataCacheStorage;
 			StateRestorationLevel = source.StateRestorationLevel;

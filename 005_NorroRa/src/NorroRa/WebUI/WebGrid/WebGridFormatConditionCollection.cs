@@ -105,6 +105,7 @@ namespace NorroRa.WebUI.WebGrid
                 // for items added here, unlike Insert and Remove.
                 int num = this.InnerList.Add(webGridFormatCondition);
                 webGridFormatCondition.gridTable = this.Table;
+                webGridFormatCondition.Collection = this;
                 // Index is set only on add; a later Insert or Remove shifts positions without
                 // updating the Index of other items.
                 webGridFormatCondition.Index = num;

@@ -120,6 +120,18 @@ namespace NorroRa.WebUI.WebGrid
 
 		public WebGridTable()
 		{
+			alternatingColors = p_DefAlternatingColors;
+			automaticSort = p_DefAutomaticSort;
+			automaticFilter = p_DefAutomaticFilter;
+			cellPaddingDefault = p_DefCellPaddingDefault;
+			cellSpacingDefault = p_DefCellSpacingDefault;
+			caption = p_DefCaption;
+			captionImage = p_DefCaptionImage;
+			newRowInfoText = p_DefNewRowInfoText;
+			dataMember = p_DefDataMember;
+			groupMode = p_DefGroupMode;
+			rowHeaderWidth = p_DefRowHeaderWidth;
+			dataKeyField = p_DefDataKeyField;
 		}
 
 		/// <summary>
@@ -127,7 +139,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// (first letter lower-cased), units and colours from their stored string and ARGB forms;
 		/// an absent entry keeps its default.
 		/// </summary>
-		protected WebGridTable(SerializationInfo info, StreamingContext context)
+		protected WebGridTable(SerializationInfo info, StreamingContext context) : this()
 		{
 			foreach (SerializationEntry entry in info)
 			{
