@@ -87,7 +87,7 @@ namespace NorroRa.WebUI.Editor
 			{
 				// A host with its own item panels (it handles CollectionViewer.AfterSelect) gets the items listed there.
 				_commonViewer.Visible = false;
-				_collectionViewer.InitializeCustomCollection((System.Collections.IEnumerable)node.Tag);
+				_collectionViewer.InitializeCollection(node);
 				_collectionViewer.Visible = true;
 			}
 			else if (node != null && node.NodeType != NodeType.Normal && node.Tag is ISCollectionBase)

@@ -186,9 +186,12 @@ namespace NorroRa.WebUI.WebGrid.Editor
 					_owner = owner;
 				}
 
+				// The view's table alone in a data set, as a data source control's view hands it out.
 				protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
 				{
-					return _owner.GetHierarchicalDataSet().Tables[Name].DefaultView;
+					DataSet set = new DataSet();
+					set.Tables.Add(_owner.GetHierarchicalDataSet().Tables[Name].Copy());
+					return set.Tables[0].DefaultView;
 				}
 			}
 		}

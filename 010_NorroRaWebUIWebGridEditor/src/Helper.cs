@@ -265,7 +265,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
 		/// Skips entries that contain "New", so the list shows only existing data source IDs.
 		/// </summary>
 		internal static void FillDataSourceID(UserControl control, NComboBox comboBox) {
-			ISDataSourceIDConverter converter = new ISDataSourceIDConverter();
+			System.Web.UI.Design.WebControls.DataSourceIDConverter converter = new System.Web.UI.Design.WebControls.DataSourceIDConverter();
 
 			ITypeDescriptorContext context = new TypeDescriptorContext(GetOriginalControl(control));
 			ICollection collValues = converter.GetStandardValues(context);

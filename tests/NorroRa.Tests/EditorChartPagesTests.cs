@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -107,6 +108,16 @@ namespace NorroRa.Tests
 					UserControl legend = pivot.GetDialogByName("ChartLegend");
 					Assert.True(All(legend).OfType<RadioButton>().Single(r => r.Text == "Right").Checked);
 					All(legend).OfType<RadioButton>().Single(r => r.Text == "Left").Checked = true;
+
+					// A value with two names is offered once, under one name: the chart type drop-down and the Fill Type options.
+					PropertyDescriptor chartType = TypeDescriptor.GetProperties(All(pivot.GetDialogByName("ChartGeneral")).OfType<PropertyGrid>().Single().SelectedObject)["ChartType"];
+					Assert.Equal(new[] { "Column", "Bar", "Line", "SmoothLine", "StepLine", "Area", "Pie", "Doughnut", "Point", "Pie3D", "Polar" },
+						chartType.Converter.GetStandardValues().Cast<object>().Select(chartType.Converter.ConvertToString));
+					Assert.Equal("Point", chartType.Converter.ConvertToString(ChartType.XYScatter));
+					RadioButton[] fillTypes = All(pivot.GetDialogByName("ChartBar")).OfType<RadioSelector>().First(r => r._featureItem.PropertyName == "ChartFillType")
+						.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<RadioButton>()).ToArray();
+					Assert.Equal(new[] { "ColorFillStyle", "GradientFillStyle", "HatchFillStyle", "ImageFillStyle" }, fillTypes.Select(r => r.Text));
+					Assert.Equal("ColorFillStyle", fillTypes.Single(r => r.Checked).Text);
 				}, WebGridDesigner.DialogType.PivotChart);
 				Assert.True(program._grid.AllowPivotCharting);
 				Assert.Equal(DockStyle.Left, program._grid.ChartSettings.LegendSettings.Dock);

@@ -19,16 +19,19 @@ namespace NorroRa.Tests
 		// Opens the editor from Form1 as the program does, runs act on the open host form, then closes it with result.
 		private static DialogResult RunEditor(Form1 form, WebGridDesigner.DialogType page, Action<GlobalDesigner> act, DialogResult result)
 		{
+			Exception failure = null;
 			Timer timer = new Timer { Interval = 300 };
 			timer.Tick += delegate
 			{
 				GlobalDesigner host = Application.OpenForms.OfType<GlobalDesigner>().FirstOrDefault();
 				if (host == null) return;
 				timer.Stop();
-				try { act(host); } finally { host.DialogResult = result; }
+				try { act(host); } catch (Exception e) { failure = e; } finally { host.DialogResult = result; }
 			};
 			timer.Start();
-			return form.OpenEditor(page);
+			DialogResult closed = form.OpenEditor(page);
+			if (failure != null) throw new Exception("editor job failed", failure);
+			return closed;
 		}
 
 		private static QuickStart QuickStartOf(GlobalDesigner host)
@@ -71,8 +74,16 @@ namespace NorroRa.Tests
 				{
 					CheckBox box = FindCheckBox(host, "EditOnClick");
 					box.Checked = !box.Checked;
+					// The Data Source page: the view Orders, then Retrieve Structure.
+					QuickStart quickStart = QuickStartOf(host);
+					Helper.ShowDialog(quickStart, new LinkLabel { Tag = "DataSource" }, quickStart.ComponentSite, quickStart.Designer);
+					UserControl page = quickStart.GetDialogByName("DataSource");
+					Find<ComboBox>(page, c => c.Name == "_viewName").SelectedItem = "Orders";
+					Find<Button>(page, b => b.Name == "_retrieveStructureButton").PerformClick();
 				}, DialogResult.OK);
 				Assert.Equal(!before, form._grid.LayoutSettings.EditOnClick);
+				Assert.Equal("Orders", form._grid.RootTable.DataMember);
+				Assert.Equal(new[] { "OrderID", "CustomerID", "Amount" }, form._grid.RootTable.Columns.Cast<WebGridColumn>().Select(c => c.DataMember));
 				// The custom editors page was never opened: the grid keeps its editors.
 				Assert.NotNull(form._grid.CustomEditors.GetNamedItem("Calendar"));
 			}
@@ -107,13 +118,34 @@ namespace NorroRa.Tests
 			return null;
 		}
 
-		// The Advanced tab: the table panel, its column set designer, and a column's panel with its EditType input; OK keeps both.
+		// Raises the click of a collection toolbar's button, as a mouse click does.
+		private static void Press(Control viewer, string button)
+		{
+			ToolBar bar = Find<ToolBar>(viewer, b => true);
+			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons.Cast<ToolBarButton>().Single(b => b.Text == button)) });
+		}
+
+		// The table's Row Layout options and the one checked.
+		private static string[] RowLayouts(WebGridTableUI panel, out string checkedLayout)
+		{
+			RadioSelector selector = Find<RadioSelector>(panel, r => r._featureItem.PropertyName == "RowLayout");
+			RadioButton[] options = selector.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<RadioButton>()).ToArray();
+			checkedLayout = string.Join(",", options.Where(r => r.Checked).Select(r => r.Text));
+			return options.Select(r => r.Text).ToArray();
+		}
+
+		// The Advanced tab: the table panel, its column set designer, and a column's panel with its EditType input; a column and a
+		// format condition added through the collection toolbar; OK keeps them all.
 		[Fact]
 		public void AdvancedTabEditsTheTableColumnSetsAndAColumn()
 		{
 			using (Form1 form = new Form1())
 			{
 				bool tablePanel = false;
+				object added = null, columnPanel = null;
+				string[] rootLayouts = null, childLayouts = null;
+				string rootLayout = null, childLayout = null;
 				RunEditor(form, WebGridDesigner.DialogType.QuickStart, host =>
 				{
 					host.ContentTab.SelectedIndex = 1;
@@ -140,10 +172,30 @@ namespace NorroRa.Tests
 					columns.SelectedIndex = 1;
 					EditTypeUI editType = Find<EditTypeUI>(host.PropertiesViewer.CollectionViewer, e => true);
 					Find<RadioButton>(editType, r => r.Text == "DropdownList").Checked = true;
+
+					// Add lists the new column, selected, in the column's panel.
+					Press(host.PropertiesViewer.CollectionViewer, "Add");
+					added = ((Nevron.UI.WinForm.Controls.NListBoxItem)columns.SelectedItem).Tag;
+					columnPanel = Find<WebGridColumnUI>(host.PropertiesViewer.CollectionViewer, c => c.Visible)._column;
+					tree.SelectedNode = table.Nodes.Cast<TreeNode>().First(n => n.Text == "FormatConditions");
+					Press(host.PropertiesViewer.CollectionViewer, "Add");
+
+					rootLayouts = RowLayouts(panel, out rootLayout);
+					tree.SelectedNode = table.Nodes.Cast<TreeNode>().First(n => n.Text == "ChildTables").Nodes[0];
+					childLayouts = RowLayouts(panel, out childLayout);
 				}, DialogResult.OK);
 				Assert.True(tablePanel);
 				Assert.Equal(1, form._grid.RootTable.ColumnSets.Count);
 				Assert.Equal(EditType.DropdownList, form._grid.RootTable.Columns[1].EditType);
+				Assert.Equal(new[] { "CustomerID", "Name", "City", "WebGridColumn0" }, form._grid.RootTable.Columns.Cast<WebGridColumn>().Select(c => c.Name));
+				Assert.Equal("WebGridColumn0", ((WebGridColumn)added).Name);
+				Assert.Same(added, columnPanel);
+				Assert.Equal(1, form._grid.RootTable.FormatConditions.Count);
+				// Row Layout lists each value once, under one name, and checks the table's value.
+				Assert.Equal(new[] { "PlainColumn", "ColumnSet" }, rootLayouts);
+				Assert.Equal("ColumnSet", rootLayout);
+				Assert.Equal(new[] { "PlainColumn", "ColumnSet" }, childLayouts);
+				Assert.Equal("PlainColumn", childLayout);
 			}
 		}
 

@@ -26,7 +26,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			this._allowAutoDataCaching.Text = "Automatically cache data";
 			this._allowAutoDataCaching.AutoSize = true;
 			this._dataCacheStorage.DropDownStyle = ComboBoxStyle.DropDownList;
-			this._dataCacheStorage.Items.AddRange(Enum.GetNames(typeof(CacheStorage)));
+			this._dataCacheStorage.Items.AddRange(EnumAliasConverter.GetNames(typeof(CacheStorage)));
 			this._alwaysUseCachedDataOnFirstLoad.Text = "Always use cached data on first load";
 			this._alwaysUseCachedDataOnFirstLoad.AutoSize = true;
 			panel.Controls.AddRange(new Control[] { this._allowAutoDataCaching, storage, this._dataCacheStorage, this._alwaysUseCachedDataOnFirstLoad });
@@ -50,7 +50,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		{
 			this._isLoading = true;
 			this._allowAutoDataCaching.Checked = this._control.AllowAutoDataCaching;
-			this._dataCacheStorage.SelectedItem = this._control.DataCacheStorage.ToString();
+			this._dataCacheStorage.SelectedItem = EnumAliasConverter.GetName(typeof(CacheStorage), this._control.DataCacheStorage);
 			this._alwaysUseCachedDataOnFirstLoad.Checked = this._control.LayoutSettings.AlwaysUseCachedDataOnFirstLoad;
 			this._isLoading = false;
 		}

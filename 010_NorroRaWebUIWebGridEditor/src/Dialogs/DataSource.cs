@@ -212,7 +212,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 		private void FillDataSourceID()
 		{
-			ISDataSourceIDConverter converter = new ISDataSourceIDConverter();
+			DataSourceIDConverter converter = new DataSourceIDConverter();
 			ITypeDescriptorContext context = new TypeDescriptorContext(Helper.GetOriginalControl(this));
 
 			ICollection collection = converter.GetStandardValues(context);

@@ -114,7 +114,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             }
             else if (currentPropertyType.IsEnum)
             {
-                string[] values = Enum.GetNames(currentPropertyType);
+                string[] values = EnumAliasConverter.GetNames(currentPropertyType);
                 foreach (string value in values)
                 {
                     options.Add(new object[] { value, Enum.Parse(currentPropertyType, value) });
@@ -138,6 +138,14 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                 }
                 this.Controls.Add(tableLayout);
             }
+            // Stacked options take the space under the item's caption, wrapping into a further
+            // column when they need more height.
+            flowLayoutPanel1.FlowDirection = _featureItem.FlowDirection;
+            if (flowLayoutPanel1.FlowDirection == FlowDirection.TopDown)
+            {
+                Dock = DockStyle.Fill;
+                flowLayoutPanel1.Dock = DockStyle.Fill;
+            }
             int cnt = 0;
             foreach (object[] option in options)
             {
@@ -150,9 +158,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                 rb.ButtonProperties.ShowFocusRect = false;
                 rb.Tag = option.GetValue(1);
                 rb.Padding = new Padding(0, 0, 20, 0);
-                // Option names are compared to the current value's ToString, so enum names and
-                // "True"/"False" match their values. A null current value throws here.
-                if (optionName == currentValue.ToString())
+                // The option holding the current value is checked. A null current value throws here.
+                if (currentValue.Equals(rb.Tag))
                 {
                     rb.Checked = true;
                 }
@@ -189,7 +196,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                             // The picture goes under its radio button in the same column. Only the
                             // first image option whose name matches is used, and it is loaded from
                             // an embedded resource named "Dialogs." plus the image name.
-                            if (imgOption.OptionName == rb.Tag.ToString())
+                            if (imgOption.OptionName == optionName)
                             {
                                 PictureBox pb = new PictureBox();
                                 pb.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -235,7 +242,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                 if (con is NRadioButton)
                 {
                     NRadioButton rb = (NRadioButton)con;
-                    if (currentValue.ToString() == rb.Text)
+                    if (currentValue.Equals(rb.Tag))
                     {
                         rb.Checked = true;
                     }

@@ -3,6 +3,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// <summary>
 	/// Specifies the aggregate function of a column footer.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum AggregateFunctions
 	{
 		/// <remarks/>

@@ -3,6 +3,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// <summary>
 	/// Specifies the base editor of a custom editor.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum BaseEditorType
 	{
 		/// <remarks/>

@@ -3,6 +3,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// <summary>
 	/// Specifies the filter operator of a column.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum ColumnFilterType
 	{
 		/// <remarks/>

@@ -3,6 +3,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// <summary>
 	/// Specifies where a custom editor is kept.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum PersistenceType
 	{
 		/// <remarks/>

@@ -3,6 +3,7 @@ namespace NorroRa.WebUI.WebGrid
 	/// <summary>
 	/// Specifies the layout of a table row.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum RowLayoutMode
 	{
 		/// <remarks/>

@@ -7,6 +7,7 @@ using System.Web.UI;
 namespace NorroRa.WebUI.WebGrid
 {
 	/// <summary>Whether the grid binds its data on the server or in the browser.</summary>
+	[System.ComponentModel.TypeConverter(typeof(EnumAliasConverter))]
 	public enum BindingMode
 	{
 		ServerSide,

@@ -40,11 +40,6 @@ namespace NorroRa.WebUI.WebGrid
 			}
 		}
 
-		public WebGridColumn this[string name]
-		{
-			get { return this.GetNamedItem(name); }
-		}
-
 		public WebGridTable Table
 		{
 			get { return this.owner; }

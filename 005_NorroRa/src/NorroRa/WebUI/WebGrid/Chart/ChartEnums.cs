@@ -1,10 +1,11 @@
 using System;
+using System.ComponentModel;
 
 namespace NorroRa.WebUI.WebGrid.Chart
 {
 	// The enumerations of the pivot chart settings. Where two generations of the code name one
 	// value differently, the second name is an alias of the first, so the value one part sets is
-	// the value another part reads.
+	// the value another part reads; EnumAliasConverter lists such a value once, under its first name.
 
 	public enum ChartEngineType { Default }
 	public enum GridInitialView { Grid, Chart, GridAndChart }
@@ -13,20 +14,24 @@ namespace NorroRa.WebUI.WebGrid.Chart
 	public enum ChartImageFormat { Png, Bmp, Gif, Jpeg }
 	public enum LicType { NoLicense, Full, Trial }
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum ChartType
 	{
 		Column, Bar, Line, SmoothLine, StepLine, Area, Pie, Doughnut, Point, Pie3D, Polar,
 		Area2D = Area, Bar2D = Bar, Line3D = Line, Pie2D = Pie, XYScatter = Point
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum ChartFillType
 	{
 		ColorFillStyle, GradientFillStyle, HatchFillStyle, ImageFillStyle,
 		ColorFill = ColorFillStyle, GradientFill = GradientFillStyle, HatchFill = HatchFillStyle, ImageFill = ImageFillStyle
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum ChartAxis { X, Y, Z, AxisX = X, AxisY = Y }
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum SeriesAreaType
 	{
 		Overlapped, Overlaid3D, Stacked, Stacked3D, StackedBySummingUp, StakedBySummingUp3D,
@@ -34,6 +39,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		OverlappedArea = Overlapped, OverlappedArea3D = Overlaid3D
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum SeriesBarType
 	{
 		Overlapped, Overlaid3D, Stacked, Stacked3D, StackedPercent, StackedPercent3D, Syncronized3D,
@@ -41,6 +47,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		OverlappedBar = Overlapped, OverlappedBar3D = Overlaid3D, Stacked3DBar = Stacked, Stacked3DBar3D = Stacked3D
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum SeriesColumnType
 	{
 		Overlapped, Overlaid3D, Stacked, Stacked3D, StackedPercent, StackedPercent3D, Syncronized3D,
@@ -48,6 +55,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		OverlappedColumn = Overlapped, OverlappedColumn3D = Overlaid3D, Stacked3DColumn = Stacked, Stacked3DColumn3D = Stacked3D
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum SeriesLineType
 	{
 		Overlapped, OverlappedMarker, Overlapped3D, Overlapped3DMarker, Series3D, Series3DMarker,
@@ -58,11 +66,13 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		Line = Overlapped
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum SeriesStepLineType { Overlapped, Left, Right, BorderedStepLine, FilledBorderedStepLine, FilledStepLine, StepLine = Overlapped }
 	public enum SeriesSmoothLineType { Overlapped, Marker }
 	public enum SeriesPieType { Pie, Pie3D, FloatingPie, FloatingPie3D }
 	public enum SeriesDoughnutType { Doughnut, Doughnut3D, FloatingDoughnut, FloatingDoughnut3D }
 	public enum PieExplodeMode { None, All, BiggestSlice, SmallestSlice }
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum PieStyle { Flat, Conceptual, Sole, Flattened = Flat }
 	public enum PieLabelMode { Rim, Center, Spider }
 	public enum SeriesLegendMode { Series, DataPoints, None }
@@ -76,6 +86,7 @@ namespace NorroRa.WebUI.WebGrid.Chart
 		ODFAEALightModel5, ODFAEALightModel6, ODFAEALightModel7, ODFAEALightModel8, ODFAEALightModel9
 	}
 
+	[TypeConverter(typeof(EnumAliasConverter))]
 	public enum LightSourceType { DirectLight, SpotLight, Point, Directional = DirectLight }
 
 	public enum PredefinedProjection
