@@ -29,7 +29,7 @@ namespace NorroRa.Tests
 			{
 				GlobalDesigner host = Application.OpenForms.OfType<GlobalDesigner>().FirstOrDefault();
 				if (host == null) return;
-				timer.Stop();
+				timer.Dispose();
 				try { job((QuickStart)host.ContentTab.TabPages[0].Controls[0]); }
 				catch (Exception e) { failure = e; }
 				host.DialogResult = DialogResult.OK;

@@ -104,7 +104,7 @@ namespace NorroRa.Tests
 			{
 				shown = Application.OpenForms.OfType<ComboDesigner>().FirstOrDefault(f => f.Visible);
 				if (shown == null) return;
-				timer.Stop();
+				timer.Dispose();
 				shown._Layout.ResultBoxHeight = 300;
 				shown.Close();
 			};

@@ -25,7 +25,7 @@ namespace NorroRa.Tests
 			{
 				GlobalDesigner host = Application.OpenForms.OfType<GlobalDesigner>().FirstOrDefault();
 				if (host == null) return;
-				timer.Stop();
+				timer.Dispose();
 				try { act(host); } catch (Exception e) { failure = e; } finally { host.DialogResult = result; }
 			};
 			timer.Start();
@@ -160,7 +160,7 @@ namespace NorroRa.Tests
 					{
 						ColumnSetDesigner designer = Application.OpenForms.OfType<ColumnSetDesigner>().FirstOrDefault();
 						if (designer == null) return;
-						close.Stop();
+						close.Dispose();
 						foreach (string button in new[] { "btnAddCS", "btnClose" })
 							((Button)typeof(ColumnSetDesigner).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(designer)).PerformClick();
 					};
