@@ -7,7 +7,7 @@ namespace StyleEditorClassLib
 {
     /// <summary>
     /// A page in the project, with its theming mode, controls and extra stylesheets. Every
-    /// constructor creates empty collections, so Controls and Stylesheets start non-null.
+    /// constructor creates empty collections unless controls are supplied, so Controls and Stylesheets start non-null.
     /// </summary>
     [Serializable]
     [DefaultProperty("FileName")]
@@ -47,14 +47,14 @@ namespace StyleEditorClassLib
         }
 
         /// <summary>
-        /// The controls argument is ignored and an empty collection is stored instead.
+        /// The controls argument is stored; an empty collection is used when it is null.
         /// </summary>
         public Page(string fileName, bool enableTheming, string themedControls, Controls controls)
         {
             this._fileName = fileName;
             this._themedControls = themedControls;
             this._enableTheming = enableTheming;
-            this._controls = new Controls();
+            this._controls = controls ?? new Controls();
             this._stylesheets = new StyleSheets();
         }
        
@@ -123,12 +123,13 @@ namespace StyleEditorClassLib
         }
 
         /// <summary>
-        /// First case-sensitive match on FileName, or null.
+        /// First case-sensitive match on FileName, or null. Pages loaded without a FileName
+        /// attribute have a null FileName and do not match a non-null name.
         /// </summary>
         public Page FindByFileName(string fileName)
         {
             foreach (Page s in this)
-                if (s.FileName.Equals(fileName)) return s;
+                if (string.Equals(s.FileName, fileName)) return s;
             return null;
         }
     }
