@@ -89,12 +89,12 @@ namespace StyleEditorClassLib
 
         /// <summary>
         /// First case-sensitive match on Name, or null. Items loaded without a Name attribute have
-        /// a null Name and throw here.
+        /// a null Name and do not match a non-null name.
         /// </summary>
         public ThemeListItem FindByItemName(string name)
         {
             foreach (ThemeListItem s in this)
-                if (s.Name.Equals(name)) return s;
+                if (string.Equals(s.Name, name)) return s;
             return null;
         }
 
@@ -114,6 +114,7 @@ namespace StyleEditorClassLib
             XmlNode root = doc.SelectSingleNode("ISThemes");
             foreach (XmlNode i in root.ChildNodes)
             {
+                if (i.NodeType != XmlNodeType.Element) continue;
                 ThemeListItem item = new ThemeListItem();
                 item.Name = GetValueFromAttribute(i, "Name");
                 item.FileName = GetValueFromAttribute(i, "FileName");
