@@ -292,7 +292,7 @@ namespace StyleEditorClassLib
                 string tag = m.Groups["Tag"].Value;
                 string assembly = m.Groups["Assembly"].Value;
                 // Re-read from the registry for every directive match.
-                List<string> assemblies = GetInstalledComponentNames(InstalledAssemblyNameOptions.NameOnly);
+                List<string> assemblies = GetInstalledComponentNames(InstalledAssemblyNameOptions.NameOnly) ?? new List<string>();
                 foreach (string i in assemblies)
                 {
                     if (i.ToLower().Equals(assembly.ToLower()))
@@ -307,9 +307,9 @@ namespace StyleEditorClassLib
             foreach (string i in tags)
             {
                 // The prefix is inserted unescaped into the pattern. [^/] skips closing tags, and
-                // the greedy ".*" means that on a line holding several tags only the last id is
-                // captured.
-                Regex pat2 = new Regex("[^/]" + i + ":(?<ControlType>\\w+).*\\sid=(\"|')?(?<ControlId>\\w+)(\"|')?\\s", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                // "[^>]*" keeps each match within a single tag, so every tag on a line is
+                // captured with its own id.
+                Regex pat2 = new Regex("[^/]" + i + ":(?<ControlType>\\w+)[^>]*\\sid=(\"|')?(?<ControlId>\\w+)(\"|')?\\s", RegexOptions.IgnoreCase | RegexOptions.Compiled);
                 Match m2 = pat2.Match(text);
                 while (m2.Success)
                 {
