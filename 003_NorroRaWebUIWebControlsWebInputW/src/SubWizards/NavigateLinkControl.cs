@@ -198,12 +198,13 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard.SubWizards
 		private void AddLinksByFullLinkName(string fullLinkName)
 		{
             // Removing the known prefix leaves "" or ">C>D"; splitting yields an empty first name,
-            // so an empty link is added first.
-            string extendedPath = fullLinkName.Replace(_fullLinkName, "");
+            // which is skipped along with any other empty piece.
+            string extendedPath = (_fullLinkName == null) ? fullLinkName : fullLinkName.Replace(_fullLinkName, "");
             string[] arrNames = extendedPath.Split('>');
             foreach (string linkName in arrNames)
 			{
-				this.AddLinkUI(linkName);
+                if (!String.IsNullOrEmpty(linkName))
+				    this.AddLinkUI(linkName);
 			}
 		}
 
