@@ -685,10 +685,9 @@ namespace NorroRa.WebUI.WebCombo
                 // default. An explicitly assigned directory always wins.
                 if (_ScriptDirectory == DEF_SCRIPTDIRECTORY)
                 {
-                    // Combo must be set before this getter runs while the value equals the
-                    // default, otherwise Combo is null here and the call throws. Once the combo is
+                    // A detached layout (Combo null) returns the stored value. Once the combo is
                     // initialized, the stored value is returned as is.
-                    if (Combo._IsInitialized == false)
+                    if (Combo != null && Combo._IsInitialized == false)
                     {
                         String sTmpV = Combo.GetGlobalSetting("ScriptDirectory");
                         // An empty global setting means no override, so the stored default is
@@ -718,8 +717,8 @@ namespace NorroRa.WebUI.WebCombo
                 // ImagesDirectory setting, but only before the combo is initialized.
                 if (_ImagesDirectory == DEF_IMAGESDIRECTORY)
                 {
-                    // Combo must be non-null here whenever the stored value equals the default.
-                    if (Combo._IsInitialized == false)
+                    // A detached layout (Combo null) returns the stored default.
+                    if (Combo != null && Combo._IsInitialized == false)
                     {
                         String sTmpV = Combo.GetGlobalSetting("ImagesDirectory");
                         // An empty global setting leaves the stored default in place.
@@ -997,12 +996,13 @@ namespace NorroRa.WebUI.WebCombo
                 this.TextSettings.CopyFrom(objSource.TextSettings);
             }
             // Reads through the getter. If the source still holds the default and its combo is not
-            // initialized, the global directory setting is stored here as a fixed value. The
-            // source's Combo must be non-null in that case.
+            // initialized, the global directory setting is stored here as a fixed value. A
+            // detached source's stored value is copied as is.
             this._ScriptDirectory = objSource.ScriptDirectory;
             // Reads through the getter with the same global-setting rule as ScriptDirectory.
             this._ImagesDirectory = objSource.ImagesDirectory;
             this._AdjustResultBoxTop = objSource.AdjustResultBoxTop;
+            this._AdjustResultBoxLeft = objSource.AdjustResultBoxLeft;
             this._AllowTextWrapping = objSource.AllowTextWrapping;
             this._ResultBoxWidth = objSource.ResultBoxWidth;
             this._ResultBoxHeight = objSource.ResultBoxHeight;
