@@ -211,6 +211,10 @@ internal class DataSetConverter : DataConverterBase
         }
         DataSetConverter converter = new DataSetConverter();
         DataSet set = (DataSet) converter.ResolveDataSet(exportDataSet);
+        if (set == null)
+        {
+            return null;
+        }
         // An empty name falls back to index 0, which throws when the resolved set has no tables.
         if (str != "")
         {
