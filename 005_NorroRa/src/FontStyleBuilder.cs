@@ -22,8 +22,8 @@ internal class FontStyleBuilder
 		string style;
 		if (fontInfo != null)
 		{
-			// The family part has no trailing ";", so the CSS depends on what follows it.
-			style = GetFontFamily(fontInfo);
+			// The family part has no trailing ";" of its own, so one is added here.
+			style = GetFontFamily(fontInfo) + ";";
 			style += GetFontStyle(fontInfo);
 			style += GetFontSize(fontInfo);
 		}
@@ -130,10 +130,14 @@ internal class FontStyleBuilder
 	//******************************************************
 	private static string GetFontSize(FontInfo fontInfo)
 	{
+		if (fontInfo.Size.Unit.IsEmpty)
+		{
+			return "";
+		}
 		Unit unit = fontInfo.Size.Unit;
 		// The number comes from the current culture's ToString, so it may contain a comma decimal
 		// separator.
-		string style = unit.Value.ToString();
+		string style = "FONT-SIZE:" + unit.Value.ToString();
 		// Unit types not listed here add no suffix, leaving a bare number.
 		switch (unit.Type)
 		{
