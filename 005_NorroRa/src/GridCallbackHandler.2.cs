@@ -45,6 +45,9 @@ internal partial class GridCallbackHandler
                     // table.
                     dataTable = e.Table;
                 }
+                // If the data set has no table by that name, the view's own table is used as well.
+                if (dataTable == null)
+                    dataTable = e.Table;
             }
 
             string relationNames = "";
@@ -114,22 +117,26 @@ internal partial class GridCallbackHandler
             }
 
             Exception error = null;
+            bool grouped = false;
             try
             {
                 // The calculated group columns are added before Delete and removed after it. The
                 // view's sort is cleared because it may refer to those columns, which no longer
                 // exist.
-                bool grouped = AddGroupColumns(dataTable, by);
+                grouped = AddGroupColumns(dataTable, by);
                 dataRow.Delete();
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            finally
+            {
                 if (grouped)
                 {
                     RemoveCalculatedColumns(dataTable);
                     e.Sort = "";
                 }
-            }
-            catch (Exception ex)
-            {
-                error = ex;
             }
             // The grid's delete event fires only if the row was removed without error. A failure
             // inside the handler is reported the same way as a failed delete.
