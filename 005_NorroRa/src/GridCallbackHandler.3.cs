@@ -39,7 +39,7 @@ internal partial class GridCallbackHandler
 			System.Data.DataTable addToTable =null;
 			// The view's own table is used when it matches the grid table's DataMember; otherwise
 			// the table is looked up in the DataSet, falling back to the view's table if the
-			// lookup throws.
+			// lookup throws or finds none.
 			if (dv.Table.TableName == t.DataMember)
 			{
 				addToTable = dv.Table;
@@ -48,7 +48,7 @@ internal partial class GridCallbackHandler
 			{
 				try
 				{
-					addToTable = dv.Table.DataSet.Tables[t.DataMember];
+					addToTable = dv.Table.DataSet.Tables[t.DataMember] ?? dv.Table;
 				}
 				catch
 				{
@@ -344,9 +344,9 @@ internal partial class GridCallbackHandler
 				{
 					if(t.DataKeyField == "")
 						return parentWebGridRow;
-					if(parentWebGridRow.KeyValue.ToString() == PkVal.ToString())
-						return parentWebGridRow;
 					if(parentWebGridRow.KeyValue == null)
+						return parentWebGridRow;
+					if(parentWebGridRow.KeyValue.ToString() == PkVal.ToString())
 						return parentWebGridRow;
 				}
 			}
@@ -430,9 +430,9 @@ internal partial class GridCallbackHandler
 			{
 				if(t.DataKeyField == "")
 					return parentWebGridRow;
-				if(parentWebGridRow.KeyValue.ToString() == PkVal.ToString())
-					return parentWebGridRow;
 				if(parentWebGridRow.KeyValue == null)
+					return parentWebGridRow;
+				if(parentWebGridRow.KeyValue.ToString() == PkVal.ToString())
 					return parentWebGridRow;
 			}
 
