@@ -33,11 +33,11 @@ internal partial class GridCallbackHandler
             else
             {
                 DataSet dataSet = e.Table.DataSet;
-                // If the DataSet lookup throws, binding falls back to the incoming view's table
-                // instead of failing the callback.
+                // If the DataSet lookup throws or finds no table, binding falls back to the incoming
+                // view's table instead of failing the callback.
                 try
                 {
-                    dataTable = dataSet.Tables[table.DataMember];
+                    dataTable = dataSet.Tables[table.DataMember] ?? e.Table;
                 }
                 catch
                 {
