@@ -164,8 +164,8 @@ internal partial class GridCallbackHandler
 	internal string GetDateGroupSortKey(DateTime date, NorroRa.WebUI.WebGrid.SortOrder sortOrder)
 	{
 		// Array order fixes the sort: the index is prefixed to the name, so "6Today" sorts after
-		// "0Older". A day name or a future date is not in the list, so IndexOf gives -1 and the
-		// key starts with "-1".
+		// "0Older". A future date is not in the list, so IndexOf gives -1 and the key starts with
+		// "-1". A day name gets a key between "4LastWeek" and "5Yesterday".
 		string[] strId = new string[] { "Older", "LastMonth", "ThreeWeeksAgo", "TwoWeeksAgo", "LastWeek", "Yesterday", "Today" };
 		ArrayList strs = new ArrayList();
 
@@ -173,6 +173,8 @@ internal partial class GridCallbackHandler
 			strs.Add(strItem);
 
 		string strKey = GetDateGroupName(date);
+		if (strs.IndexOf(strKey) < 0 && strKey != "" && date.Date < DateTime.Today)
+			return strs.IndexOf("Yesterday").ToString() + (6 - (DateTime.Today - date.Date).Days).ToString() + strKey;
 
 		return strs.IndexOf(strKey).ToString() + strKey; 
 	}
