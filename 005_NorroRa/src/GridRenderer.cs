@@ -121,8 +121,9 @@ internal partial class GridRenderer : CssStyleWriter
 		Append( "<select id='" + Grid.name + "_" + tableName + "_" + columnName + "' style='display:none;" );
 		WriteStyleRule( Layout.EditTextboxStyle, "font" );
 		Append( "'>" );
-		// Only DataTable, DataSet and DataView sources yield rows; any other non-null source
-		// leaves sourceTable null here, after the opening select tag is already written.
+		// Only DataTable, DataSet and DataView sources yield rows; any other source, or a DataSet
+		// without the named table, writes an empty list.
+		if ( sourceTable != null )
 		foreach ( DataRow row in sourceTable.Rows )
 			Append( "<option value='" + HttpUtility.HtmlEncode( row[valueField].ToString() ) + "'>" + HttpUtility.HtmlEncode( row[textField].ToString() ) + "</option>" );
 		Append( "</select>" );
