@@ -132,6 +132,11 @@ internal class GridReportExporter
 			// Only the view's underlying table's DataSet is taken, so the view's filter and sort
 			// do not carry into the export.
 			wdataSet = ((DataView)webGrid.DataSource).Table.DataSet;
+			if(wdataSet == null)
+			{
+				wdataSet = new DataSet(webGrid.ID);
+				wdataSet.Tables.Add(((DataView)webGrid.DataSource).Table);
+			}
 			return;
 		}
 
