@@ -96,7 +96,8 @@ namespace NorroRa.WebUI.WebGrid
                 if (dropDownImage == null)
                 {
                     System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("NorroRa.WebUI.WebGrid.wg_prexp.gif");
-                    dropDownImage = Image.FromStream(stream);
+                    using (Image loaded = Image.FromStream(stream))
+                        dropDownImage = new Bitmap(loaded);
                     stream.Close();
                 }
                 return dropDownImage;
@@ -154,9 +155,9 @@ namespace NorroRa.WebUI.WebGrid
                             AddRowLayouts(control, previousRowCount, rowCount, RowLayoutSpan.Row);
                         else
                             RemoveRowLayouts(control, rowCount - 1, previousRowCount - 1, RowLayoutSpan.Row);
-                        // ArrangeColumnSet is given selectedButton, not the control being updated,
-                        // so the control loop rearranges the selected set each time.
-                        ArrangeColumnSet(selectedButton);
+                        // ArrangeColumnSet is given the control being updated, so every set is
+                        // rearranged in turn.
+                        ArrangeColumnSet(control);
                         ArrangeColumnSetButtons();
                         RefreshColumnSetButton(control);
                     }
@@ -692,8 +693,8 @@ namespace NorroRa.WebUI.WebGrid
                         int spanEnd = workingRowLayout.ColIndex + workingRowLayout.ColSpanCount;
                         if (colStart < spanEnd && spanEnd <= colEnd)
                         {
-                            // This works out to ColSpanCount = colStart.
-                            workingRowLayout.ColSpanCount = workingRowLayout.ColSpanCount - (workingRowLayout.ColSpanCount - colStart);
+                            // The span keeps the cells from its own column up to colStart.
+                            workingRowLayout.ColSpanCount = colStart - workingRowLayout.ColIndex + 1;
                             workingRowLayout.WidthValue = GetSpannedWidth(workingColumnSet, workingRowLayout, null);
                         }
                     }
@@ -707,8 +708,8 @@ namespace NorroRa.WebUI.WebGrid
                         int spanEnd = workingRowLayout.RowIndex + workingRowLayout.RowSpanCount;
                         if (rowStart < spanEnd && spanEnd <= rowEnd)
                         {
-                            // This works out to RowSpanCount = rowStart.
-                            workingRowLayout.RowSpanCount = workingRowLayout.RowSpanCount - (workingRowLayout.RowSpanCount - rowStart);
+                            // The span keeps the cells from its own row up to rowStart.
+                            workingRowLayout.RowSpanCount = rowStart - workingRowLayout.RowIndex + 1;
                             workingRowLayout.HeightValue = GetSpannedHeight(workingColumnSet, workingRowLayout, null);
                         }
                     }
@@ -1117,17 +1118,19 @@ namespace NorroRa.WebUI.WebGrid
 
         private void ColumnSet_CaptionImageChanged(object sender, EventArgs e)
         {
-            // The image is put on the selected cell button, which must be non-null when the
-            // caption image changes.
+            // The image is put on the header button of the selected set; nothing is shown while
+            // the header is hidden.
+            if (headerButton == null)
+                return;
             if (currentColumnSet.CaptionImage != null && currentColumnSet.CaptionImage != "")
             {
-                selectedRowLayoutButton.Image = Image.FromFile(currentColumnSet.CaptionImage);
-                selectedRowLayoutButton.TextAlign = ContentAlignment.MiddleRight;
+                headerButton.Image = Image.FromFile(currentColumnSet.CaptionImage);
+                headerButton.TextAlign = ContentAlignment.MiddleRight;
             }
             else
             {
-                selectedRowLayoutButton.Image = null;
-                selectedRowLayoutButton.TextAlign = ContentAlignment.MiddleCenter;
+                headerButton.Image = null;
+                headerButton.TextAlign = ContentAlignment.MiddleCenter;
             }
         }
 
@@ -1217,6 +1220,9 @@ namespace NorroRa.WebUI.WebGrid
         private void MenuItem_Click(object sender, EventArgs e)
         {
             selectedMenuItem = (MenuItem)sender;
+            // A menu opened by right-clicking a cell applies to that cell.
+            if (columnMenu.SourceControl is Button && columnMenu.SourceControl.Tag is WebGridRowLayout)
+                RowLayout_Click(columnMenu.SourceControl, EventArgs.Empty);
             // "(none)" clears the field; the change handler frees the old menu item.
             if (selectedMenuItem.Text == "(none)")
             {
@@ -1426,6 +1432,7 @@ namespace NorroRa.WebUI.WebGrid
             int delta = currentRowLayout.HeightValue - currentRowLayout.PreviousHeight;
             // PreviousHeight is updated first, so the next edit measures its delta from here.
             currentRowLayout.PreviousHeight = currentRowLayout.HeightValue;
+            currentRowLayout.BaseHeight += delta;
             rowHeights[currentRowLayout.RowIndex] = currentRowLayout.HeightValue;
             foreach (Control control in container.Controls)
             {
