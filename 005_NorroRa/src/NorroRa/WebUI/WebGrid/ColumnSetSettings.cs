@@ -36,7 +36,7 @@ namespace NorroRa.WebUI.WebGrid
 		// GridLines
         private const GridLines					DefaultGridLines = GridLines.None;
 		/// <summary>
-		/// Color.Empty stands for "not set"; it is what the string check against "Empty" detects.
+		/// Color.Empty stands for "not set"; it is what the IsEmpty check detects.
 		/// </summary>
 		private Color							gridLineColor = System.Drawing.Color.Empty;
 		// GridLineColor
@@ -207,9 +207,8 @@ namespace NorroRa.WebUI.WebGrid
 				this.gridLines = objSource.GridLines;
 			}
 
-			// Color.ToString gives "Color [Empty]" for the empty color, so this comparison may
-			// never match it.
-			if (objSource.GridLineColor.ToString() != "Empty")
+			// Only a color that was actually set is copied.
+			if (!objSource.GridLineColor.IsEmpty)
 			{
 				this.gridLineColor = objSource.GridLineColor;
 			}
@@ -344,12 +343,12 @@ namespace NorroRa.WebUI.WebGrid
 
 		
 		/// <summary>
-		/// Compares the ToString text, not the Color value, to decide whether a color was set.
+		/// Uses Color.IsEmpty to decide whether a color was set.
 		/// </summary>
 		protected bool ShouldSerializeGridLineColor()
 		{
 			// There is no DefaultGridLineColor
-			return(this.GridLineColor.ToString() != "Empty");
+			return(!this.GridLineColor.IsEmpty);
 		}
 
 		
