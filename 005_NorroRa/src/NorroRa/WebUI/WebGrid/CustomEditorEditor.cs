@@ -136,7 +136,7 @@ namespace NorroRa.WebUI.WebGrid
 		private void OnSelect(object sender, System.EventArgs e)
 		{
 			// Apply the selection and close the DropDownControl
-			if (editorService != null)
+			if (editorService != null && list.SelectedIndex >= 0)
 			{
 				ListBox.ObjectCollection oc = list.Items;
 				string editorName;
