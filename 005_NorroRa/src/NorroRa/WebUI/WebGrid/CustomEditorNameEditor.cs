@@ -112,6 +112,10 @@ namespace NorroRa.WebUI.WebGrid
 				ListBox.ObjectCollection oc = this.list.Items;
 				string editorName;
 				// The event can also fire when SelectedIndex is set while the list is filled.
+				if (list.SelectedIndex < 0)
+				{
+					return;
+				}
 				editorName = oc[list.SelectedIndex].ToString();
 				if ((this.currentContext.Instance is WebGridColumn))
 				{
