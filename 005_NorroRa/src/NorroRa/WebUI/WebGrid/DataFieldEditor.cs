@@ -139,7 +139,7 @@ namespace NorroRa.WebUI.WebGrid
 		private void OnSelect(object sender, System.EventArgs e)
 		{
 			// Apply the selection and close the DropDownControl
-			if (this.editorService != null)
+			if (this.editorService != null && this.list.SelectedIndex >= 0)
 			{
 				ListBox.ObjectCollection oc = this.list.Items;
 				string enteredValue;
