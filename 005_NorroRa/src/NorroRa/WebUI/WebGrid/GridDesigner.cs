@@ -645,7 +645,8 @@ namespace NorroRa.WebUI.WebGrid
 			grid.DataCacheStorage = _workingWebGrid.DataCacheStorage;
 			grid.StateRestorationLevel = _workingWebGrid.StateRestorationLevel;
 			grid.RootTable.CopyFrom(_workingWebGrid.RootTable);
-			grid.CustomEditors.CopyFrom(_currentEditors);
+			if(_currentEditors != null)
+				grid.CustomEditors.CopyFrom(_currentEditors);
 			// Editors that are not kept at grid level are installed instead
 			ArrayList removed = new ArrayList();
 			foreach(WebGridCustomEditor editor in grid.CustomEditors)
@@ -1270,7 +1271,7 @@ namespace NorroRa.WebUI.WebGrid
 			// virtual directory "App" and returns its physical folder plus "\Lang". With no second
 			// slash, the result is the empty string.
 			int fstBackslash = path.IndexOf("/", 0);
-			int sndBackslash = path.IndexOf("/", 1);
+			int sndBackslash = path.Length > 0 ? path.IndexOf("/", 1) : -1;
 			if(sndBackslash < 0)
 			{
 				tmpReg.Disconnect();
