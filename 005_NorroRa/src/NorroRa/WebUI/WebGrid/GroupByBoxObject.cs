@@ -189,10 +189,9 @@ namespace NorroRa.WebUI.WebGrid {
 			if(objSource.InfoText != "Drag a column header here to group by that column.") {
 				InfoTextValue = objSource.InfoText;
 			}
-			// Comparing ToString() against "White" treats only the named White colour as the
-			// default; a colour built from the same ARGB value prints differently and is still
-			// copied.
-			if(objSource.ConnectorLineColor.ToString() != "White") {
+			// The ARGB values are compared, so a white read back from a stream, which is not
+			// the named White, also counts as the default.
+			if(objSource.ConnectorLineColor.ToArgb() != System.Drawing.Color.White.ToArgb()) {
 				_ConnectorLineColor = objSource.ConnectorLineColor;
 			}
 			if(objSource.ConnectorLineStyle.ToString() != "Solid") {
