@@ -153,7 +153,7 @@ namespace NorroRa.WebUI
 		protected void ItemClear()
 		{
 			// Always notify child collection items are being unapplied
-			for(int iItem=0;iItem < Count;iItem+=(IndexOf(GetItem(iItem))-iItem+1))
+			for(int iItem=0;iItem < Count;iItem++)
 			{ 
 				// Notify all accessible objects that the container is going away
 				GetItem(iItem).OnItemRemove(this);
