@@ -348,6 +348,14 @@ namespace NorroRa.WebUI.WebGrid
 				PreviewRowCollapseImageFile	=	objSource.PreviewRowCollapseImage;
 			if(objSource.PreviewRowExpandImage != C_DEFAULT_PREXPAND)
 				PreviewRowExpandImageFile		=	objSource.PreviewRowExpandImage;
+			if(objSource.CurrentRowImage != C_DEFAULT_CURROW)
+				CurrentRowImageFile		=	objSource.CurrentRowImage;
+			if(objSource.ColumnPointerImage != C_DEFAULT_COLPOINTER)
+				ColumnPointerImageFile	=	objSource.ColumnPointerImage;
+			if(objSource.RefreshImage != C_DEFAULT_REFRESH)
+				RefreshImageFile		=	objSource.RefreshImage;
+			if(objSource.MoreDataImage != C_DEFAULT_MOREDATA)
+				MoreDataImageFile		=	objSource.MoreDataImage;
 		}//End Method : CopyFromSerializable
 
 		//----------------------------------------------------------------
