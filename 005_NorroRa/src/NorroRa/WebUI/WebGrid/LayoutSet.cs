@@ -1591,11 +1591,11 @@ namespace NorroRa.WebUI.WebGrid
 			WebGrid sourceGrid = objSource.grid;
 			if (sourceGrid != null)
 				this.grid = objSource.grid;
-			// The value is read through the ScriptDirectory getter, so it can pick up the source
-			// grid's application setting, and it throws if the source has no grid while holding
-			// the default path. The field is written directly, so the resolved path is stored as
+			// When the source has a grid, the value is read through the ScriptDirectory getter, so
+			// it can pick up the source grid's application setting. Without a grid the source field
+			// is copied as is. The field is written directly, so the resolved path is stored as
 			// an explicit value.
-			this.scriptDirectory		= objSource.ScriptDirectory;
+			this.scriptDirectory		= objSource.grid != null ? objSource.ScriptDirectory : objSource.scriptDirectory;
 			this.SizeWidthBy			= objSource.SizeWidthBy;
 			this.SizeHeightBy			= objSource.SizeHeightBy;
 			this.VirtualPageSize		= objSource.VirtualPageSize;
@@ -2255,9 +2255,9 @@ namespace NorroRa.WebUI.WebGrid
 						break;
 					case 23:
 						// GetObjectData writes this entry as GridLineStyle.ToString(), a string.
-						// Casting a boxed string to BorderStyle throws InvalidCastException, so
-						// this case only succeeds for streams that hold the enum value itself.
-						this.GridLineStyle		= (BorderStyle)objEntry.Value;
+						// The value is parsed from its name, which also accepts streams that hold
+						// the enum value itself.
+						this.GridLineStyle		= (BorderStyle)Enum.Parse(typeof(BorderStyle), objEntry.Value.ToString());
 						break;
 					case 24:
 						this.HeaderClickAction	= (HeaderClick)objEntry.Value;
