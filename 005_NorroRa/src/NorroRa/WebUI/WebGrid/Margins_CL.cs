@@ -627,9 +627,9 @@ namespace NorroRa.WebUI.WebGrid {
 		/// Copies the properties (excepting the data and the table) of the specified source into this object
 		/// </summary>
 		public void CopyFrom(PreviewRowSettings objSource) {
-			// Style is copied only when this object already holds a style. Copying also leaves the
+			// Style is copied when either side holds a style. Copying also leaves the
 			// table reference untouched.
-			if(style != null) Style.CopyFrom(objSource.Style);
+			if(style != null || objSource.style != null) Style.CopyFrom(objSource.Style);
 			Indentation = objSource.Indentation;
 			Height = objSource.Height;
 			dataMember = objSource.DataMember;
