@@ -98,7 +98,7 @@ namespace NorroRa.WebUI.WebGrid
 					}
 					else
 					{
-						dt.Columns.Add(column.Name, System.Type.GetType(column.DataType));
+						dt.Columns.Add(column.Name, this.GetNetType(column.DataType));
 						this.dataTbl.Columns[column.Name].AllowDBNull = true;
 						column.DataMember = column.Name;
 					}
@@ -120,7 +120,7 @@ namespace NorroRa.WebUI.WebGrid
 							}
 							else
 							{
-								dt.Columns.Add(layout.Column.Name,  System.Type.GetType(layout.Column.DataType));
+								dt.Columns.Add(layout.Column.Name,  this.GetNetType(layout.Column.DataType));
 								this.dataTbl.Columns[layout.Column.Name].AllowDBNull = true;
 								layout.Column.DataMember = layout.Column.Name;
 							}
@@ -245,6 +245,26 @@ namespace NorroRa.WebUI.WebGrid
 				
 				this.dataTbl.Rows.Add(dr);
 			}
+		}
+
+		private System.Type GetNetType(string _type)
+		{
+			switch (_type.Trim().ToLower())
+			{
+				case "float": case "system.single": return typeof(float);
+				case "double": case "system.double": return typeof(double);
+				case "decimal": case "system.decimal": return typeof(decimal);
+				case "sbyte": case "system.sbyte": return typeof(sbyte);
+				case "byte": case "system.byte": return typeof(byte);
+				case "short": case "system.int16": return typeof(short);
+				case "ushort": case "system.uint16": return typeof(ushort);
+				case "int": case "system.int32": return typeof(int);
+				case "uint": case "system.uint32": return typeof(uint);
+				case "long": case "system.int64": return typeof(long);
+				case "ulong": case "system.uint64": return typeof(ulong);
+				case "system.datetime": return typeof(DateTime);
+			}
+			return System.Type.GetType(_type);
 		}
 
 		private string ExtractText(string _src)
