@@ -111,6 +111,8 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			if (edSvc != null)
 			{
+				if (lbValue.SelectedIndex < 0)
+					return;
 				string nextValue = lbValue.Items[lbValue.SelectedIndex].ToString();
 
 				if (WorkingContext.Instance is WebGridColumn) 
