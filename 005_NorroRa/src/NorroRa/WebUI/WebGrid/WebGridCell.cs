@@ -459,9 +459,8 @@ namespace NorroRa.WebUI.WebGrid
 						Tag = (string)entry.Value;
 					break;
 					case "Value":
-						// The stored value is cast to string, so a Value of any other type fails
-						// here with an InvalidCastException when it is read back.
-						Value = (string)entry.Value;
+						// The stored value is restored as the object that was written.
+						Value = entry.Value;
 					break;
 					case "Column":
 						ColumnData = (WebGridColumn)entry.Value;
