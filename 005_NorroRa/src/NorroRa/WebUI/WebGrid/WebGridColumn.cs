@@ -1380,7 +1380,7 @@ namespace NorroRa.WebUI.WebGrid {
 					if (d != null) {
 						DateTime _dtDate = (System.DateTime) d;
 						this._XMLPERIOD = pColumn.FilterText;
-						pColumn.FilterText = _dtDate.ToString("MM/dd/yyyy");
+						pColumn.FilterText = _dtDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 					}
 				}
 			}
@@ -1939,6 +1939,22 @@ namespace NorroRa.WebUI.WebGrid {
 				this.ImageFormatString = objSource.ImageFormatString;
 			}
 
+			if (objSource.HyperlinkDisplayText != DEF_HYPERLINKDISPLAYTEXT) {
+				this.HyperlinkDisplayText = objSource.HyperlinkDisplayText;
+			}
+
+			if (objSource.HyperlinkFormatString != DEF_HYPERLINKFORMATSTRING) {
+				this.HyperlinkFormatString = objSource.HyperlinkFormatString;
+			}
+
+			if (objSource.ButtonText != DEF_BUTTONTEXT) {
+				this.ButtonText = objSource.ButtonText;
+			}
+
+			if (objSource.DataFormatString != DEF_DATAFORMATSTRING) {
+				this.DataFormatString = objSource.DataFormatString;
+			}
+
 			if (objSource.CustomEditorName != DEF_CUSTOMEDITORNAME) {
 				this.CustomEditorName = objSource.CustomEditorName;
 			}
@@ -2265,7 +2281,7 @@ namespace NorroRa.WebUI.WebGrid {
 						this.HiddenDataMember = (string)enumerator.Value;
 						break;
 					case "MaxHeight" : 
-						this.MaxHeight =  (Unit)enumerator.Value;
+						this.MaxHeight = new Unit((string)enumerator.Value);
 						break;
 					case "ImageFormatString" : 
 						this.ImageFormatString = (string)enumerator.Value;
