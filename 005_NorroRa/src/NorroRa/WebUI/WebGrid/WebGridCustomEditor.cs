@@ -266,10 +266,23 @@ namespace NorroRa.WebUI.WebGrid
 			}
 
 			BinaryFormatter bf = new BinaryFormatter();
+			bf.Binder = new ControlFileBinder();
 			WebGridCustomEditor passIn = (WebGridCustomEditor) bf.Deserialize(stream);
 			stream.Close();
 			this.Reset() ;
 			this.CopyFrom(passIn) ;
+		}
+
+		// Resolves control file types only within this component's assembly.
+		private sealed class ControlFileBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = typeof(WebGridCustomEditor).Assembly.GetType(typeName, false);
+				if (type == null)
+					throw new SerializationException("Unexpected type in control file: " + typeName);
+				return type;
+			}
 		}
 
 		#endregion
