@@ -181,11 +181,14 @@ namespace NorroRa.WebUI.WebGrid
     public void SortByIndex()
     {
       int i;
-      // Moves the filter whose Index equals i into position i, one slot at a time; if no filter
-      // has Index i, FindByIndex returns null.
+      // Moves the filter with the smallest Index among the remaining ones into position i, one
+      // slot at a time, so gaps in the stored Index values are tolerated.
       for (i = 0; i < this.List.Count; i++)
       {
-        WebGridFilter webgridFilter = FindByIndex(i);
+        WebGridFilter webgridFilter = this[i];
+        for (int j = i + 1; j < this.List.Count; j++)
+          if (this[j].Index < webgridFilter.Index)
+            webgridFilter = this[j];
         WebGridFilter item = webgridFilter;
         RemoveItemAt(IndexOf(item));
         this.Insert(i, item);
