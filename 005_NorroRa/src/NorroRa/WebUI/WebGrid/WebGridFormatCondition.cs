@@ -300,7 +300,7 @@ namespace NorroRa.WebUI.WebGrid
 
     /// <summary>
     /// Only values that differ from the defaults overwrite this object, so a default in the source
-    /// leaves the current value in place.
+    /// leaves the current value in place. As in CopyFrom, Column and TargetColumn are not copied.
     /// </summary>
     public void CopyFromSerializable(WebGridFormatCondition objSource)
     {
@@ -318,6 +318,10 @@ namespace NorroRa.WebUI.WebGrid
         targetObjectValue = objSource.TargetObject;
       if (objSource.TargetColumnMember != _dfltTargetColumnMember)
         targetColumnMemberValue = objSource.TargetColumnMember;
+      if (objSource.formatStyleValue != null && objSource.formatStyleValue.HasStyle())
+        FormatStyle.CopyFrom(objSource.formatStyleValue);
+      if (objSource.nameValue != "")
+        nameValue = objSource.nameValue;
     }
 
     #region ISerializable Members
