@@ -226,6 +226,10 @@ namespace NorroRa.WebUI.WebGrid
 				this.Column.Reset();
 			}
 			this.index = 0;
+			this.sortOrder = SortOrder.None;
+			this.interval = GroupInterval.Default;
+			this.groupMode = GroupMode.Default;
+			this.rowValueFormatString = "";
 			if (this.table != null)
 			{
 				this.Table.Reset();
