@@ -209,15 +209,21 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public void SortByIndex()
 		{
-			// Moves the group whose Index equals i into position i. This assumes the Index values
-			// are 0..Count-1 with no gaps, since a missing index yields null and the lookup then
-			// fails.
+			// Moves the remaining group with the smallest Index into position i, so gaps in the
+			// Index values are tolerated.
 			for (int i = 0;i<this.List.Count;i++)
 			{
-				WebGridGroup objTmp = this.GetGroupByIndex(i);
-				// Uses RemoveGroupAt, which clears IsGrouped on the column even though the group
-				// is reinserted straight away.
-				this.RemoveGroupAt(this.IndexOfGroup(objTmp)); 
+				WebGridGroup objTmp = this[i];
+				for (int j = i + 1; j < this.List.Count; j++)
+				{
+					if (this[j].Index < objTmp.Index)
+					{
+						objTmp = this[j];
+					}
+				}
+				// Removes the item directly so the column keeps its IsGrouped flag while the
+				// group is reinserted straight away.
+				this.ItemRemove(this.IndexOfGroup(objTmp)); 
 				this.Insert(i,objTmp);
 			}
 		}
