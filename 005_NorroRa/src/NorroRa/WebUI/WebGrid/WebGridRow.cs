@@ -570,7 +570,7 @@ namespace NorroRa.WebUI.WebGrid {
 
 			if( currentRow.rowType == RowType.GroupHeader ) {
 				WebGridRow groupRow = currentRow.parentRow;
-				while( groupRow != null )
+				while( groupRow != null && groupRow.rowType == RowType.GroupHeader )
 					groupRow = groupRow.parentRow;
 				return groupRow;
 			}
