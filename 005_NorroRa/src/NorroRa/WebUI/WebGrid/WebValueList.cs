@@ -80,7 +80,11 @@ namespace NorroRa.WebUI.WebGrid
 						SourceData = GetCachedDataSource();
 				return SourceData;
 			}
-			set {SourceData=value;}
+			set
+			{
+				dataSourceTypeName = value is Hashtable ? "System.Collections.Hashtable" : (value == null ? "" : value.GetType().FullName);
+				SourceData = value is Hashtable ? BuildKeyValueTable((Hashtable)value) : value;
+			}
 		}
 
 		/// <summary>
