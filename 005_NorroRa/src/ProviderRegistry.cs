@@ -13,7 +13,9 @@ internal class ProviderRegistry
     /// </summary>
     private static ArrayList providers;	//Instances
     // helper variables: avoid (re)init 
+    [ThreadStatic]
     private static IDataSourceProvider currentProvider; // the current interface implementer
+    [ThreadStatic]
     private static object currentObject; // the current queried object
 
     static ProviderRegistry()
@@ -26,8 +28,8 @@ internal class ProviderRegistry
 
     internal static object ResolveValue(object value)
     {
-        // The object travels to FindProvider through the static field, so concurrent calls can
-        // overwrite each other's query.
+        // The object travels to FindProvider through the per-thread static field, so concurrent
+        // calls on other threads do not see this query.
         currentObject = value;
         object result = null;
         if (FindProvider())
