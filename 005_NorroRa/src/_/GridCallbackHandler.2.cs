@@ -193,7 +193,7 @@
 
 		internal void BindChildTable(DataView dataView, WebGridTable table, string dataMember, string parentKey)
 		{
-			DataView NDataView = dataView.Table.DataSet.Tables[table.DataMember].DefaultView;
+			DataView NDataView = dataView.Table.DataSet.Tables[table.DataMember]?.DefaultView;
 			dataView = NDataView;
 			if(dataView == null)
 				throw new Exception("Can't find specified DataMember in DataSource");
@@ -313,9 +313,9 @@
 							if(date.Month >= 4 && date.Month <= 6)
 								o = 4;
 							if(date.Month >= 7 && date.Month <= 9)
-								o = 9;
+								o = 7;
 							if(date.Month >= 10 && date.Month <= 12)
-								o = 12;
+								o = 10;
 							o = new System.DateTime(date.Year, System.Convert.ToInt32(o), 1);
 							break;
 						case GroupInterval.ShortTime:
