@@ -43,6 +43,8 @@ using System.Globalization;
 					// Falls back to the view's own table when the DataSet has no table by that
 					// name or the lookup throws.
 					table=ds.Tables[tbl.DataMember];
+					if(table==null)
+						table=dataView.Table;
 				}
 				catch
 				{
