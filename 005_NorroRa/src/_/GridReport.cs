@@ -837,7 +837,7 @@ internal class GridReport : ActiveReport
 	  Line tLine;
 	  float pos = 0;
 
-	  // Page totals reuse the outermost group's total boxes, collected in groupTotals. This only
+	  // Page totals copy the outermost group's total boxes, collected in groupTotals. This only
 	  // works because the group footers are built before the page footer.
 	  if (info.IsAlwaysShowTotalPage && groupTotals.Count > 0)
 	  {
@@ -850,9 +850,24 @@ internal class GridReport : ActiveReport
 	   int c = 0;
 	   while (c < groupTotals.Count)
 	   {
-  	     CGroupPageCount = (TextBox)groupTotals[c];
-           // Clearing the group and switching to a page total turns the same box into a per-page
-           // sum. The box is also added to the page footer here.
+  	     TextBox groupBox = (TextBox)groupTotals[c];
+  	     CGroupPageCount = new TextBox();
+  	     CGroupPageCount.Name = groupBox.Name;
+  	     CGroupPageCount.CanShrink = groupBox.CanShrink;
+  	     CGroupPageCount.CanGrow = groupBox.CanGrow;
+  	     CGroupPageCount.Left = groupBox.Left;
+  	     CGroupPageCount.Top = groupBox.Top;
+  	     CGroupPageCount.Width = groupBox.Width;
+  	     CGroupPageCount.Height = groupBox.Height;
+  	     CGroupPageCount.MultiLine = groupBox.MultiLine;
+  	     CGroupPageCount.WordWrap = groupBox.WordWrap;
+  	     CGroupPageCount.DataField = groupBox.DataField;
+  	     CGroupPageCount.OutputFormat = groupBox.OutputFormat;
+  	     CGroupPageCount.SummaryFunc = groupBox.SummaryFunc;
+  	     CGroupPageCount.Style = groupBox.Style;
+  	     CGroupPageCount.Font = groupBox.Font;
+           // A copy of the group box with the group cleared and switched to a page total gives a
+           // per-page sum. The copy is added to the page footer here.
            CGroupPageCount.SummaryGroup = "";
            CGroupPageCount.SummaryRunning = SummaryRunning.Group;
            CGroupPageCount.SummaryType = SummaryType.PageTotal;
@@ -1028,7 +1043,7 @@ internal class GridReport : ActiveReport
 	  {
 	   // A font object that is not a FontInfo is used directly. Otherwise the FontInfo becomes a
 	   // style string, taking the place of the one passed in.
-	   if(f.GetType().Name.IndexOf("FontInfo") <= 0)
+	   if(f.GetType().Name.IndexOf("FontInfo") < 0)
 	   {
 	      t.Font = (Font)f;
 	      return;
@@ -1043,7 +1058,7 @@ internal class GridReport : ActiveReport
 	{
 	  if(f != null)
 	  {
-	   if(f.GetType().Name.IndexOf("FontInfo") <= 0)
+	   if(f.GetType().Name.IndexOf("FontInfo") < 0)
 	   {
 	      t.Font = (Font)f;
 	      return;
