@@ -323,9 +323,9 @@ using NorroRa.WebUI.WebGrid;
 						strScriptWrite[4] = "";
 						strScriptWrite[5] = jsFile;
 						strScriptWrite[6] = "'></script>";
-						// The key depends only on the editor name, so for one editor only the
-						// first file's block is kept.
-						page.RegisterClientScriptBlock("WG_" + edit.Name, string.Concat(strScriptWrite));
+						// The key depends on the editor name and the file, so each file's block
+						// is kept.
+						page.RegisterClientScriptBlock("WG_" + edit.Name + "_" + jsFile, string.Concat(strScriptWrite));
 					}				
 				}
 			}
