@@ -54,7 +54,7 @@ namespace NorroRa.WebUI.Design
 				this.curCtrl = Helper.GetSelectedComponent(provider);
 				// The designer's version string decides between the root designer's client script
 				// API and direct MSHTML insertion.
-				this.isVS2008OrLater = ctlDesigner.GetType().InvokeMember("GetVisualStudioVersion", BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.Public, null, this.ctlDesigner, null).ToString().Contains("V2008");
+				this.isVS2008OrLater = IsVersion2008OrLater(ctlDesigner.GetType().InvokeMember("GetVisualStudioVersion", BindingFlags.Instance | BindingFlags.InvokeMethod | BindingFlags.Public, null, this.ctlDesigner, null).ToString());
 
 				// Default stub name is the control ID joined to the event's display name, as in
 				// "Grid1_OnClick".
@@ -127,6 +127,20 @@ namespace NorroRa.WebUI.Design
 		}
 
 		public override bool GetPaintValueSupported(ITypeDescriptorContext context){
+			return false;
+		}
+
+		private static bool IsVersion2008OrLater(string version){
+			int pos = version.IndexOf("V");
+			while(pos >= 0){
+				int end = pos + 1;
+				while(end < version.Length && char.IsDigit(version[end]))
+					end++;
+				int year;
+				if(end - pos - 1 == 4 && int.TryParse(version.Substring(pos + 1, 4), out year) && year >= 2008)
+					return true;
+				pos = version.IndexOf("V", pos + 1);
+			}
 			return false;
 		}
 
