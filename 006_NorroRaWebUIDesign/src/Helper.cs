@@ -114,7 +114,7 @@ namespace NorroRa.WebUI.Design
 			int pos=1;
 			scripts = Helper.RemoveCommentedFunctions(scripts);
 
-			while (pos > 0) {
+			while (pos >= 0) {
 				pos = scripts.IndexOf ("function", start);
 				if(pos == -1)
 					break;
@@ -143,12 +143,14 @@ namespace NorroRa.WebUI.Design
 			int start = 0;
 
 			int pos=1; int pos2=0;
-			while (pos > 0) {
+			while (pos >= 0) {
 				pos = scripts.IndexOf ("/*", start);
 				if(pos == -1)
 					break;
 		
 				pos2 = scripts.IndexOf ("*/", pos + 2);
+				if(pos2 == -1)
+					pos2 = scripts.Length;
 				scripts = scripts.Remove(pos, pos2 - pos);
 			}
 
