@@ -40,9 +40,8 @@ namespace NorroRa.WebUI.Editor.Classes
 
             foreach (XmlNode childNode in parentNode.ChildNodes)
             {
-                // Text nodes are skipped, but comments and other non-element nodes still get a
-                // tree node.
-                if (childNode.NodeType != XmlNodeType.Text)
+                // Only element nodes get a tree node; text, comments and other nodes are skipped.
+                if (childNode.NodeType == XmlNodeType.Element)
                 {
                     nodeText = GetNodeName(childNode);
                     newTreeNode = null;
