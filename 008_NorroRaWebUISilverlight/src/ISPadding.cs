@@ -130,7 +130,7 @@ namespace NorroRa.WebUI.Silverlight
 		/// </summary>
 		private bool ShouldSerializeAll()
 		{
-			if (_defaultTop == _top)
+			if (!_all || _defaultTop == _top)
 			{
 				return false;
 			}
