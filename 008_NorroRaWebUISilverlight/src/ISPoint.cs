@@ -128,14 +128,13 @@ namespace NorroRa.WebUI.Silverlight {
     }
 
     /// <summary>
-    /// True at the default or at (0, 0); a point explicitly set to (0, 0) with other defaults is
-    /// therefore still empty.
+    /// True at the default; a point explicitly set to (0, 0) with other defaults is not empty.
     /// </summary>
     public override bool IsEmpty() {
       if (this._x == this._defaultX && this._y == this._defaultY) {
         return true;
       }
-      else if (this._x == 0 && this._y == 0) {
+      else if (this._x == 0 && this._y == 0 && this._defaultX == 0 && this._defaultY == 0) {
         return true;
       }
       return false;
