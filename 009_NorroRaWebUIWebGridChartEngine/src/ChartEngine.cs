@@ -163,7 +163,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 			{
 				colorCollection = chartSettings.SeriesColorCollection.Collection;
 			}
-			while (i > colorCollection.Count - 1)
+			while (colorCollection.Count > 0 && i > colorCollection.Count - 1)
 			{
 				i -= colorCollection.Count;
 			}
@@ -568,7 +568,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 					for (int i = 0; i < seriesData.Rows.Count; i++)
 					{
 						NInteractivityStyle style = series.InteractivityStyles[i] as NInteractivityStyle;
-						double doubleValue = (double)series.Values[i];
+						double doubleValue = seriesData.Rows[i].IsNull("Value") ? 0 : (double)seriesData.Rows[i]["Value"];
 						if (totalIntTooltip)
 						{
 							style.Tooltip.Text = style.Tooltip.Text.Replace("<total>", pieValue.ToString());
@@ -910,7 +910,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 
 				DataRow dataRow = tableData.Rows[0];
 				// The j index still advances for skipped tables. Indices in tooltips and
-				// interactivity styles follow table positions, not slice positions.
+				// map attributes follow table positions, not slice positions.
 				if (!dataRow.IsNull("Value"))
 				{
 					String label = tableData.TableName;
@@ -1008,7 +1008,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
 						{
 							style.Tooltip.Text = style.Tooltip.Text.Replace("<index>", idx);
 						}
-						pieSeries.InteractivityStyles[j] = style;
+						pieSeries.InteractivityStyles[pieSeries.Values.Count - 1] = style;
 						this.UseImageMap = settings.Enabled;
 					}
 				}
