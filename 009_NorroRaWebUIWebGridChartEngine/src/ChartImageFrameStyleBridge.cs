@@ -24,10 +24,10 @@ public class ChartImageFrameStyleBridge: NorroRa.WebUI.WebUIBaseClass
 		ChartFillStyleBridge.ApplySettings(settings.FillStyle, imageFrameStyle.FillStyle);				
 		imageFrameStyle.InnerEdgePercent = settings.InnerEdgePercent;
 		ChartStrokeStyleBridge.ApplySettings(settings.LightBorderStyle, imageFrameStyle.LightBorderStyle);
-		imageFrameStyle.LightColor = imageFrameStyle.LightColor;
+		imageFrameStyle.LightColor = settings.LightColor;
 		// A null length keeps the engine's existing light effect size.
 		if(settings.LightEffectSize!=null) imageFrameStyle.LightEffectSize = new NLength(settings.LightEffectSize.Value);
-		imageFrameStyle.OuterEdgePercent = imageFrameStyle.OuterEdgePercent;
+		imageFrameStyle.OuterEdgePercent = settings.OuterEdgePercent;
 		// The shadow color goes through the NColorF string form to become an NColor.
 		imageFrameStyle.ShadowColor = NColor.FromString(new NColorF(settings.ShadowColor).ToString());			
 		ChartShadowStyleBridge.ApplySettings(settings.ShadowStyle, imageFrameStyle.ShadowStyle);
