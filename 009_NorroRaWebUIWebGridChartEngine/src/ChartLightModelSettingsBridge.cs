@@ -31,8 +31,8 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
     /// <param name="lightModel">Graphics core light model.</param>
     static public void ApplySettings(WebGridChartSettings settings, NLightModel lightModel)
     {
-      // Both arguments are required. The settings are read and also modified (preset light sources
-      // are appended to them), and the light model is overwritten.
+      // Both arguments are required. The settings are only read, and the light model is
+      // overwritten.
       if (settings == null)
       {
         throw (new ArgumentNullException("settings"));
@@ -42,9 +42,10 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
         throw (new ArgumentNullException("lightModel"));
       }
 
-      // This is the caller's own settings object, not a copy. The preset branch below adds to its
-      // LightSources collection directly.
+      // This is the caller's own settings object, not a copy. The preset branch below adds to a
+      // copy of its LightSources, so the stored list is left as it is.
       ChartLightModelSettings chartLightModelSettings = settings.LightModelSettings;
+      System.Collections.Generic.List<ChartLightSourceSettings> lightSources = new System.Collections.Generic.List<ChartLightSourceSettings>(chartLightModelSettings.LightSources);
 
       // ODFAEALightModel9 has no engine counterpart. It is built from engine model
       // ODFAEALightModel8 plus light sources that depend on the chart type.
@@ -61,8 +62,8 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
         ChartLightSourceSettings ChartLightSourceSettings5 = new ChartLightSourceSettings();
         ChartLightSourceSettings ChartLightSourceSettings6 = new ChartLightSourceSettings();
 
-        // Each call appends the preset sources again to the stored settings. Calling twice for a
-        // Pie3D chart leaves 12 sources, and all of them are sent to the engine.
+        // The preset sources follow the stored ones in the copy only, so calling twice for a
+        // Pie3D chart still sends the stored sources plus 6 to the engine.
         switch (settings.ChartType)
         {
           // Area2D and Bar2D share one arrangement: one light at upper-left-front and one at
@@ -84,8 +85,8 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings2.Position.Y = 1;
             ChartLightSourceSettings2.Position.Z = 1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings2);
+            lightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings2);
 
             break;
 
@@ -113,10 +114,10 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings4.LightSourceType = LightSourceType.DirectLight;
             ChartLightSourceSettings4.Position.Z = -1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings2);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings3);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings4);
+            lightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings2);
+            lightSources.Add(ChartLightSourceSettings3);
+            lightSources.Add(ChartLightSourceSettings4);
 
             break;
 
@@ -138,8 +139,8 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings2.Position.Y = 1;
             ChartLightSourceSettings2.Position.Z = 1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings2);
+            lightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings2);
 
             break;
 
@@ -178,12 +179,12 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings6.LightSourceType = LightSourceType.DirectLight;
             ChartLightSourceSettings6.Position.Y = -1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings2);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings3);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings4);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings5);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings6);
+            lightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings2);
+            lightSources.Add(ChartLightSourceSettings3);
+            lightSources.Add(ChartLightSourceSettings4);
+            lightSources.Add(ChartLightSourceSettings5);
+            lightSources.Add(ChartLightSourceSettings6);
 
             break;
 
@@ -198,7 +199,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings1.Position.Y = 1;
             ChartLightSourceSettings1.Position.Z = -1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings1);
 
             break;
 
@@ -233,10 +234,10 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             ChartLightSourceSettings4.Position.Y = -1;
             ChartLightSourceSettings4.Position.Z = -1;
 
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings1);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings2);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings3);
-            chartLightModelSettings.LightSources.Add(ChartLightSourceSettings4);
+            lightSources.Add(ChartLightSourceSettings1);
+            lightSources.Add(ChartLightSourceSettings2);
+            lightSources.Add(ChartLightSourceSettings3);
+            lightSources.Add(ChartLightSourceSettings4);
 
             // Chart types without a case add no sources, so only the engine model 8 preset shapes
             // their lighting.
@@ -294,15 +295,15 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
       lightModel.LocalViewpointLighting = chartLightModelSettings.LocalViewpointLighting;
 
       // The engine's sources, including any created by the preset, are always replaced by the
-      // stored list. An empty list leaves the chart with no light sources.
+      // stored list and the preset sources. An empty list leaves the chart with no light sources.
       lightModel.LightSources.Clear();
 
-      if (chartLightModelSettings.LightSources.Count > 0)
+      if (lightSources.Count > 0)
       {
         NLightSource lightSource;
 
         // The order of the stored list is kept, and each entry gets a new engine light source.
-        foreach (ChartLightSourceSettings ChartLightSourceSettings in chartLightModelSettings.LightSources)
+        foreach (ChartLightSourceSettings ChartLightSourceSettings in lightSources)
         {
           lightSource = new NLightSource();
 
