@@ -125,13 +125,12 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
         projection.YDepth = settings.YDepth;
       }
 
-      // For Bar2D the settings' Rotation and ViewerRotation are not read. The projection's current
-      // values are transformed instead: Rotation 20 becomes -20, and ViewerRotation 0 becomes -90.
-      // A second call flips the rotation back and subtracts another 90.
+      // For Bar2D the settings' Rotation and ViewerRotation are transformed before they are
+      // applied: Rotation 20 becomes -20, and ViewerRotation 0 becomes -90.
       if (chartType == ChartType.Bar2D)
       {
-        projection.Rotation = -1 * projection.Rotation;
-        projection.ViewerRotation = -90 + projection.ViewerRotation;
+        projection.Rotation = -1 * settings.Rotation;
+        projection.ViewerRotation = -90 + settings.ViewerRotation;
       }
       else
       {
