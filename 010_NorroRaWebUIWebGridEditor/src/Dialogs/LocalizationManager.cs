@@ -216,6 +216,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             string folderPath = _folderTextBox.Text;
             if(!string.IsNullOrEmpty(folderPath))
             {
+                _physicalPath = null;
                 // Check if the folder begins with "/" or "~", if it doesn't (e.g. localhost) no need to query
                 if (folderPath.Substring(0,1) == "/") // start with "root"
                 {
@@ -227,7 +228,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                     IIS.CekVirtualDirectory(appName , ref _physicalPath);
                     IIS.Disconnect();
                     if (!string.IsNullOrEmpty(_physicalPath))
-                        _physicalPath = Path.Combine(_physicalPath, folderPath.Substring(folderPath.IndexOf("/", 1) + 1).Replace('/', Path.DirectorySeparatorChar));
+                        _physicalPath = Path.Combine(_physicalPath, folderPath.Substring(appName.Length + 1).TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
                 }
                 else if (folderPath.Substring(0, 1) == "~" || folderPath.Substring(0, 1) == ".")
                 {
@@ -281,6 +282,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
         {
             int start = virtualPath.IndexOf("/", 0);
             int end = virtualPath.IndexOf("/", 1);
+            if (end < 0)
+                end = virtualPath.Length;
             return virtualPath.Substring(start + 1, end - 1);
         }
 
@@ -299,7 +302,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
                 else
                 {
                     _languageComboBox.Editable = false;
-                    string val = _languageComboBox.SelectedItem.ToString();
+                    string val = ((NListBoxItem)_languageComboBox.SelectedItem).Tag.ToString();
                     // Any value other than the two mode tags is stored as a custom culture.
                     switch (val)
                     {
