@@ -41,7 +41,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 			// list.xml is the index of language files; each entry supplies a display name and
 			// culture.
-			_resolvedList = System.IO.Path.Combine(_resolvedPath, "list.xml");
+			if (!String.IsNullOrEmpty(_resolvedPath))
+				_resolvedList = System.IO.Path.Combine(_resolvedPath, "list.xml");
 			this._languageFilesList.Nodes.Clear();
 			this._textSettingsTree.Nodes.Clear();
 			this._languageGrid.Visible = false;
@@ -135,10 +136,20 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			DataView dViewSubText = (DataView)_languageGrid.DataSource;
 			XmlDocument xmlSettings = new XmlDocument();
 			xmlSettings.Load(_resolvedFile);
-			// The XPath is built from the selected tree node's FullPath, so the tree's path
-			// separator must be "/" and the grid must still belong to that node; AskForSave runs
+			// The XPath is built from the selected tree node's FullPath with its separators turned
+			// into "/", and the grid must still belong to that node; AskForSave runs
 			// before selection changes for this reason.
-			XmlNode xmlRoot = xmlSettings.SelectSingleNode("//" + _textSettingsTree.SelectedNode.FullPath);
+			XmlNode xmlRoot = xmlSettings.SelectSingleNode("//" + _textSettingsTree.SelectedNode.FullPath.Replace(_textSettingsTree.PathSeparator, "/"));
+			// deleted or renamed items drop the element stored under their original name
+			foreach (DataRow dr in dViewSubText.Table.Rows)
+			{
+				if (dr.RowState == DataRowState.Deleted || (dr.RowState == DataRowState.Modified && dr["LocalizationItem", DataRowVersion.Original].ToString() != dr["LocalizationItem"].ToString()))
+				{
+					XmlNode oldNode = xmlRoot.SelectSingleNode(dr["LocalizationItem", DataRowVersion.Original].ToString());
+					if (oldNode != null)
+						xmlRoot.RemoveChild(oldNode);
+				}
+			}
 			foreach (DataRowView drv in dViewSubText)
 			{
 				// if exist set value
@@ -168,6 +179,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			{
 				MessageBox.Show("An exception has occurred while attempting to save the language file.\nError:" + ex.ToString(), "Exception occurred", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
+			dViewSubText.Table.AcceptChanges();
 			_saveCommand.Enabled = false;
 			_discardCommand.Enabled = false;
 			// The flag is cleared even when saving fails and an error was shown, so the failed
@@ -209,6 +221,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 			dt.Columns.Add(new DataColumn("LocalizationText"));
 			foreach (XmlNode xnode in xmlNodes)
 				dt.Rows.Add(xnode.Name, xnode.InnerText);
+			dt.AcceptChanges();
 
 			// Handlers are attached after the rows are filled, so loading does not mark the grid
 			// dirty; only user edits raise RowChanged and set the "Dirty" tag.
@@ -397,6 +410,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 
 		private void RemoveCommand_Click(object sender, Nevron.UI.WinForm.Controls.CommandEventArgs e)
 		{
+			if (_languageFilesList.SelectedNode == null)
+				return;
 			// The "Default" entry is protected because its file is the template for new languages.
 			if (_languageFilesList.SelectedNode.Text == "Default")
 			{
