@@ -93,7 +93,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Forms
 				if (dropDownImage == null)
 				{
 					Stream myStream = typeof(NorroRa.WebUI.WebGrid.WebGrid).Assembly.GetManifestResourceStream("NorroRa.WebUI.WebGrid.wg_prexp.gif");
-					dropDownImage = Image.FromStream(myStream);
+					using (Image streamImage = Image.FromStream(myStream))
+						dropDownImage = new Bitmap(streamImage);
 					myStream.Close();
 				}
 				return dropDownImage;
@@ -177,7 +178,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Forms
 						{
 							RemoveRowLayout(btn, csRowCount - 1, oldCSRowCount - 1, RowLayoutSpan.RowSpanned);
 						}
-						ReArrangeRowLayout(btnContainer);
+						ReArrangeRowLayout(btn);
 						ReArrangeCS();
 						CalcCSHeight(btn);
 					}
@@ -939,7 +940,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Forms
 				{
 					if (row == -2)
 					{
-						rl.height = realHeight * rl.colSpan;
+						rl.height = realHeight * rl.rowSpan;
 						rl.defaultHeight = realHeight;
 					}
 					else
@@ -1454,6 +1455,12 @@ namespace NorroRa.WebUI.WebGrid.Editor.Forms
 		private void itm_Click(object sender, EventArgs e)
 		{
 			itm = (MenuItem)sender;
+			if (cMenu.SourceControl is Button && cMenu.SourceControl.Tag is WebGridRowLayout)
+			{
+				btn = (Button)cMenu.SourceControl;
+				btnContainer = (Button)btn.Parent;
+				rl = (WebGridRowLayout)btn.Tag;
+			}
 			// "(none)" unbinds the cell. The change handler frees the old item in the menu.
 			if (itm.Text == "(none)")
 			{
