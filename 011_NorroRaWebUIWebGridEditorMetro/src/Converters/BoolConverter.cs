@@ -49,8 +49,12 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {            
-            // Called only for the radio being checked; the parameter names the enum member to
+            // Only the radio being checked writes back; the parameter names the enum member to
             // store.
+            if (!(bool)value)
+            {
+                return Binding.DoNothing;
+            }
             return Enum.Parse(targetType, parameter.ToString());
         }
     }
