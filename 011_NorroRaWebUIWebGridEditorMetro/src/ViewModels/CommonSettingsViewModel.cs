@@ -155,11 +155,11 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.ViewModels
 		{
 			base.OnControlPropertyChanged(propertyName, newValue);
 
-			// The new value is cast to bool, so this expects the changed binding path containing
-			// "RenderingMode" to carry a boolean; false cancels the global setting.
+			// A changed binding path containing "RenderingMode" may carry a boolean or a RenderMode;
+			// false, or any mode other than HTML5, cancels the global setting.
 			if (propertyName.Contains("RenderingMode"))
 			{
-				if (!((bool)newValue))
+				if (newValue is bool ? !((bool)newValue) : (newValue is RenderMode && (RenderMode)newValue != RenderMode.HTML5))
 				{
 					EnableHTML5Global = false;
 				}
