@@ -116,7 +116,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 				if (dropDownImage == null)
 				{
 					System.IO.Stream s = typeof(WebGrid).Assembly.GetManifestResourceStream("NorroRa.WebUI.WebGrid.wg_prexp.gif");
-					dropDownImage = Image.FromStream(s);
+					using (Image img = Image.FromStream(s))
+						dropDownImage = new Bitmap(img);
 					s.Close();
 				}
 				return dropDownImage;
@@ -962,10 +963,9 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 							int iCol = rlTemp.col + rlTemp.colSpan;
 							if (idx3 < iCol && iCol <= idx4)
 							{
-								// This simplifies to colSpan = idx3 (the rowSpan case below gives
-								// idx1). The new span equals startIdx, not the number of cells
-								// left before the cut.
-								rlTemp.colSpan = rlTemp.colSpan - (rlTemp.colSpan - idx3);
+								// The new span is the number of cells left from this cell up to
+								// and including startIdx (the rowSpan case below uses idx1).
+								rlTemp.colSpan = idx3 - rlTemp.col + 1;
 								rlTemp.width = GetRLWidth(this.csTemp, rlTemp, null);
 							}
 						}
@@ -980,7 +980,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 							int iRow = rlTemp.row + rlTemp.rowSpan;
 							if (idx1 < iRow && iRow <= idx2)
 							{
-								rlTemp.rowSpan = rlTemp.rowSpan - (rlTemp.rowSpan - idx1);
+								rlTemp.rowSpan = idx1 - rlTemp.row + 1;
 								rlTemp.height = GetRLHeight(this.csTemp, rlTemp, null);
 							}
 						}
@@ -1597,15 +1597,17 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 		}
 		private void cs_CaptionImageChanged(object sender, EventArgs e)
 		{
+			if (this.btnHeader == null)
+				return;
 			if (this.cs.CaptionImage != null && this.cs.CaptionImage != "")
 			{
-				this.btn.Image = Image.FromFile(this.cs.CaptionImage);
-				this.btn.TextAlign = ContentAlignment.MiddleRight;
+				this.btnHeader.Image = Image.FromFile(this.cs.CaptionImage);
+				this.btnHeader.TextAlign = ContentAlignment.MiddleRight;
 			}
 			else
 			{
-				this.btn.Image = null;
-				this.btn.TextAlign = ContentAlignment.MiddleCenter;
+				this.btnHeader.Image = null;
+				this.btnHeader.TextAlign = ContentAlignment.MiddleCenter;
 			}
 		}
 		/// <summary>
@@ -1709,6 +1711,8 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 		private void itm_Click(object sender, EventArgs e)
 		{
 			this.itm = (MenuItem)sender;
+			if (this.cMenu.SourceControl is Button && this.cMenu.SourceControl.Tag is WebGridRowLayout)
+				this.btn_Click(this.cMenu.SourceControl, EventArgs.Empty);
 			if (this.itm.Text == "(none)")
 			{
 				rl.ColumnMember = "";
@@ -1934,7 +1938,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 				// between them.
 				foreach (Control ctrl in this.container.Controls)
 				{
-					this.ReCalcRLHeight(ctrl, this.y, idx);
+					this.ReCalcRLHeight(ctrl, (idx == -1 && ctrl != this.container.Controls[0]) ? 0 : this.y, idx);
 					this.ReArrangeRowLayout(ctrl);
 				}
 			}
@@ -1960,6 +1964,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Metro.Views
 			// shared row heights.
 			int ht = this.rl.height - this.rl.oldHeight;
 			this.rl.oldHeight = this.rl.height;
+			this.rl.defaultHeight += ht;
 			this.arrRLHeight[this.rl.row] = this.rl.height;
 			foreach (Control ctrl in this.container.Controls)
 			{
