@@ -81,6 +81,23 @@ namespace NorroRa.Tests
 			Assert.Contains("value: ShowInfo\n", RunDesignHost("pick 1"));
 		}
 
+		[Fact]
+		public void PageScriptsListEveryUncommentedFunction()
+		{
+			System.Collections.ArrayList scripts = NorroRa.WebUI.Design.Helper.ParseScripts("/**/function A(x){}\n/* function Old(a) */\nfunction B(y){}\n/* function C(");
+			Assert.Equal(new[] { "A(x)", "B(y)" }, scripts.Cast<NorroRa.WebUI.Design.Script>().Select(f => f.Name + "(" + f.Parameters + ")"));
+		}
+
+		[Fact]
+		public void TreeSkipsCommentsInTheLayout()
+		{
+			XmlDocument config = new XmlDocument();
+			config.LoadXml("<Designer><!-- groups --><Group Text='G'/></Designer>");
+			TreeView tree = new TreeView();
+			new ISTreeGenerator(false).PopulateTreeView(config.DocumentElement, tree.Nodes, null);
+			Assert.Equal(new[] { "G" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+		}
+
 		// 007: GlobalDesigner on a control with a collection (DesignEditorItem), laid out by an XML config.
 		private const string Config =
 			"<Designer LoadMethod='LoadStructure' SaveMethod='SaveStructure'><Control Text='Edited'>" +

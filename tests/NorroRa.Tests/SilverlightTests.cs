@@ -85,6 +85,16 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
+		public void UnevenPaddingAndAZeroPointArePersisted()
+		{
+			ISPadding padding = new ISPadding(0, 2, 3, 4);
+			Assert.False(ShouldSerialize(padding, "All"));
+			ISLinearGradientBrush linear = new ISLinearGradientBrush();
+			linear.StartPoint.Y = 0F;
+			Assert.False(linear.StartPoint.IsEmpty());
+		}
+
+		[Fact]
 		public void ConvertersReadSilverlightColoursAndPoints()
 		{
 			Color color = (Color)new ISColorConverter().ConvertFromInvariantString("#80FF0000");

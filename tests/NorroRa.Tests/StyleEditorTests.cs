@@ -117,6 +117,22 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
+		public void ThemeListSkipsCommentsAndFindsPastAnUnnamedItem()
+		{
+			string file = TempCopy("list.xml");
+			ThemeList list = new ThemeList();
+			list.Add(new ThemeListItem("", "Themes/New", "New.xml", ""));
+			list.Add(new ThemeListItem("Blue", "Themes/Blue", "Blue.xml", ""));
+			list.SaveToListXml(file);
+			File.WriteAllText(file, File.ReadAllText(file).Replace("<ISThemes>", "<ISThemes><!-- themes -->"));
+
+			ThemeList again = new ThemeList();
+			again.LoadFromListXml(file);
+			Assert.Equal(2, again.Count);
+			Assert.Equal("Blue.xml", again.FindByItemName("Blue").FileName);
+		}
+
+		[Fact]
 		public void GetAllProjectPagesListsAspxAndAscxOnly()
 		{
 			string root = Path.GetDirectoryName(TempCopy("none"));
@@ -143,6 +159,25 @@ namespace NorroRa.Tests
 				RegistryDiscovery discovery = (RegistryDiscovery)domain.CreateInstanceAndUnwrap(typeof(RegistryDiscovery).Assembly.FullName, typeof(RegistryDiscovery).FullName);
 				string[] found = discovery.Run(Path.Combine(Path.GetDirectoryName(page), "registry"), AppDomain.CurrentDomain.BaseDirectory, page);
 				Assert.Equal(new[] { "NorroRa.WebUI.Silverlight", "NorroRa.WebUI.Silverlight", AppDomain.CurrentDomain.BaseDirectory, "True", "Banner1 NorroRa.WebUI.Silverlight.ISSilverlightControl", "NorroRa.WebUI.Silverlight", "True" }, found);
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
+		}
+
+		[Fact]
+		public void EveryControlOnALineIsFoundWithItsOwnId()
+		{
+			string page = TempCopy("page.aspx");
+			File.WriteAllText(page, "<%@ Register TagPrefix=\"sl\" Namespace=\"Demo\" Assembly=\"NorroRa.WebUI.Silverlight\" %>\n<sl:ISSilverlightControl id=\"A1\" runat=\"server\" /><sl:ISSilverlightControl id=\"A2\" runat=\"server\" />\n");
+			AppDomain domain = AppDomain.CreateDomain("registry", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+			try
+			{
+				RegistryDiscovery discovery = (RegistryDiscovery)domain.CreateInstanceAndUnwrap(typeof(RegistryDiscovery).Assembly.FullName, typeof(RegistryDiscovery).FullName);
+				string[] found = discovery.Run(Path.Combine(Path.GetDirectoryName(page), "registry"), AppDomain.CurrentDomain.BaseDirectory, page);
+				Assert.Contains("A1 NorroRa.WebUI.Silverlight.ISSilverlightControl", found);
+				Assert.Contains("A2 NorroRa.WebUI.Silverlight.ISSilverlightControl", found);
 			}
 			finally
 			{

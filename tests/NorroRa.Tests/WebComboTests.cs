@@ -84,6 +84,17 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
+		public void CopyFromADetachedLayoutKeepsItsDirectoriesAndLeftAdjustment()
+		{
+			LayoutSet detached = WebCombo.CreateLayoutSet(null);
+			detached.AdjustResultBoxLeft = 5;
+			LayoutSet copy = WebCombo.CreateLayoutSet(new WebCombo());
+			copy.CopyFrom(detached);
+			Assert.Equal(5, copy.AdjustResultBoxLeft);
+			Assert.Equal("/CommonLibrary/WebCombo2/", copy.ScriptDirectory);
+		}
+
+		[Fact]
 		public void DesignTimeHtmlOfANewComboIsTheUnlicensedNotice()
 		{
 			WebCombo combo = new WebCombo { ID = "WebCombo1" };
