@@ -28,7 +28,7 @@ namespace StyleEditorClassLib
         public Control FindByID(string id)
         {
             foreach (Control s in this)
-                if (s.ID.Equals(id)) return s;
+                if (string.Equals(s.ID, id)) return s;
             return null;
         }
     }

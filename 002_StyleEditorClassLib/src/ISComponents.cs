@@ -26,10 +26,9 @@ namespace StyleEditorClassLib
         /// <returns>Component</returns>
         public Component FindByType(string type)
         {
-            // Returns the first match only, using an ordinal case-sensitive comparison. A
-            // component whose Type is null throws here.
+            // Returns the first match only, using an ordinal case-sensitive comparison.
             foreach (Component component in this)
-                if (component.Type.Equals(type))
+                if (string.Equals(component.Type, type))
                     return component;
 
             // Null when nothing matches; callers must check for it.

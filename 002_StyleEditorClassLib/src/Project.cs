@@ -157,6 +157,7 @@ namespace StyleEditorClassLib
                     // same object duplicates them.
                     foreach (XmlNode child in parentNode.ChildNodes)
                     {
+                        if (child.NodeType != XmlNodeType.Element) continue;
                         ThemeLocation location = new ThemeLocation();
                         location.Name = GetValueFromAttribute(child, "Name");
                         location.Path = GetValueFromAttribute(child, "Path");
@@ -278,7 +279,7 @@ namespace StyleEditorClassLib
         {
             foreach (ThemeLocation location in _themeLocations)
             {
-                if (location.Name.Equals(locationName))
+                if (string.Equals(location.Name, locationName))
                 {
                     return location.Path;
                 }

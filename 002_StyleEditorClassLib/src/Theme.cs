@@ -154,6 +154,7 @@ namespace StyleEditorClassLib
                     XmlNode xmlNode = xmlDoc.SelectSingleNode("ISTheme");
                     foreach (XmlNode node in xmlNode.ChildNodes)
                     {
+                        if (node.NodeType != XmlNodeType.Element) continue;
 
                         // The theme-wide StyleSheets element sits among the groups; it is read
                         // after the loop, so it is skipped here.
@@ -174,6 +175,7 @@ namespace StyleEditorClassLib
                         {
                             foreach (XmlNode child in parentNode.ChildNodes)
                             {
+                                if (child.NodeType != XmlNodeType.Element) continue;
                                 Component member = new Component();
                                 member.Type = GetValueFromAttribute(child, "Type");
                                 member.Assembly = GetValueFromAttribute(child, "Assembly");
@@ -192,6 +194,7 @@ namespace StyleEditorClassLib
                         {
                             foreach (XmlNode child in parentNode.ChildNodes)
                             {
+                                if (child.NodeType != XmlNodeType.Element) continue;
                                 Page page = new Page();
                                 page.FileName = GetValueFromAttribute(child, "FileName");
                                 // A missing EnableTheming reads as true, because Save omits it
@@ -203,10 +206,9 @@ namespace StyleEditorClassLib
                                 XmlNode childNode = child.SelectSingleNode("Controls");
                                 if (childNode != null)
                                 {
-                                    // Every child node is read as a control, so comments or text
-                                    // nodes inside Controls would be read as controls too.
                                     foreach (XmlNode grandChild in childNode)
                                     {
+                                        if (grandChild.NodeType != XmlNodeType.Element) continue;
                                         Control control = new Control();
                                         control.ID = GetValueFromAttribute(grandChild, "ID");
                                         control.EnableTheming = GetBoolFromAttribute(grandChild, "EnableTheming", AttributeType.EnableTheming);
@@ -224,6 +226,7 @@ namespace StyleEditorClassLib
                                 {
                                     foreach (XmlNode stylesheetNode in stylesheets)
                                     {
+                                        if (stylesheetNode.NodeType != XmlNodeType.Element) continue;
                                         StyleSheet _stylesheet = new StyleSheet();
                                         // Each StyleSheet's path is its first child's text; an
                                         // empty element throws and the whole load fails.
@@ -253,6 +256,7 @@ namespace StyleEditorClassLib
                     {
                         foreach (XmlNode _styleSheetChnode in _styleSheetRootNode)
                         {
+                            if (_styleSheetChnode.NodeType != XmlNodeType.Element) continue;
                             StyleSheet _stylesheet = new StyleSheet();
                             _stylesheet.Path = _styleSheetChnode.ChildNodes[0].InnerText;
                             Stylesheets.Add(_stylesheet);

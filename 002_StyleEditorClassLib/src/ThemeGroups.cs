@@ -37,9 +37,8 @@ namespace StyleEditorClassLib
             // never found; the comparison is ordinal and case-sensitive, and a null name matches
             // no group.
             foreach (ThemeGroup grp in this)
-                if (grp.Name.Equals(name))
+                if (grp.Name != null && grp.Name.Equals(name))
                     return grp;
-            // A group whose Name is null makes the Equals call above throw before this is reached.
             return null;
         }
 	}

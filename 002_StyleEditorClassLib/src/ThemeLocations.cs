@@ -28,7 +28,7 @@ namespace StyleEditorClassLib
         public ThemeLocation FindByLocationName(string locationName)
         {
             foreach (ThemeLocation s in this)
-                if (s.Name.Equals(locationName)) return s;
+                if (string.Equals(s.Name, locationName)) return s;
             return null;
         }
     }
