@@ -128,6 +128,53 @@ namespace NorroRa.Tests
 				Assert.Equal(0, Count(bitmap, config.ChartSettings.SeriesColorCollection.PredefinedCollection[0].ColorFillStyle.Color, 0, 250));
 		}
 
+		// Each point keeps its own tooltip: a null sum counts 0 in <percent>, and a skipped pie slice shifts no later slice's tooltip.
+		[Fact]
+		public void EngineGivesEachPointItsOwnTooltip()
+		{
+			WebGrid grid = new WebGrid();
+			ChartConfig config = Config(grid, ChartType.Column, null, ChartAggregateFunction.Sum);
+			grid.ChartSettings.SeriesColumnSettings.Settings.InteractiveStyle.Enabled = true;
+			grid.ChartSettings.SeriesColumnSettings.Settings.InteractiveStyle.ToolTip = "<label> <percent>";
+			using (Bitmap bitmap = new NorroRa.WebUI.WebGrid.ChartEngine.ChartEngine().GenerateChartImage(config, Sales()))
+			{
+				Nevron.Chart.NSeries series = ((Nevron.Chart.WebForm.NChartControl)((System.Collections.Generic.List<object>)bitmap.Tag)[0]).Charts[0].Series[0];
+				Assert.Equal("North 40", series.InteractivityStyles[0].Tooltip.Text);
+				Assert.Equal("West 0", series.InteractivityStyles[2].Tooltip.Text);
+			}
+
+			grid = new WebGrid();
+			config = Config(grid, ChartType.Pie, null, ChartAggregateFunction.Sum);
+			grid.ChartSettings.SeriesPieSettings.Settings.InteractiveStyle.Enabled = true;
+			grid.ChartSettings.SeriesPieSettings.Settings.InteractiveStyle.ToolTip = "<label>";
+			DataTable data = Sales();
+			data.Rows.InsertAt(data.NewRow(), 0);
+			data.Rows[0]["Region"] = "East";
+			using (Bitmap bitmap = new NorroRa.WebUI.WebGrid.ChartEngine.ChartEngine().GenerateChartImage(config, data))
+			{
+				Nevron.Chart.NSeries pie = ((Nevron.Chart.WebForm.NChartControl)((System.Collections.Generic.List<object>)bitmap.Tag)[0]).Charts[0].Series[0];
+				Assert.Equal("North", pie.InteractivityStyles[0].Tooltip.Text);
+				Assert.Equal("South", pie.InteractivityStyles[1].Tooltip.Text);
+			}
+		}
+
+		// Rendering the same settings twice sends the same lights and leaves the stored light sources as they were.
+		[Fact]
+		public void LightModelNineAddsItsPresetLightsOnlyToTheEngine()
+		{
+			ChartSettings settings = new WebGrid().ChartSettings;
+			settings.ChartType = ChartType.Pie;
+			settings.LightModelSettings.LightModel = PredefinedLightModel.ODFAEALightModel9;
+			settings.LightModelSettings.LightSources.Add(new ChartLightSourceSettings());
+			for (int i = 0; i < 2; i++)
+			{
+				Nevron.GraphicsCore.NLightModel lightModel = new Nevron.GraphicsCore.NLightModel();
+				NorroRa.WebUI.WebGrid.ChartEngine.ChartLightModelSettingsBridge.ApplySettings(settings, lightModel);
+				Assert.Equal(3, lightModel.LightSources.Count);
+			}
+			Assert.Single(settings.LightModelSettings.LightSources);
+		}
+
 		[Fact]
 		public void HandlerAnswersWithThePngOfTheRegisteredChart()
 		{

@@ -238,6 +238,42 @@ namespace NorroRa.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// Saving writes a subsection's edited text and drops a deleted custom item from the language file.
+		[Fact]
+		public void ManageLanguageFileSavesSubsectionTextsAndDeletedItems()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "wgloc" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "list.xml"), "<LanguageList><LanguageFile name=\"Default\" filename=\"default.xml\" culture=\"en-US\" /></LanguageList>");
+			File.WriteAllText(Path.Combine(folder, "default.xml"), "<WebGridLanguage culture=\"en-US\" description=\"Default\"><CommonText><Status><Ready>Ready</Ready><Busy>Busy</Busy></Status></CommonText><Custom><Empty>No data</Empty><Gone>Gone</Gone></Custom></WebGridLanguage>");
+			using (Form form = new Form())
+			{
+				ManageLanguageFile manage = new ManageLanguageFile { _resolvedPath = folder };
+				form.Controls.Add(manage);
+				form.CreateControl();
+				manage.OnLoad();
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+				typeof(ManageLanguageFile).GetMethod("LoadLanguageFile", flags).Invoke(manage, new object[] { "default.xml" });
+				TreeView tree = (TreeView)typeof(ManageLanguageFile).GetField("_textSettingsTree", flags).GetValue(manage);
+				DataGridView grid = (DataGridView)typeof(ManageLanguageFile).GetField("_languageGrid", flags).GetValue(manage);
+				foreach (TreeNode node in new[] { tree.Nodes[0].Nodes[0], tree.Nodes[1] })
+				{
+					tree.SelectedNode = node;
+					typeof(ManageLanguageFile).GetMethod("LoadTextSettingItems", flags).Invoke(manage, new object[] { "//" + node.FullPath.Replace(tree.PathSeparator, "/") });
+					System.Data.DataView view = (System.Data.DataView)grid.DataSource;
+					if (node.Parent != null) view[0]["LocalizationText"] = "Done";
+					else view[1].Delete();
+					typeof(ManageLanguageFile).GetMethod("SaveChanges", flags).Invoke(manage, null);
+				}
+			}
+			XmlDocument saved = new XmlDocument();
+			saved.Load(Path.Combine(folder, "default.xml"));
+			Assert.Equal("Done", saved.SelectSingleNode("//CommonText/Status/Ready").InnerText);
+			Assert.Null(saved.SelectSingleNode("//Custom/Gone"));
+			Assert.NotNull(saved.SelectSingleNode("//Custom/Empty"));
+			Directory.Delete(folder, true);
+		}
+
 		[Fact]
 		public void StructureManagerTabSavesTheGridsStructureUnderItsInstallFolder()
 		{
