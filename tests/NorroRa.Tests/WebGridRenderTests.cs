@@ -201,6 +201,23 @@ namespace NorroRa.Tests
 			Assert.Equal("Orders", loaded.RootTable.ChildTables[0].DataMember);
 		}
 
+		// A layout loaded from a stream keeps its grid line style and copies into another layout;
+		// an unset column set grid line colour stays unset; a preview row's style is copied.
+		[Fact]
+		public void LayoutSettingsSurviveStreamsAndCopies()
+		{
+			WebGrid grid = new WebGrid();
+			grid.LayoutSettings.GridLineStyle = System.Web.UI.WebControls.BorderStyle.Dashed;
+			LayoutSet copy = new LayoutSet();
+			copy.CopyFrom(BinaryRoundTrip.Copy(grid.LayoutSettings));
+			Assert.Equal(System.Web.UI.WebControls.BorderStyle.Dashed, copy.GridLineStyle);
+			Assert.True(BinaryRoundTrip.Copy(new ColumnSetSettings()).GridLineColor.IsEmpty);
+			PreviewRowSettings preview = new PreviewRowSettings(), target = new PreviewRowSettings();
+			preview.Style.BackColor = System.Drawing.Color.Red;
+			target.CopyFrom(preview);
+			Assert.Equal(System.Drawing.Color.Red, target.Style.BackColor);
+		}
+
 		// A bound grid table converts to a DataTable of its rows.
 		[Fact]
 		public void GridTableConvertsToDataTable()
