@@ -1921,11 +1921,11 @@ namespace NorroRa.WebUI.WebGrid
    if (objSource.CellSpacingDefault != -1) { this.cellSpacingDefault = objSource.CellSpacingDefault; }
    if (objSource.ColumnHeaders != ColumnVisibility.Default) { this.columnHeaders = objSource.ColumnHeaders; }
    if (objSource.ColumnFooters != ColumnVisibility.Default) { this.columnFooters = objSource.ColumnFooters; }
-   // Unit and Color are compared through their string forms: "100px" is the default width and
-   // "Empty" is the unset colour.
+   // The width is compared through its string form, "100px" being the default; an unset colour
+   // is Color.Empty.
    if (objSource.ColumnWidthDefault.ToString() != "100px") { this.columnWidthDefault = objSource.ColumnWidthDefault; }
    if (objSource.GridLines != NorroRa.WebUI.WebGrid.GridLines.Default) { this.gridLines = objSource.GridLines; }
-   if (objSource.GridLineColor.ToString() != "Empty") { this.gridLineColor = objSource.GridLineColor; }
+   if (!objSource.GridLineColor.IsEmpty) { this.gridLineColor = objSource.GridLineColor; }
    if (((System.Enum)objSource.GridLineStyle).ToString() != "NotSet") { this.gridLineStyle = objSource.GridLineStyle; }
    if (objSource.HeaderClickAction != HeaderClick.NotSet) { this.headerClickAction = objSource.HeaderClickAction; }
    if (objSource.GroupRowInfoFormatDefault != "") { this.groupRowInfoFormatDefault = objSource.GroupRowInfoFormatDefault; }
@@ -3100,11 +3100,11 @@ namespace NorroRa.WebUI.WebGrid
   }
  
   /// <summary>
-  /// An unset Color prints as "Empty". A named or ARGB colour gives some other text.
+  /// An unset colour is Color.Empty.
   /// </summary>
   protected bool HasGridLineColor()
   {
-   if (GridLineColor.ToString() == "Empty")
+   if (GridLineColor.IsEmpty)
    {
     return false;
    }
