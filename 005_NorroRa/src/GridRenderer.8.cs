@@ -441,7 +441,7 @@ internal partial class GridRenderer : CssStyleWriter
 
 	protected void WriteFormatRulesIfEmitted(WebGridFormatStyle style)
 	{
-		if (DisableHtmlEncoding)
+		if (DisableHtmlEncoding && style != null)
 			WriteFormatRules(style);
 	}
 
@@ -454,6 +454,7 @@ internal partial class GridRenderer : CssStyleWriter
 	{
 		string empty="";
 		string s = empty;
+		if (style == null) return s;
 		if (style.CssClass!="") s=style.CssClass;
 		if (style.IsStyleEmpty())
 			return s;

@@ -691,7 +691,7 @@ namespace NorroRa.WebUI.WebGrid
                   }
                   if ( Cursor != Cursors.NotSet )
                     return false ;
-                  if ( ShouldSerializeGradientType() )
+                  if ( this.GradientType != GradientType.Horizontal && ShouldSerializeGradientType() )
                     return false ;
                   return true ;
                   }
