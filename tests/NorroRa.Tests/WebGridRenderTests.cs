@@ -112,6 +112,16 @@ namespace NorroRa.Tests
 			Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(html, "class='[^']*G1-Customers-InBerlin").Count);
 		}
 
+		// An untouched table style is empty, so the table's headers take the layout's header style.
+		[Fact]
+		public void TablesWithoutTheirOwnStyleTakeTheLayoutsStyle()
+		{
+			LifecycleGrid grid = BoundGrid(g => g.LayoutSettings.HeaderStyle.BackColor = System.Drawing.Color.Red);
+			string html = grid.RenderPastGate();
+			Assert.Contains("class='G1-Header'", html);
+			Assert.DoesNotContain("G1-Header-Customers", html);
+		}
+
 		// The licence stays in force: an unlicensed grid writes its notice and no rows.
 		[Fact]
 		public void UnlicensedGridRendersOnlyTheNotice()
@@ -177,6 +187,7 @@ namespace NorroRa.Tests
 				g.LayoutSettings.AlternatingColors = true;
 				g.RootTable.GroupedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Descending));
 				g.RootTable.PreviewRowSettings.DataMember = "Name";
+				g.RootTable.Columns[1].MaxHeight = System.Web.UI.WebControls.Unit.Pixel(40);
 			});
 			string layoutFile = Path.GetTempFileName(), tablesFile = Path.GetTempFileName();
 			grid.SaveLayout(layoutFile);
@@ -198,6 +209,7 @@ namespace NorroRa.Tests
 			Assert.Equal("City", loaded.RootTable.GroupedColumns[0].ColumnMember);
 			Assert.Equal(NorroRa.WebUI.WebGrid.SortOrder.Descending, loaded.RootTable.GroupedColumns[0].SortOrder);
 			Assert.Equal("Name", loaded.RootTable.PreviewRowSettings.DataMember);
+			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(40), loaded.RootTable.Columns[1].MaxHeight);
 			Assert.Equal("Orders", loaded.RootTable.ChildTables[0].DataMember);
 		}
 
