@@ -119,6 +119,33 @@ namespace NorroRa.Tests
 		[Fact]
 		public void ReportGroupsRowsWithSubtotalsAndGrandTotal()
 		{
+			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
+			info.DisablePaging = true;
+			Assert.Equal("Product Qty Region : East Chai 10 Chang 20 30 Region : West Tofu 5 5 35", ReportWords(info));
+		}
+
+		// The page total sits in the page footer beside the group subtotals, which keep their own sums.
+		[Fact]
+		public void PageTotalLeavesTheGroupSubtotals()
+		{
+			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
+			info.IsAlwaysShowTotalPage = true;
+			Assert.EndsWith("Region : West Tofu 5 5 35 35 1", ReportWords(info));
+		}
+
+		// A header font given as a FontInfo becomes the caption's style.
+		[Fact]
+		public void HeaderFontMayBeAFontInfo()
+		{
+			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
+			System.Web.UI.WebControls.FontInfo font = new System.Web.UI.WebControls.Style().Font;
+			font.Name = "Arial";
+			info.DynFonts = new DynARFonts(null, null, font, null, null, null, null, null, null);
+			Assert.Contains("Region : East Chai 10", ReportWords(info));
+		}
+
+		private static string ReportWords(DynARInfo info)
+		{
 			WebGrid grid = new WebGrid();
 			grid.LayoutSettings.Culture = System.Globalization.CultureInfo.InvariantCulture;
 			WebGridTable table = grid.RootTable;
@@ -134,8 +161,6 @@ namespace NorroRa.Tests
 			table.ColumnFooters = ColumnVisibility.Yes;
 			table.Columns.GetNamedItem("Qty").AggregateFunction = AggregateFunctions.Sum;
 			table.GroupedColumns.Add(new WebGridGroup("Region", SortOrder.Ascending));
-			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
-			info.DisablePaging = true;
 
 			GridReport report = new GridReport(Orders(), table, null, info);
 			report.Run();
@@ -147,7 +172,7 @@ namespace NorroRa.Tests
 			List<string> words = new List<string>();
 			foreach (string line in lines)
 				words.AddRange(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
-			Assert.Equal("Product Qty Region : East Chai 10 Chang 20 30 Region : West Tofu 5 5 35", string.Join(" ", words));
+			return string.Join(" ", words);
 		}
 
 		[Fact]
