@@ -36,7 +36,7 @@ using NorroRa.WebUI.WebGrid;
                     // The height is computed by script, and horizontal overflow is hidden when
                     // columns auto-fit to the width.
                     Append("overflow: auto;height:expression(wg_getTBHeight(this));");
-                    if (!Grid.Ԃ)
+                    if (!Grid.RootTableBodyVisible)
                         Append("display: none;");
                     if (Layout.AutoFitColumns)
                         Append("overflow-x: hidden;");

@@ -26,7 +26,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <summary>Set when the images folder comes from the page settings only.</summary>
 		internal bool __psetting = false;
 		/// <summary>Whether the root table's body is shown.</summary>
-		internal bool Ԃ = true;
+		internal bool RootTableBodyVisible = true;
 
 		/// <summary>
 		/// The product information that the licence checks read. It carries no key, no signature
