@@ -24,18 +24,18 @@ namespace NorroRa.WebUI.WebGrid
 		internal LayoutSet Layouts = null;
 		internal WebGridTable owner = null;
 
-		#region҈ WebGridTableCollection()
+		#region WebGridTableCollection()
 		public WebGridTableCollection() {
 		}
 		#endregion
 
-		#region҈ GetEnumerator()
+		#region GetEnumerator()
 		public IEnumerator GetEnumerator() {
 			return new TableEnumerator(this);
 		}
 		#endregion
 
-		#region҈ IsReadOnly
+		#region IsReadOnly
 		public override bool IsReadOnly {
 			get {
 				return false;
@@ -43,7 +43,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ this[int index]
+		#region this[int index]
 		public WebGridTable this[int index] {
 			get {
 				// An index out of range gives null instead of throwing. With three tables, both 3
@@ -56,7 +56,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Owner
+		#region Owner
 		public WebGridTable Owner {
 			get {
 				return this.owner;
@@ -64,7 +64,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 		
-		#region҈ GetNamedItem(string name)
+		#region GetNamedItem(string name)
 		/// <summary>
 		/// Linear search by Name. The first match wins, and null means no table has that name.
 		/// </summary>
@@ -79,7 +79,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Add(WebGridTable webGridTable)
+		#region Add(WebGridTable webGridTable)
 		public virtual int Add(WebGridTable webGridTable) {
 			// A table already in the list is not added again. The call returns -1 and changes
 			// nothing.
@@ -113,7 +113,7 @@ namespace NorroRa.WebUI.WebGrid
 			return this;
 		}
 
-		#region҈ Add(string name)
+		#region Add(string name)
 		/// <summary>
 		/// Name uniqueness is checked only here. Returns -1 if a table with that name exists.
 		/// </summary>
@@ -127,7 +127,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Insert(int index, WebGridTable webGridTable)
+		#region Insert(int index, WebGridTable webGridTable)
 		/// <summary>
 		/// Only the layouts are set here. Position, parent and siblings stay as they were, unlike
 		/// Add.
@@ -138,19 +138,19 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Remove(WebGridTable webGridTable)
+		#region Remove(WebGridTable webGridTable)
 		public void Remove(WebGridTable webGridTable) {
 			this.ItemRemove(webGridTable);
 		}
 		#endregion
 
-		#region҈ Remove(int index)
+		#region Remove(int index)
 		protected void RemoveAtInternal(int index) {
 			this.ItemRemove(index);
 		}
 		#endregion
 		
-		#region҈ Clear()
+		#region Clear()
 		public void Clear() {
 			this.ItemClear();
 		}
@@ -160,7 +160,7 @@ namespace NorroRa.WebUI.WebGrid
 			return this.List.IndexOf((object)table);
 
 		}
-		#region҈ Deserializing
+		#region Deserializing
 		/// <summary>
 		/// Only WebGridTable entries are restored, so the integer "Count" entry is skipped. Items
 		/// are re-added through Add in stored order.
@@ -183,7 +183,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ ISerializable Members
+		#region ISerializable Members
 		/// <summary>
 		/// Writes "Count", then each table under its index as the name, e.g. "0", "1", "2" for
 		/// three tables.
@@ -202,12 +202,12 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		private class TableEnumerator:IEnumerator {
 
-			#region҈ Variables
+			#region Variables
 			private WebGridTableCollection collection;
 			private int index;
 			#endregion
 
-			#region҈ TableEnumerator
+			#region TableEnumerator
 			public TableEnumerator(WebGridTableCollection _WebGridTable) {
 				collection = _WebGridTable;
 				index = -1;

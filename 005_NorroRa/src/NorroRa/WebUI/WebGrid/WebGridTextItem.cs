@@ -29,7 +29,7 @@ namespace NorroRa.WebUI.WebGrid {
 		internal string textValue = "";
 		internal string name = "";
 
-		#region҈ WebGridTextItem
+		#region WebGridTextItem
 		public WebGridTextItem() {
 		}
 
@@ -39,7 +39,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ Name
+		#region Name
 		[Browsable(false)]
 		public override string Name {
 			get{
@@ -51,7 +51,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ TextItem
+		#region TextItem
 		[
 		NotifyParentProperty(true),
 		DescriptionAttribute(""),
@@ -68,7 +68,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ TextValue
+		#region TextValue
 		[
 		NotifyParentProperty(true),
 		DescriptionAttribute(""),
@@ -84,13 +84,13 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ ToString()
+		#region ToString()
 		public override string ToString() {
 			return "";
 		}
 		#endregion
 
-		#region҈ Reset
+		#region Reset
 		/// <summary>
 		/// Clears the text and value. Name and grid are left unchanged.
 		/// </summary>
@@ -100,14 +100,14 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ Clone
+		#region Clone
 		public void Clone() {
 			WebGridTextItem oGridTextItem = new WebGridTextItem();
 			oGridTextItem.CopyFrom(this);
 		}
 		#endregion
 
-		#region҈ CopyFrom
+		#region CopyFrom
 		/// <summary>
 		/// Copies only the text and value. The target keeps its own name and grid.
 		/// </summary>
@@ -117,7 +117,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ CopyFromSerializable
+		#region CopyFromSerializable
 		/// <summary>
 		/// Empty source fields do not overwrite existing ones, unlike CopyFrom. A source with only
 		/// a value changes only the value.
@@ -132,7 +132,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ ISerializable.GetObjectData
+		#region ISerializable.GetObjectData
 		/// <summary>
 		/// Empty strings are left out. On restore, the missing fields keep their "" defaults, so
 		/// the round trip gives the same values.
@@ -148,7 +148,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ Deserializer
+		#region Deserializer
 		/// <summary>
 		/// Entry names other than "TextItem" and "TextValue" are ignored.
 		/// </summary>
@@ -174,7 +174,7 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 
-		#region҈ HasValues()
+		#region HasValues()
 		/// <summary>
 		/// True when either the text or the value is non-empty.
 		/// </summary>
@@ -188,13 +188,13 @@ namespace NorroRa.WebUI.WebGrid {
 		}
 		#endregion
 	
-		#region҈ HasTextItem
+		#region HasTextItem
 		protected bool HasTextItem() {
 			return (this.TextItem != "");
 		}
 		#endregion
 
-		#region҈ HasTextValue
+		#region HasTextValue
 		protected bool HasTextValue() {
 			return (this.TextValue != "");
 		}

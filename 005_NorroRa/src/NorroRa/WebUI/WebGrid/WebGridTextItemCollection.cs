@@ -24,18 +24,18 @@ namespace NorroRa.WebUI.WebGrid
 
 		internal WebGrid grid = null;
 
-		#region҈ WebGridTextItemCollection()
+		#region WebGridTextItemCollection()
 		public WebGridTextItemCollection() {
 		}
 		#endregion
 
-		#region҈ GetEnumerator()
+		#region GetEnumerator()
 		public IEnumerator GetEnumerator() {
 			return new TextItemEnumerator(this);
 		}
 		#endregion
 
-		#region҈ IsReadOnly
+		#region IsReadOnly
 		public override bool IsReadOnly {
 			get {
 				return false;
@@ -43,7 +43,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ this[int index]
+		#region this[int index]
 		/// <summary>
 		/// An index out of range gives null instead of throwing.
 		/// </summary>
@@ -57,7 +57,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ GetByTextItem(string textItem)
+		#region GetByTextItem(string textItem)
 		/// <summary>
 		/// Returns the first item whose TextItem equals the argument, or null if none does.
 		/// </summary>
@@ -71,7 +71,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ GetNamedItem(string name)
+		#region GetNamedItem(string name)
 		/// <summary>
 		/// Linear search by Name, first match wins. New items made by CopyFrom have empty names.
 		/// </summary>
@@ -85,7 +85,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ method Add(WebGridTextItem webGridTextItem)
+		#region method Add(WebGridTextItem webGridTextItem)
 		public virtual int Add(WebGridTextItem webGridTextItem)  {
 			// An item already in the list gives -1 and is not added again.
 			if (this.IndexOfTextItem(webGridTextItem) == -1) {
@@ -109,7 +109,7 @@ namespace NorroRa.WebUI.WebGrid
 			return this;
 		}
 
-		#region҈ Add(string name)
+		#region Add(string name)
 		/// <summary>
 		/// Adds a new, empty item only if no item has this name yet. Otherwise returns -1.
 		/// </summary>
@@ -123,7 +123,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Insert(int index, WebGridTextItem webGridTextItem)
+		#region Insert(int index, WebGridTextItem webGridTextItem)
 		/// <summary>
 		/// Unlike Add, no duplicate check is made here.
 		/// </summary>
@@ -132,31 +132,31 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ Remove(WebGridTextItem webGridTextItem)
+		#region Remove(WebGridTextItem webGridTextItem)
 		public void Remove(WebGridTextItem webGridTextItem) {
 			this.ItemRemove(webGridTextItem);
 		}
 		#endregion
 
-		#region҈ Remove(int index)
+		#region Remove(int index)
 		protected void RemoveAtCore(int index) {
 			this.ItemRemove(index);
 		}
 		#endregion
 		
-		#region҈ Clear()
+		#region Clear()
 		public void Clear() {
 			this.ItemClear();
 		}
 		#endregion
 
-		#region҈ method IndexOfTextItem(WebGridTextItem item)
+		#region method IndexOfTextItem(WebGridTextItem item)
 		internal int IndexOfTextItem(WebGridTextItem item) {
 			return this.List.IndexOf((object)item);
 		}
 		#endregion
 
-		#region҈ Deserializing
+		#region Deserializing
 		/// <summary>
 		/// Only WebGridTextItem entries pass the type test, so the "Count" entry never reaches the
 		/// switch.
@@ -181,7 +181,7 @@ namespace NorroRa.WebUI.WebGrid
 		}
 		#endregion
 
-		#region҈ ISerializable Members
+		#region ISerializable Members
 		void System.Runtime.Serialization.ISerializable.GetObjectData(SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
 			info.AssemblyName = "NorroRa.WebUI.WebGrid";
 			// The count is stored first, then each item under its index, e.g. "0" and "1" for two
@@ -199,12 +199,12 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		private class TextItemEnumerator:IEnumerator {
 
-			#region҈ Variables
+			#region Variables
 			private WebGridTextItemCollection collection;
 			private int index;
 			#endregion
 
-			#region҈ WebGridTextItemEnumerator
+			#region WebGridTextItemEnumerator
 			public TextItemEnumerator(WebGridTextItemCollection _WebGridTextItem) {
 				this.collection = _WebGridTextItem;
 				this.index = -1;
