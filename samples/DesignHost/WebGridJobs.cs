@@ -2,7 +2,7 @@
 // Items, related) are put on a design surface; the grid's designer (its [Designer] attribute) gets
 // "dataSet1" as its data source and draws its design-time HTML first, as Visual Studio does.
 //   mono DesignHost.exe WebGrid seed [folder]               writes the registry key of the install folder (default
-//                                                           005_NorroRa/Install) where Mono keeps it (MONO_REGISTRY_PATH)
+//                                                           NorroRa.WebUI.WebGrid/Install) where Mono keeps it (MONO_REGISTRY_PATH)
 //   mono DesignHost.exe WebGrid html                        the design-time HTML (the licence notice)
 //   mono DesignHost.exe WebGrid preview                     the preview past the licence check (GridRenderer called directly)
 //   mono DesignHost.exe WebGrid verb <verb> [action...]     runs the designer verb (About, Retrieve Structure,
@@ -41,7 +41,7 @@ namespace DesignHost
 		public static int Run(string[] args)
 		{
 			if (args.Length > 0 && args[0] == "seed")
-				return Seed(args.Length > 1 ? args[1] : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "../../../../005_NorroRa/Install"));
+				return Seed(args.Length > 1 ? args[1] : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "../../../../NorroRa.WebUI.WebGrid/Install"));
 			int? restarted = MonoDesignerPatches.RestartWithoutInlining(new[] { "WebGrid" }.Concat(args).ToArray());
 			if (restarted != null)
 				return restarted.Value;

@@ -12,7 +12,7 @@ if [ -f "$RUN/nginx.pid" ]; then nginx -p "$RUN" -c "$RUN/nginx.conf" -s stop 2>
 if [ -f "$RUN/fastcgi.pid" ]; then kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true; rm -f "$RUN/fastcgi.pid"; fi
 [ "$1" = "stop" ] && exit 0
 mkdir -p "$SITE/bin"
-for dll in "$ROOT"/0*/bin/Debug/*.dll "$ROOT"/stubs/*/bin/Debug/*.dll; do [ -f "$dll" ] && cp -f "$dll" "$SITE/bin/"; done
+for dll in "$ROOT"/*/bin/Debug/*.dll "$ROOT"/stubs/*/bin/Debug/*.dll; do [ -f "$dll" ] && cp -f "$dll" "$SITE/bin/"; done
 cat > "$RUN/nginx.conf" <<CONF
 worker_processes 1;
 pid $RUN/nginx.pid;

@@ -17,7 +17,7 @@ namespace NorroRa.Tests
 
 		private static string Run(string args)
 		{
-			Assert.Contains("install folder: " + Path.Combine(Root, "005_NorroRa/Install"), Seeded.Value);
+			Assert.Contains("install folder: " + Path.Combine(Root, "NorroRa.WebUI.WebGrid/Install"), Seeded.Value);
 			return Exec(args);
 		}
 
