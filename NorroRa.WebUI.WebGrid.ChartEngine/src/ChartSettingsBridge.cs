@@ -259,7 +259,7 @@ namespace NorroRa.WebUI.WebGrid.ChartEngine
             control.Panels.Add(headerLeftPanel);
             control.Panels.Add(label);
 
-            System.Type type = (settings.Grid as Object).GetType();
+            System.Type type = settings.Grid.GetType();
             System.Reflection.PropertyInfo LicenseTypePropInfo = type.GetProperty("LicenseType", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             LicType gridLicenseType = (LicType)LicenseTypePropInfo.GetValue(settings.Grid, null);
 

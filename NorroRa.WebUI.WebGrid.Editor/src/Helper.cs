@@ -168,11 +168,11 @@ namespace NorroRa.WebUI.WebGrid.Editor {
 		/// control is not yet on a form.
 		/// </summary>
 		internal static WebGrid GetDesignControl(UserControl control) {
-			return (WebGrid)GetQuickStart(control).DesignControl;
+			return GetQuickStart(control).DesignControl;
 		}
 
 		internal static WebGrid GetOriginalControl(UserControl control) {
-			return (WebGrid)GetQuickStart(control).OriginalControl;
+			return GetQuickStart(control).OriginalControl;
 		}
 
 		internal static WebGridDesigner GetDesigner(UserControl control) {

@@ -35,7 +35,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             
             _imageList = CreateImageList();
             _designer = new NorroRa.WebUI.Editor.GlobalDesigner(GetXmlEditorConfig(),
-                (System.Web.UI.Control)grid,
+                grid,
                 _imageList);
 
             _designer.LoadCustomTab += new EventHandler(Designer_LoadCustomTab);
@@ -143,12 +143,12 @@ namespace NorroRa.WebUI.WebGrid.Editor {
             WebGrid outputGrid = (WebGrid)_designer.GetModifiedObject();
 
             // copy design time objects to the control on the page
-            ((WebGrid)_originalControl).CopyFrom(outputGrid);
+            _originalControl.CopyFrom(outputGrid);
 
-			((WebGrid)_originalControl).CustomEditors.CopyFrom(_quickStartControl._customEditors);
-            _RemoveUnusedCustomEditors((WebGrid)_originalControl);
+			_originalControl.CustomEditors.CopyFrom(_quickStartControl._customEditors);
+            _RemoveUnusedCustomEditors(_originalControl);
             
-            ((WebGrid)_originalControl).SynchronizeTemplatesFrom(outputGrid);
+            _originalControl.SynchronizeTemplatesFrom(outputGrid);
             _designerWebGrid.UpdateDesignTimeHtml();
             _designerWebGrid.SetDirty();
         }
@@ -194,7 +194,7 @@ namespace NorroRa.WebUI.WebGrid.Editor {
 			// grid, not the control on the page.
 			_quickStartControl = new NorroRa.WebUI.WebGrid.Editor.Dialogs.QuickStart((WebGrid)_designer.GetModifiedObject(),_designerWebGrid);
 
-           _quickStartControl._originalControl = (WebGrid)_originalControl;
+           _quickStartControl._originalControl = _originalControl;
             _quickStartControl.Dock = DockStyle.Fill;
 
 

@@ -97,7 +97,7 @@ internal class CssStyleWriter2 : CssStyleWriter
         {
             // Generated class names are the grid ID, a dash and the part name, e.g. ID "Grid1"
             // with name "header" gives "Grid1-header"; GetCssClassName must build the same name.
-            string s = ((Control)grid).ID + "-" + name;
+            string s = grid.ID + "-" + name;
             Write3("." + s + " { ");
             WriteStyleProperties(style);
             Write3("}\n");
@@ -112,7 +112,7 @@ internal class CssStyleWriter2 : CssStyleWriter
         }
         else
         {
-            s = ((Control)grid).ID + "-" + name;
+            s = grid.ID + "-" + name;
         }
         return s;
     }

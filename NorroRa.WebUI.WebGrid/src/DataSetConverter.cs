@@ -82,13 +82,13 @@ internal class DataSetConverter : DataConverterBase
     internal object GetStorageDataSet()
     {
         storageProperty = type.GetProperty("StorageDataSet", BindingFlags.Instance | BindingFlags.Public);
-        object data = storageProperty.GetValue(dataSource, (object[]) null);
+        object data = storageProperty.GetValue(dataSource, null);
         if (data != null)
         {
             return data;
         }
         this.type.GetMethod("Fill", new Type[0]).Invoke(this.dataSource, new object[0]);
-        return storageProperty.GetValue(this.dataSource, (object[]) null);
+        return storageProperty.GetValue(this.dataSource, null);
     }
 
     /// <summary>
@@ -185,10 +185,10 @@ internal class DataSetConverter : DataConverterBase
     private object GetDataTable()
     {
         this.storageProperty = this.type.GetProperty("DataTable", BindingFlags.Instance | BindingFlags.Public);
-        object obj2 = this.storageProperty.GetValue(this.dataSource, (object[]) null);
+        object obj2 = this.storageProperty.GetValue(this.dataSource, null);
         if (obj2 != null)
         {
-            object storageTable = this.storageProperty.PropertyType.GetProperty("StorageDataTable", BindingFlags.Instance | BindingFlags.Public).GetValue(obj2, (object[]) null);
+            object storageTable = this.storageProperty.PropertyType.GetProperty("StorageDataTable", BindingFlags.Instance | BindingFlags.Public).GetValue(obj2, null);
             if (storageTable != null)
             {
                 return storageTable;
@@ -198,13 +198,13 @@ internal class DataSetConverter : DataConverterBase
         string str = "";
         try
         {
-            str = this.type.GetProperty("TableViewName").GetValue(this.dataSource, (object[]) null).ToString();
+            str = this.type.GetProperty("TableViewName").GetValue(this.dataSource, null).ToString();
         }
         catch
         {
-            str = this.type.GetProperty("TableView").GetValue(this.dataSource, (object[]) null).ToString();
+            str = this.type.GetProperty("TableView").GetValue(this.dataSource, null).ToString();
         }
-        object exportDataSet = this.type.GetProperty("DataSet").GetValue(this.dataSource, (object[]) null);
+        object exportDataSet = this.type.GetProperty("DataSet").GetValue(this.dataSource, null);
         if (exportDataSet == null)
         {
             return null;
@@ -226,7 +226,7 @@ internal class DataSetConverter : DataConverterBase
     private object GetStorageDataTable()
     {
         this.storageProperty = this.type.GetProperty("StorageDataTable", BindingFlags.Instance | BindingFlags.Public);
-        return this.storageProperty.GetValue(this.dataSource, (object[]) null);
+        return this.storageProperty.GetValue(this.dataSource, null);
     }
 
     private object CreateDataTable(object e)
@@ -239,8 +239,8 @@ internal class DataSetConverter : DataConverterBase
     private DataTable BuildTableSchema(object e)
     {
         Type type = e.GetType();
-        IEnumerator enumerator = ((IEnumerable) type.GetProperty("Fields").GetValue(e, (object[]) null)).GetEnumerator();
-        string tableName = type.GetProperty("Name").GetValue(e, (object[]) null).ToString();
+        IEnumerator enumerator = ((IEnumerable) type.GetProperty("Fields").GetValue(e, null)).GetEnumerator();
+        string tableName = type.GetProperty("Name").GetValue(e, null).ToString();
         DataTable table = new DataTable(tableName);
         ArrayList keyColumns = new ArrayList();
         // Enumeration stops at the first null field, so fields after a null are never added as
@@ -249,32 +249,32 @@ internal class DataSetConverter : DataConverterBase
         {
             object field = enumerator.Current;
             Type fieldType = field.GetType();
-            object schemaField = fieldType.GetProperty("SchemaField").GetValue(field, (object[]) null);
+            object schemaField = fieldType.GetProperty("SchemaField").GetValue(field, null);
             Type schemaType = schemaField.GetType();
-            object dataType = fieldType.GetProperty("DataType").GetValue(field, (object[]) null);
+            object dataType = fieldType.GetProperty("DataType").GetValue(field, null);
             // DataType may hold a Type or a value; for a value, its runtime type becomes the
             // column type.
             Type columnType = dataType as Type ?? dataType.GetType();
-            DataColumn dataColumn = table.Columns.Add(fieldType.GetProperty("Name").GetValue(field, (object[]) null).ToString(), columnType);
-            dataColumn.AllowDBNull = Convert.ToBoolean(schemaType.GetProperty("AllowDbNull").GetValue(schemaField, (object[]) null));
-            dataColumn.AutoIncrement = Convert.ToBoolean(schemaType.GetProperty("AutoIncrement").GetValue(schemaField, (object[]) null));
-            dataColumn.AutoIncrementSeed = Convert.ToInt64(schemaType.GetProperty("AutoIncrementSeed").GetValue(schemaField, (object[]) null));
-            dataColumn.AutoIncrementStep = Convert.ToInt64(schemaType.GetProperty("AutoIncrementStep").GetValue(schemaField, (object[]) null));
+            DataColumn dataColumn = table.Columns.Add(fieldType.GetProperty("Name").GetValue(field, null).ToString(), columnType);
+            dataColumn.AllowDBNull = Convert.ToBoolean(schemaType.GetProperty("AllowDbNull").GetValue(schemaField, null));
+            dataColumn.AutoIncrement = Convert.ToBoolean(schemaType.GetProperty("AutoIncrement").GetValue(schemaField, null));
+            dataColumn.AutoIncrementSeed = Convert.ToInt64(schemaType.GetProperty("AutoIncrementSeed").GetValue(schemaField, null));
+            dataColumn.AutoIncrementStep = Convert.ToInt64(schemaType.GetProperty("AutoIncrementStep").GetValue(schemaField, null));
             // DefaultValue is set only on columns that do not auto-increment.
             if (!dataColumn.AutoIncrement)
             {
-                dataColumn.DefaultValue = schemaType.GetProperty("DefaultValue").GetValue(schemaField, (object[]) null);
+                dataColumn.DefaultValue = schemaType.GetProperty("DefaultValue").GetValue(schemaField, null);
             }
             // MaxLength is applied only to string columns.
             if (dataColumn.DataType == typeof(string))
             {
-                dataColumn.MaxLength = Convert.ToInt32(schemaType.GetProperty("MaxLength").GetValue(schemaField, (object[]) null));
+                dataColumn.MaxLength = Convert.ToInt32(schemaType.GetProperty("MaxLength").GetValue(schemaField, null));
             }
-            dataColumn.ReadOnly = Convert.ToBoolean(schemaType.GetProperty("ReadOnly").GetValue(schemaField, (object[]) null));
-            dataColumn.Unique = Convert.ToBoolean(schemaType.GetProperty("Unique").GetValue(schemaField, (object[]) null));
+            dataColumn.ReadOnly = Convert.ToBoolean(schemaType.GetProperty("ReadOnly").GetValue(schemaField, null));
+            dataColumn.Unique = Convert.ToBoolean(schemaType.GetProperty("Unique").GetValue(schemaField, null));
             // The key is gathered in field order; with two key fields, Id then Code, PrimaryKey
             // becomes { Id, Code }.
-            if (schemaType.GetProperty("PrimaryKey").GetValue(schemaField, (object[]) null).Equals(true))
+            if (schemaType.GetProperty("PrimaryKey").GetValue(schemaField, null).Equals(true))
             {
                 keyColumns.Add(dataColumn);
             }
@@ -295,13 +295,13 @@ internal class DataSetConverter : DataConverterBase
     {
         Type type = e.GetType();
         PropertyInfo property = type.GetProperty("Rows");
-        IEnumerator enumerator = ((IEnumerable) property.GetValue(e, (object[]) null)).GetEnumerator();
+        IEnumerator enumerator = ((IEnumerable) property.GetValue(e, null)).GetEnumerator();
         // Stops at the first null row. Each row's ItemArray is added by position, so its order
         // must match the column order from BuildTableSchema.
         while (enumerator.MoveNext() && enumerator.Current != null)
         {
             PropertyInfo itemArray = enumerator.Current.GetType().GetProperty("ItemArray");
-            object[] values = (object[]) itemArray.GetValue(enumerator.Current, (object[]) null);
+            object[] values = (object[]) itemArray.GetValue(enumerator.Current, null);
             o.Rows.Add(values);
         }
     }

@@ -194,7 +194,7 @@ internal partial class GridCallbackHandler
 		// Sunday is day 0 and is treated as the week start. Otherwise the week starts on the
 		// preceding Sunday. Example: on a Wednesday (3), weekStart is today minus 3 days.
 		if (todayOfWeek != 0)
-			weekStart = today.Subtract(TimeSpan.FromDays((double)todayOfWeek));
+			weekStart = today.Subtract(TimeSpan.FromDays(todayOfWeek));
 		else
 			weekStart = today;
 

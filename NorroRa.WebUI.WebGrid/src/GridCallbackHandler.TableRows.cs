@@ -30,8 +30,8 @@ internal partial class GridCallbackHandler
 			System.Xml.XmlDocument controlDataXml = new XmlDocument ();
 			controlDataXml.LoadXml(refRowNode.SelectSingleNode("//newRowData").InnerText);
 
-			System.Xml.XmlElement resultRoot =(XmlElement)controlDataXml.DocumentElement;
-			System.Xml.XmlElement resultingXmlRoot = (XmlElement)resultingXml.DocumentElement;
+			System.Xml.XmlElement resultRoot =controlDataXml.DocumentElement;
+			System.Xml.XmlElement resultingXmlRoot = resultingXml.DocumentElement;
 			resultingXmlRoot.AppendChild(CreateElementWithText(resultingXml,"action","AddRow"));
 			resultingXmlRoot.AppendChild(CreateElementWithText(resultingXml,"tblName",t.Name));
 			resultingXmlRoot.AppendChild(CreateElementWithText(resultingXml,"isRootTable",t.IsRootTable.ToString()));

@@ -570,7 +570,7 @@ internal partial class GridRenderer : CssStyleWriter
 				// A custom quarterly format gets the quarter number as {0} and the year as {1};
 				// with no format, a date in May 2024 gives "Q2 2024".
 				if(format != "")
-					s = string.Format(format,(object)s,(object)date.Year);
+					s = string.Format(format,s,date.Year);
 				else
 					s = "Q" + s + " " + date.Year.ToString();
 				break;

@@ -96,7 +96,7 @@ using System.DirectoryServices;
 
       if (this.DisableHtmlEncoding)
       {
-        Unit height = ((WebControl)this.Grid).Height;
+        Unit height = this.Grid.Height;
         if (height.Type == UnitType.Pixel)
           this.Append("position:absolute; top:" + (int.Parse(height.Value.ToString()) - 20).ToString() + "px;");
       }
@@ -146,33 +146,33 @@ using System.DirectoryServices;
         "<div hideFocus onselectstart='return false' onmouseover='wgtom()' tabIndex=0 onfocus='wgFocus(this)' id='dvMF_" + Grid.name + "' class='");
       this.WriteFormattedStyle(this.Layout.FrameStyle, "FrameStyle");
       this.Append("'");
-      if (!((WebControl)Grid).Enabled)
+      if (!Grid.Enabled)
         this.Append(" disabled");
       this.Append(" style='");
       if (!(this.Layout.ClientVisible || this.DisableHtmlEncoding))
         this.Append("display:none;");
-      string customStyle = ((WebControl)this.Grid).Attributes["style"];
+      string customStyle = this.Grid.Attributes["style"];
       if (customStyle != "")
-        this.Append(((WebControl)this.Grid).Attributes["style"] + ";");
+        this.Append(this.Grid.Attributes["style"] + ";");
       this.WriteFormatRulesIfEmitted(this.Layout.FrameStyle);
       if (this.Layout.AutoHeight)
       {
         if (this.DisableHtmlEncoding)
-          this.Append("height: " + ((WebControl)this.Grid).Height.ToString() + ";");
+          this.Append("height: " + this.Grid.Height.ToString() + ";");
         else
           this.Append("height: expression(wg_getHeight(this));");
       }
       else
-        this.Append("height: " + ((WebControl)this.Grid).Height.ToString() + ";");
+        this.Append("height: " + this.Grid.Height.ToString() + ";");
       if (this.Layout.AutoWidth)
       {
         if (this.DisableHtmlEncoding)
-          this.Append("width: " + ((WebControl)this.Grid).Width.ToString() + ";");
+          this.Append("width: " + this.Grid.Width.ToString() + ";");
         else
           this.Append("width: expression(wg_getWidth(this));");
       }
       else
-        this.Append("width: " + ((WebControl)this.Grid).Width.ToString() + ";");
+        this.Append("width: " + this.Grid.Width.ToString() + ";");
       this.Append("'>");
     }
     protected void RenderFrameEnd()

@@ -34,7 +34,7 @@ using System;
         Append(" gridId='"+Grid.name+"'");
         Append(" tblName='"+column.Table.Name+"'");
         Append(" type='GroupColumn'");
-        Append(" sortOrder='"+((Enum)column.SortOrder).ToString()+"'");
+        Append(" sortOrder='"+column.SortOrder.ToString()+"'");
       }
       else {
         if (column.HeaderTooltip != "")
@@ -42,7 +42,7 @@ using System;
         Append(" type='Column' dataBound='"+column.Bound.ToString()+"'");
         Append(" isGrouped='"+column.IsGrouped.ToString()+
           "' isSorted='"+column.IsSorted.ToString()+"'");
-        Append(" sortOrder='"+((Enum)column.SortOrder).ToString()+"'");
+        Append(" sortOrder='"+column.SortOrder.ToString()+"'");
       }
       Append(" class='"+cssClass+"' style='");
       WriteFormatRulesIfEmitted(style);
@@ -196,7 +196,7 @@ using System;
       if (layout != null)
         Append(BuildCellMarkup(table, layout, true, false, false));
       else
-        Append(BuildCellMarkup(table, (NorroRa.WebUI.WebGrid.WebGridCell)null, false, false));
+        Append(BuildCellMarkup(table, null, false, false));
       if (rowClass != "")
         Append(" "+rowClass);
       Append("' style='");

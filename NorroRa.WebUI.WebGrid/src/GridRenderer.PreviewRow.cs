@@ -14,18 +14,18 @@ internal partial class GridRenderer : CssStyleWriter
         {
             if (Layout.AlternatingRowStyle.IsFontEmpty()) Layout.AlternatingRowStyle.Font.CopyFrom(formatStyle.Font);
             cssClass = BuildStyleClass(Layout.AlternatingRowStyle, "AltRow");
-            formatStyle.CopyFrom((Style)Layout.AlternatingRowStyle);
+            formatStyle.CopyFrom(Layout.AlternatingRowStyle);
         }
         else
         {
             cssClass = BuildStyleClass(rowStyle.Style, rowStyle.ClassName);
-            formatStyle.CopyFrom((Style)rowStyle.Style);
+            formatStyle.CopyFrom(rowStyle.Style);
         }
         StyleDefinition tableStyle = table.RowCellStyle;
         if (tableStyle.ClassName != rowStyle.ClassName)
         {
             cssClass = cssClass + " " + BuildStyleClass(tableStyle.Style, tableStyle.ClassName);
-            formatStyle.CopyFrom((Style)tableStyle.Style);
+            formatStyle.CopyFrom(tableStyle.Style);
             formatStyle.MergeFrom(rowStyle.Style);
         }
         Append("</tr><tr type='PR' style='");
@@ -40,7 +40,7 @@ internal partial class GridRenderer : CssStyleWriter
         Append("'");
         if (table.SelfReferencingSettings.Enabled) Append(" srLevel='" + row.selfRefLevel.ToString() + "' ");
         Append(">");
-        string cellMarkup = RenderCellMarkup(table, (WebGridCell)null, true, true);
+        string cellMarkup = RenderCellMarkup(table, null, true, true);
         if (Layout.Hierarchical && !table.IsRootTable)
         {
             Append("<td valign=top style='margin:0; padding:0; ");
@@ -58,7 +58,7 @@ internal partial class GridRenderer : CssStyleWriter
             Append("");
         }
         Append("<td type='PRCell' colSpan=" + (table.PreviewRowSettings.Expandable ? columnCount + 1 : columnCount).ToString() + " ");
-        Append("class='" + cssClass + " " + BuildCellMarkup(table, (WebGridCell)null, true, true) + "' style='");
+        Append("class='" + cssClass + " " + BuildCellMarkup(table, null, true, true) + "' style='");
         WriteFormatRulesIfEmitted(formatStyle);
         if (DisableHtmlEncoding) Append(cellMarkup);
         if (!table.PreviewRowSettings.DefaultExpanded) Append(";height: 1px;");

@@ -338,7 +338,7 @@ internal class GridReportExporter
 		DateTime now = DateTime.Now;
 		// The file lives for DeleteOutputFileTime minutes from now (absolute, not sliding); a
 		// value of 0 expires it at once.
-		DateTime time2 = now.AddMinutes((double)dynReportInfo.DeleteOutputFileTime);
+		DateTime time2 = now.AddMinutes(dynReportInfo.DeleteOutputFileTime);
 
 		// Cache.Add does not replace an existing key, so a repeated path keeps the earlier expiry
 		// and callback.

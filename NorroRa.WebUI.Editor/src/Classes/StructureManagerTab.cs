@@ -403,13 +403,13 @@ namespace NorroRa.WebUI.Editor.Classes
         {
             try
             {
-                Type type = ((object)this.NorroRaControl).GetType();
+                Type type = this.NorroRaControl.GetType();
                 System.Reflection.MethodInfo method = type.GetMethod(MethodName, new Type[] { typeof(String) });
 
                 if (method != null)
                 {
                     Object[] argument = new Object[] { FilePath };
-                    method.Invoke((object)this.NorroRaControl, argument);
+                    method.Invoke(this.NorroRaControl, argument);
                 }
                 else
                 {

@@ -52,7 +52,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 			this.objCollection = treeNode.Tag;
 			this.Dock = DockStyle.Fill;
             // Populate the listview box with the names of this collection
-			IEnumerator e = ((CollectionBase)(ISCollectionBase)this.objCollection).GetEnumerator();
+			IEnumerator e = ((ISCollectionBase)this.objCollection).GetEnumerator();
 			while (e.MoveNext())
 			{
 				// Every element must be a NamedObjectBase. An unnamed element gets a generated
@@ -148,7 +148,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 			object rtnVal = System.Activator.CreateInstance(innerObjectType);
 			// Inserting at Count appends, keeping the list, collection and tree children at the
 			// same index.
-			collection.IntInsert(((CollectionBase)collection).Count, (INamedObject)rtnVal);	
+			collection.IntInsert(collection.Count, (INamedObject)rtnVal);	
 			// Set the new object's name
 			((NamedObjectBase)rtnVal).Name = newItemName;
 			
@@ -160,7 +160,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 			if (positionProp != null && positionProp.CanWrite)
 			{
 				// Position is the zero-based index after the append; a third element gets 2.
-				positionProp.SetValue(rtnVal, ((CollectionBase)collection).Count - 1, null);
+				positionProp.SetValue(rtnVal, collection.Count - 1, null);
 			}
 			this.lstViewCollection.Items.Add(newItem);
 
@@ -197,7 +197,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 				this.prpGridSelected.SelectedObject = null;
 
 				this.lstViewCollection.Items.RemoveAt(selIndex);
-				((CollectionBase)collection).RemoveAt(selIndex);
+				collection.RemoveAt(selIndex);
 				StaticFunctions.manualISCollectionIndexing(collection);
 
 				XmlNode node = this.treeNode.XmlNode;
@@ -211,7 +211,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 		{
 			ISCollectionBase collection = (ISCollectionBase)this.objCollection;
 			this.lstViewCollection.Items.Clear();
-			((CollectionBase)collection).Clear();
+			collection.Clear();
 			XmlNode node = this.treeNode.XmlNode;
 			if (this.IsNodeExpandable(node))
 			{
@@ -223,12 +223,12 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 			ISCollectionBase collection = (ISCollectionBase)this.objCollection;
 			// A move past either end, such as moving the top item up, leaves the list and
 			// collection unchanged.
-			if (newIndex >= 0 && newIndex < ((CollectionBase)collection).Count)
+			if (newIndex >= 0 && newIndex < collection.Count)
 			{
 				this.lstViewCollection.Items.Remove(item);
 				this.lstViewCollection.Items.Insert(newIndex, item);
 				
-				((CollectionBase)collection).RemoveAt(oldIndex);
+				collection.RemoveAt(oldIndex);
 				collection.IntInsert(newIndex, (INamedObject)item.Tag);
 			}
             StaticFunctions.manualISCollectionIndexing(collection);
@@ -236,7 +236,7 @@ namespace NorroRa.WebUI.Editor.ObjUserControls
 			XmlNode node = this.treeNode.XmlNode;
 			if (this.IsNodeExpandable(node))
 			{
-				TreeNode clickedItemTreeNode = (TreeNode)this.treeNode.Nodes[oldIndex];
+				TreeNode clickedItemTreeNode = this.treeNode.Nodes[oldIndex];
 			    this.treeNode.Nodes.RemoveAt(oldIndex);
 				this.treeNode.Nodes.Insert(newIndex, clickedItemTreeNode);
 			}

@@ -154,7 +154,7 @@ namespace NorroRa.WebUI.WebControls.WebInputWizard.SubWizards
 
             // Tag holds the link's zero-based position set in AddLinkUI.
             _currentIndex = (int)linkLabel.Tag;
-            _currentlinkName = (string)linkLabel.Text;
+            _currentlinkName = linkLabel.Text;
             _currentFullLinkName = "";
 
             Control.ControlCollection controlCollection = this.flowLayoutPanel.Controls;

@@ -34,7 +34,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		{
 			// The explicit cast throws InvalidCastException if the design control is not a
 			// WebGrid.
-			this._control = (WebGrid)Helper.GetDesignControl(rootForm);
+			this._control = Helper.GetDesignControl(rootForm);
 		}
 		#endregion
 

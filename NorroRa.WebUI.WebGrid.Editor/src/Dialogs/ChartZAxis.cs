@@ -39,7 +39,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
 		{
 			// The explicit cast throws InvalidCastException if the design control is not a
 			// WebGrid.
-			this._control = (WebGrid)Helper.GetDesignControl(rootForm);
+			this._control = Helper.GetDesignControl(rootForm);
 
 			// Bind the pane to ZAxis before OnShow calls ReflectValues, or there is no object to
 			// read from.

@@ -27,7 +27,7 @@ namespace NorroRa.WebUI.WebGrid.Editor.Dialogs
             this._isLoading = true;
 
             this.SuspendLayout();
-            this._control = Helper.GetDesignControl(this) as WebGrid;
+            this._control = Helper.GetDesignControl(this);
 
             CollectionPropertiesViewer viewer = new CollectionPropertiesViewer();
             viewer.InitializeCustomCollection(this._control.LayoutSettings.TextSettings.TextItems);

@@ -83,7 +83,7 @@ namespace NorroRa.WebUI.WebGrid
 			this._oCSDUI.CSRowCount = Table.ColumnSetSettings.RowCount;
 			// Setting Value here raises the value-changed handlers, which write the same count
 			// back to _oCSDUI.
-			this.nudDispRowCount.Value = (decimal)_oCSDUI.CSRowCount;
+			this.nudDispRowCount.Value = _oCSDUI.CSRowCount;
 
 			this._oCSDUI.CSHeader = this.Table.ColumnSetSettings.ShowHeaders;
 			// The combo item order is assumed to be Default, True, False, matching

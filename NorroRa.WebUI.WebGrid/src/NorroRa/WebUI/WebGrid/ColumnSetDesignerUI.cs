@@ -400,7 +400,7 @@ namespace NorroRa.WebUI.WebGrid
                 {
                     foreach (Control child in control.Controls)
                     {
-                        if (child.Tag == (object)currentRowLayout)
+                        if (child.Tag == currentRowLayout)
                         {
                             selectedRowLayoutButton = (Button)child;
                             break;
@@ -1184,7 +1184,7 @@ namespace NorroRa.WebUI.WebGrid
         private void RowLayout_ColumnMemberChanged(object sender, EventArgs e)
         {
             WebGridRowLayout rowLayout = (WebGridRowLayout)sender;
-            if (selectedRowLayoutButton != null && selectedRowLayoutButton.Tag == (object)rowLayout)
+            if (selectedRowLayoutButton != null && selectedRowLayoutButton.Tag == rowLayout)
                 selectedRowLayoutButton.Text = rowLayout.ColumnMemberName;
             // The previous data field is freed in the menu. FindMenuItem returns null when no item
             // has that text, so the field must have a matching menu item.

@@ -242,7 +242,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// Specifies the culture setting for current WebGrid instance.
 		/// </summary>
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Specifies the culture setting for current WebGrid instance.")]
 		public System.Globalization.CultureInfo Culture
 		{
@@ -278,7 +278,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style of the focused cell object.")]
 		public WebGridFormatStyle		EditFocusCellStyle
 		{
@@ -300,7 +300,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style of the cell object when in edit mode.")]
 		public WebGridFormatStyle		EditTextboxStyle
 		{
@@ -319,7 +319,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style of button object of Button Column.")]
 		public WebGridFormatStyle		ButtonStyle
 		{
@@ -362,7 +362,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Returns ClientEvents object.")]
 		public ClientEvents		ClientSideEvents
 		{
@@ -651,7 +651,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Specifies the style applied to main WebGrid's frame.")]
 		public WebGridFormatStyle	FrameStyle
 		{
@@ -683,7 +683,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Gets or sets the that is used to control the appearance of GroupBox.")]
 		public GroupByBoxObject		GroupByBox
 		{
@@ -714,7 +714,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Gets or sets the style for GroupRow.")]
 		public WebGridFormatStyle	GroupRowInfoStyle
 		{
@@ -733,7 +733,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Gets or sets the style that is used to display altnernate row.")]
 		public WebGridFormatStyle	AlternatingRowStyle
 		{
@@ -764,7 +764,7 @@ namespace NorroRa.WebUI.WebGrid
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Gets or sets the style used when a row or cell is focused/selected")]
 		public FocusStyle		FocusCellStyle
 		{
@@ -795,7 +795,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("Gets or sets the ImageSettings object which is used to store the images used by WebGrid.")]
 		public ImageSettings	ImageSettings
 		{
@@ -824,7 +824,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("he styles used to display WebGridRow object.")]
 		public WebGridFormatStyle RowStyle
 		{
@@ -843,7 +843,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style used to highlight selected row or cell.")]
 		public WebGridFormatStyle SelectedRowStyle
 		{
@@ -862,7 +862,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the column headers.")]
 		public WebGridFormatStyle HeaderStyle
 		{
@@ -881,7 +881,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the column footers.")]
 		public WebGridFormatStyle FooterStyle
 		{
@@ -935,7 +935,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to new row.")]
 		public WebGridFormatStyle NewRowStyle
 		{
@@ -952,7 +952,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// The Grid object that owns the LayoutSet object.
 		/// </summary>
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		[Description("The Grid object that owns the LayoutSet object.")]
@@ -967,7 +967,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the status bar.")]
 		public WebGridFormatStyle StatusBarStyle
 		{
@@ -1065,7 +1065,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// Returns TextSettings object. Properties that left blank will use default text.
 		/// </summary>
 		[NotifyParentProperty(true)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[Description("Returns TextSettings object. Properties that left blank will use default text.")]
@@ -1146,7 +1146,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to preview row area.")]
 		public WebGridFormatStyle PreviewRowStyle
 		{
@@ -1165,7 +1165,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the selected row when the focus is out of the grid's area.")]
 		public WebGridFormatStyle LostFocusRowStyle
 		{
@@ -1184,7 +1184,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to checked row.")]
 		public WebGridFormatStyle CheckedRowStyle
 		{
@@ -1203,7 +1203,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the filter row.")]
 		public WebGridFormatStyle FilterRowStyle
 		{
@@ -1222,7 +1222,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the quick filter bar.")]
 		public WebGridFormatStyle QuickFilterBarStyle
 		{
@@ -1241,7 +1241,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the cell which column is sorted.")]
 		public WebGridFormatStyle SortedColumnStyle
 		{
@@ -1260,7 +1260,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style applied to the row's header.")]
 		public WebGridFormatStyle RowHeaderStyle
 		{
@@ -1318,7 +1318,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style used for hyperlink column type.")]
 		public WebGridFormatStyle HyperlinkStyle
 		{
@@ -1377,7 +1377,7 @@ namespace NorroRa.WebUI.WebGrid
 		[NotifyParentProperty(true)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Description("The style of the grid's scrollbar.")]
 		public WebGridScrollBarStyle ScrollBarStyle
 		{
@@ -1562,27 +1562,27 @@ namespace NorroRa.WebUI.WebGrid
 			this.GridLineStyle			= objSource.GridLineStyle;
 			this.HeaderClickAction		= objSource.HeaderClickAction;
 			// The cast to Style selects the Style.CopyFrom overload.
-			if (objSource.frameStyle != null) this.FrameStyle.CopyFrom((Style)objSource.FrameStyle);
+			if (objSource.frameStyle != null) this.FrameStyle.CopyFrom(objSource.FrameStyle);
 			this.GroupByBoxVisible		= objSource.GroupByBoxVisible;
 			if (objSource.groupByBox != null)
 				this.GroupByBox.CopyFrom(objSource.GroupByBox);
 			this.GroupRowInfoFormatDefault	= objSource.GroupRowInfoFormatDefault;
-			if (objSource.groupRowInfoStyle != null) this.GroupRowInfoStyle.CopyFrom((Style)objSource.GroupRowInfoStyle);
-			if (objSource.alternatingRowStyle != null) this.AlternatingRowStyle.CopyFrom((Style)objSource.AlternatingRowStyle);
+			if (objSource.groupRowInfoStyle != null) this.GroupRowInfoStyle.CopyFrom(objSource.GroupRowInfoStyle);
+			if (objSource.alternatingRowStyle != null) this.AlternatingRowStyle.CopyFrom(objSource.AlternatingRowStyle);
 			this.RowHeaders				= objSource.RowHeaders;
 			if (objSource.focusCellStyle != null) this.FocusCellStyle.CopyFrom(objSource.FocusCellStyle);
 			this.Hierarchical			= objSource.Hierarchical;
 			if (objSource.imageSettings != null) this.ImageSettings.CopyFrom(objSource.ImageSettings);
-			if (objSource.rowStyle != null) this.RowStyle.CopyFrom((Style)objSource.RowStyle);
-			if (objSource.selectedRowStyle != null) this.SelectedRowStyle.CopyFrom((Style)objSource.SelectedRowStyle);
-			if (objSource.headerStyle != null) this.HeaderStyle.CopyFrom((Style)objSource.HeaderStyle);
-			if (objSource.footerStyle != null) this.FooterStyle.CopyFrom((Style)objSource.FooterStyle);
+			if (objSource.rowStyle != null) this.RowStyle.CopyFrom(objSource.RowStyle);
+			if (objSource.selectedRowStyle != null) this.SelectedRowStyle.CopyFrom(objSource.SelectedRowStyle);
+			if (objSource.headerStyle != null) this.HeaderStyle.CopyFrom(objSource.HeaderStyle);
+			if (objSource.footerStyle != null) this.FooterStyle.CopyFrom(objSource.FooterStyle);
 			this.RowHeaderWidth			= objSource.RowHeaderWidth;
 			this.RowHeightDefault		= objSource.RowHeightDefault;
 			this.HideColumnsWhenGrouped	= objSource.HideColumnsWhenGrouped;
-			if (objSource.newRowStyle != null) this.NewRowStyle.CopyFrom((Style)objSource.NewRowStyle);
-			if (objSource.statusBarStyle != null) this.StatusBarStyle.CopyFrom((Style)objSource.StatusBarStyle);
-			if (objSource.buttonStyle != null) this.ButtonStyle.CopyFrom((Style)objSource.ButtonStyle);
+			if (objSource.newRowStyle != null) this.NewRowStyle.CopyFrom(objSource.NewRowStyle);
+			if (objSource.statusBarStyle != null) this.StatusBarStyle.CopyFrom(objSource.StatusBarStyle);
+			if (objSource.buttonStyle != null) this.ButtonStyle.CopyFrom(objSource.ButtonStyle);
 			this.StatusBarVisible		= objSource.StatusBarVisible;
 			if (objSource.clientSideEvents != null)
 				ClientSideEvents.CopyFrom(objSource.ClientSideEvents);
@@ -1600,8 +1600,8 @@ namespace NorroRa.WebUI.WebGrid
 			this.SizeHeightBy			= objSource.SizeHeightBy;
 			this.VirtualPageSize		= objSource.VirtualPageSize;
 			this.EditOnClick			= objSource.EditOnClick;
-			if (objSource.editFocusCellStyle != null) this.EditFocusCellStyle.CopyFrom((Style)objSource.editFocusCellStyle);
-			if (objSource.editTextboxStyle != null) this.EditTextboxStyle.CopyFrom((Style)objSource.editTextboxStyle);
+			if (objSource.editFocusCellStyle != null) this.EditFocusCellStyle.CopyFrom(objSource.editFocusCellStyle);
+			if (objSource.editTextboxStyle != null) this.EditTextboxStyle.CopyFrom(objSource.editTextboxStyle);
 			this.RefreshUpdate			= objSource.RefreshUpdate;
 			this.NewRowLostFocusAction	= objSource.NewRowLostFocusAction;
 			this.RowLostFocusAction		= objSource.RowLostFocusAction;
@@ -1617,20 +1617,20 @@ namespace NorroRa.WebUI.WebGrid
 			this.AlwaysShowHelpButton	= objSource.AlwaysShowHelpButton;
 			this.InProgressUIBehavior	= objSource.InProgressUIBehavior;
 			this.ColumnSetHeaders		= objSource.ColumnSetHeaders;
-			if (objSource.previewRowStyle != null) this.PreviewRowStyle.CopyFrom((Style)objSource.PreviewRowStyle);
-			if (objSource.lostFocusRowStyle != null) this.LostFocusRowStyle.CopyFrom((Style)objSource.LostFocusRowStyle);
-			if (objSource.checkedRowStyle != null) this.CheckedRowStyle.CopyFrom((Style)objSource.CheckedRowStyle);
-			if (objSource.filterRowStyle != null) this.FilterRowStyle.CopyFrom((Style)objSource.FilterRowStyle);
-			if (objSource.quickFilterBarStyle != null) this.QuickFilterBarStyle.CopyFrom((Style)objSource.QuickFilterBarStyle);
-			if (objSource.sortedColumnStyle != null) this.SortedColumnStyle.CopyFrom((Style)objSource.SortedColumnStyle);
-			if (objSource.rowHeaderStyle != null) this.RowHeaderStyle.CopyFrom((Style)objSource.RowHeaderStyle);
+			if (objSource.previewRowStyle != null) this.PreviewRowStyle.CopyFrom(objSource.PreviewRowStyle);
+			if (objSource.lostFocusRowStyle != null) this.LostFocusRowStyle.CopyFrom(objSource.LostFocusRowStyle);
+			if (objSource.checkedRowStyle != null) this.CheckedRowStyle.CopyFrom(objSource.CheckedRowStyle);
+			if (objSource.filterRowStyle != null) this.FilterRowStyle.CopyFrom(objSource.FilterRowStyle);
+			if (objSource.quickFilterBarStyle != null) this.QuickFilterBarStyle.CopyFrom(objSource.QuickFilterBarStyle);
+			if (objSource.sortedColumnStyle != null) this.SortedColumnStyle.CopyFrom(objSource.SortedColumnStyle);
+			if (objSource.rowHeaderStyle != null) this.RowHeaderStyle.CopyFrom(objSource.RowHeaderStyle);
 			if (objSource.statusBarSettings != null) this.StatusBarSettings.CopyFrom(objSource.StatusBarSettings);
 			// Writes the field directly, so the VirtualLoadMode setter's caching change is not
 			// applied when copying.
 			this.virtualLoadMode		= objSource.VirtualLoadMode;
 			this.TreeLines				= objSource.TreeLines;
 			this.ChildTableSpacing		= objSource.ChildTableSpacing;
-			if (objSource.hyperlinkStyle != null) this.HyperlinkStyle.CopyFrom((Style)objSource.HyperlinkStyle);
+			if (objSource.hyperlinkStyle != null) this.HyperlinkStyle.CopyFrom(objSource.HyperlinkStyle);
 			this.ShowRefreshButton		= objSource.ShowRefreshButton;
 			this.AutoFitColumns			= objSource.AutoFitColumns;
 			this.FilterBarVisible		= objSource.FilterBarVisible;

@@ -523,7 +523,7 @@ namespace NorroRa.WebUI.WebGrid {
 		[NotifyParentProperty(true),
 		TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter)),
 		PersistenceMode(PersistenceMode.InnerProperty),
-		DefaultValue((string)null),
+		DefaultValue(null),
 		Description("The style applied to the preview row area.")]
 		public WebGridFormatStyle Style {
 			get {
@@ -841,7 +841,7 @@ namespace NorroRa.WebUI.WebGrid {
 			// The root table can be data-bound on demand when it has no rows yet. A child table
 			// has no such path, so asking for its element before its rows exist throws.
 			if(table.IsRootTable) {
-				if(table.Rows.Count == 0) ((Control)grid).DataBind();
+				if(table.Rows.Count == 0) grid.DataBind();
 			}
 			else {
 				if(table.Rows.Count == 0) throw new System.Exception("SelectedObject's Element is not available yet in this event.");

@@ -207,7 +207,7 @@ namespace NorroRa.WebUI.WebGrid
 			// defaults itself.
 			if (IsBaseEditorTypeNonDefault())
 			{
-				info.AddValue("BaseEditorType", (object)BaseEditorType);
+				info.AddValue("BaseEditorType", BaseEditorType);
 			}
 			if (IsDropdownButtonTypeNonDefault())
 			{
@@ -219,15 +219,15 @@ namespace NorroRa.WebUI.WebGrid
 			}
 			if (IsDropdownButtonImageFileNonDefault())
 			{
-				info.AddValue("DropdownButtonImageFile", (object)DropdownButtonImageFile);
+				info.AddValue("DropdownButtonImageFile", DropdownButtonImageFile);
 			}
 			if (IsDropdownButtonTypeNonDefault())
 			{
-				info.AddValue("DropdownButtonType", (object)DropdownButtonType);
+				info.AddValue("DropdownButtonType", DropdownButtonType);
 			}
 			if (IsTagNonDefault())
 			{
-				info.AddValue("Tag", (object)Tag);
+				info.AddValue("Tag", Tag);
 			}
 		}
 
@@ -441,7 +441,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		public void AddFromCollection(WebGridCustomEditorCollection passIn)
 		{
-			if ((object)passIn == null)
+			if (passIn == null)
 			{
 				return;
 			}
@@ -458,7 +458,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// </summary>
 		public WebGridCustomEditorCollection CopyFrom(WebGridCustomEditorCollection passIn)
 		{
-			if ((object)passIn == null)
+			if (passIn == null)
 			{
 				return null;
 			}
@@ -479,7 +479,7 @@ namespace NorroRa.WebUI.WebGrid
 		public int Add(string name)
 		{
 			WebGridCustomEditor webGridCustomEditor = GetNamedItem(name);
-			if ((object)webGridCustomEditor == null)
+			if (webGridCustomEditor == null)
 			{
 				WebGridCustomEditor webGridCustomEditor2 = new WebGridCustomEditor();
 				webGridCustomEditor2.Name = name;
@@ -538,7 +538,7 @@ namespace NorroRa.WebUI.WebGrid
 			// items.
 			for (int num = 0; num < base.Count; num++)
 			{
-				info.AddValue(num.ToString(), (object)this[num]);
+				info.AddValue(num.ToString(), this[num]);
 			}
 		}
 	}
@@ -759,7 +759,7 @@ namespace NorroRa.WebUI.WebGrid
 		{
 			base.OnDataSourceChanged();
 			IEnumerable resolvedSelectedDataSource = GetResolvedSelectedDataSource();
-			if ((object)resolvedSelectedDataSource != null)
+			if (resolvedSelectedDataSource != null)
 			{
 				grid.RootTable.SetRows(new WebGridRowCollection());
 			}
@@ -915,11 +915,11 @@ namespace NorroRa.WebUI.WebGrid
 			info.AssemblyName = "NorroRa.WebUI.WebGrid";
 			if (IsFilterTextSet())
 			{
-				info.AddValue("FilterText", (object)filterText);
+				info.AddValue("FilterText", filterText);
 			}
 			if (IsFilterTypeSet())
 			{
-				info.AddValue("FilterType", (object)FilterType);
+				info.AddValue("FilterType", FilterType);
 			}
 		}
 

@@ -129,7 +129,7 @@ namespace NorroRa.WebUI.WebGrid
 				}
 			}
 
-			((Hashtable)dt.ExtendedProperties).Add("IsConverted", "true");
+			dt.ExtendedProperties.Add("IsConverted", "true");
 		}
 
 		private void GenerateColumns()

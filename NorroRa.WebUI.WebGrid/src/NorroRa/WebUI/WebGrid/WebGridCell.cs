@@ -117,7 +117,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <summary>
 		/// Gets or sets the value of the cell's data.
 		/// </summary>
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[NotifyParentProperty(true)]
 		[Description("Gets or sets the cell's value.")]
 		public object Value
@@ -135,7 +135,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// Gets the column of which this cell belongs to
 		/// </summary>
 		[Browsable(false)]
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[NotifyParentProperty(true)]
 		[Description("Gets the WebGridColumn object of which this cell belongs to.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -145,7 +145,7 @@ namespace NorroRa.WebUI.WebGrid
 			// Never returns null: the first read creates and stores a default WebGridColumn, so
 			// checking Column for null always passes and only forces that creation.
 			get {
-				if((object)ColumnData == null)
+				if(ColumnData == null)
 					ColumnData = new WebGridColumn();
 
 				return ColumnData;
@@ -191,7 +191,7 @@ namespace NorroRa.WebUI.WebGrid
 		/// <summary>
 		/// Gets the format style for this cell.
 		/// </summary>
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[NotifyParentProperty(true)]
 		[Description("Gets or sets the style applied to the cell object.")]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
@@ -201,7 +201,7 @@ namespace NorroRa.WebUI.WebGrid
 			// The first read creates and stores a default style, so code that only reads Style
 			// still leaves a non-null StyleData behind.
 			get {
-				if((object)StyleData == null)
+				if(StyleData == null)
 					StyleData = new WebGridFormatStyle();
 			
 				return StyleData;

@@ -276,7 +276,7 @@ namespace NorroRa.WebUI.WebGrid
 					if (_Pos >= _Collection.Count)
 						return null;
 					else
-						return (WebGridColumnSet) (_Collection[_Pos]);
+						return _Collection[_Pos];
 				}
 			}
 

@@ -889,7 +889,7 @@ namespace NorroRa.WebUI.WebGrid {
 			// Style and cells are copied into this row's own objects only when the source has
 			// them, so existing ones here are kept otherwise.
 			if( objSource.styleValue != null ) {
-				this.Style.CopyFrom( (System.Web.UI.WebControls.Style)objSource.Style );
+				this.Style.CopyFrom( objSource.Style );
 			}
 			if( objSource.cells != null ) {
 				this.Cells.CopyFrom( objSource.cells );

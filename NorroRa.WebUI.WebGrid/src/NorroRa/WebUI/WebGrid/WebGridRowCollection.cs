@@ -92,7 +92,7 @@ namespace NorroRa.WebUI.WebGrid
 			// duplicate names only the earliest one is found.
 			for (int i=0; i < Count; i++)
 			{
-				bool result = ((WebGridRow)this[i]).Name == name;
+				bool result = this[i].Name == name;
 				if (result)
 					if(i >=0 && i < Count)
 						return (WebGridRow)List[i];

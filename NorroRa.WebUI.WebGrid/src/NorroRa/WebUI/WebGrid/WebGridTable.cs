@@ -1926,7 +1926,7 @@ namespace NorroRa.WebUI.WebGrid
    if (objSource.ColumnWidthDefault.ToString() != "100px") { this.columnWidthDefault = objSource.ColumnWidthDefault; }
    if (objSource.GridLines != NorroRa.WebUI.WebGrid.GridLines.Default) { this.gridLines = objSource.GridLines; }
    if (!objSource.GridLineColor.IsEmpty) { this.gridLineColor = objSource.GridLineColor; }
-   if (((System.Enum)objSource.GridLineStyle).ToString() != "NotSet") { this.gridLineStyle = objSource.GridLineStyle; }
+   if (objSource.GridLineStyle.ToString() != "NotSet") { this.gridLineStyle = objSource.GridLineStyle; }
    if (objSource.HeaderClickAction != HeaderClick.NotSet) { this.headerClickAction = objSource.HeaderClickAction; }
    if (objSource.GroupRowInfoFormatDefault != "") { this.groupRowInfoFormatDefault = objSource.GroupRowInfoFormatDefault; }
    if (objSource.RowHeaders != NorroRa.WebUI.WebGrid.RowHeaders.Default) { this.rowHeaders = objSource.RowHeaders; }
@@ -3113,7 +3113,7 @@ namespace NorroRa.WebUI.WebGrid
  
   protected bool HasGridLineStyle()
   {
-   if (((System.Enum)GridLineStyle).ToString() == "NotSet")
+   if (GridLineStyle.ToString() == "NotSet")
    {
     return false;
    }

@@ -157,7 +157,7 @@ namespace NorroRa.WebUI.WebGrid
 		#endregion
 
 		internal int IndexOfTable(WebGridTable table) {
-			return this.List.IndexOf((object)table);
+			return this.List.IndexOf(table);
 
 		}
 		#region Deserializing

@@ -152,7 +152,7 @@ namespace NorroRa.WebUI.WebGrid
 
 		#region method IndexOfTextItem(WebGridTextItem item)
 		internal int IndexOfTextItem(WebGridTextItem item) {
-			return this.List.IndexOf((object)item);
+			return this.List.IndexOf(item);
 		}
 		#endregion
 

@@ -347,7 +347,7 @@ namespace NorroRa.WebUI.WebGrid
       // skipped without error.
       foreach (System.Runtime.Serialization.SerializationEntry entry in info)
         {
-        switch ( (string)entry.Name )
+        switch ( entry.Name )
         {
           case "N" :
             this.ForeColor = Color.FromArgb( (int)entry.Value ) ; break;

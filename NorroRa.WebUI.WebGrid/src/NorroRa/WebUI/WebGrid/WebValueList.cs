@@ -461,7 +461,7 @@ namespace NorroRa.WebUI.WebGrid
 			this.EnableMultipleValues=objSource.EnableMultipleValues;
 			this.MultipleValuesSeparator=objSource.MultipleValuesSeparator;
 			if (objSource.StyleValue != null)
-				this.Style.CopyFrom((System.Web.UI.WebControls.Style)objSource.Style);
+				this.Style.CopyFrom(objSource.Style);
 			this.PromptText = objSource.Prompt;
 		}
 
