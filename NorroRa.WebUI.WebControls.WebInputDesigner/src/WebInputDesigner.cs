@@ -134,13 +134,14 @@ namespace NorroRa.WebUI.WebControls.WebInputDesigner
 				this.SetDisplayFormatData();
 				this.SetEditFormatData();
 				this.SetHighLightData();
-				this.SetEditorData();
 				// The visualization steps must come after the data steps, since they read the
 				// checkboxes those steps set; the edit visualization also resets the highlight
-				// combo that SetHighLightData just filled.
+				// combo that SetHighLightData just filled. The editor visualization checks None,
+				// so the control's editor is read after it.
 				this.SetDisplayFormatVisualization();
 				this.SetEditFormatVisualization();
 				this.SetEditorVisualization(this.GetCurrentEditorType());
+				this.SetEditorData();
 				this.isFillModeTab = true;
 			}
 			catch(Exception ex)

@@ -89,6 +89,24 @@ namespace NorroRa.Tests
 		}
 
 		[Fact]
+		public void Designer_ModeTabKeepsTheControlsEditor()
+		{
+			WebInput input = new WebInput();
+			input.DisplayFormat.IsEnabled = true;
+			input.DisplayFormat.Type = FormatType.DateTime;
+			input.DisplayFormat.Format = "MM/dd/yyyy";
+			input.DateTimeEditor.IsEnabled = true;
+			WebInputDesigner dialog = new WebInputDesigner(input);
+			DialogResult result = RunModal(dialog, delegate
+			{
+				Field<TabControl>(dialog, "nTabControl1").SelectedIndex = 1;
+				Field<Button>(dialog, "btnOK").PerformClick();
+			});
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(input.DateTimeEditor.IsEnabled);
+		}
+
+		[Fact]
 		public void Designer_CancelLeavesControl()
 		{
 			WebInput input = new WebInput();
