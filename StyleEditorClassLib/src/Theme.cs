@@ -286,14 +286,21 @@ namespace StyleEditorClassLib
         public void Save(string fileName)
         {
             FileName = fileName;
-            // FileName is set before writing. With no groups GetXmlDocument returns null and this
-            // line throws; unlike Project.Save, nothing is caught.
-            GetXmlDocument().Save(fileName);
+            // FileName is set before writing. As in Project.Save, a failure, such as the null
+            // document of a theme with no groups, goes to Error.
+            try
+            {
+                GetXmlDocument().Save(fileName);
+            }
+            catch (Exception ex)
+            {
+                _error = ex;
+            }
         }
 
         public XmlDocument GetXmlDocument()
         {
-            // A theme with no groups has no document. Save relies on this returning null.
+            // A theme with no groups has no document.
             if ((_groups == null) || (_groups.Count == 0))
                 return null;
 

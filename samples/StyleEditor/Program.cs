@@ -66,6 +66,8 @@ namespace StyleEditor
 			if (project.Error != null)
 				return Fail(projectFile, project.Error);
 			theme.Save(themeFile);
+			if (theme.Error != null)
+				return Fail(themeFile, theme.Error);
 			Console.WriteLine("Saved {0} and {1}", projectFile, themeFile);
 			return 0;
 		}

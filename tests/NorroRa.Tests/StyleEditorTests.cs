@@ -95,6 +95,14 @@ namespace NorroRa.Tests
 			clone.Groups[0].Pages[0].Controls[0].ID = "Changed";
 			Assert.Equal("OrdersGrid", again.Groups[0].Pages[0].Controls[0].ID);
 			Assert.Equal("~/css/site.css", clone.Stylesheets[0].Path);
+
+			// A theme with no groups is not written: the failure goes to Error, as a project's does.
+			string empty = Path.GetTempFileName();
+			File.Delete(empty);
+			Theme none = new Theme();
+			none.Save(empty);
+			Assert.NotNull(none.Error);
+			Assert.False(File.Exists(empty));
 		}
 
 		[Fact]
