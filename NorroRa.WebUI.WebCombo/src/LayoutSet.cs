@@ -1215,6 +1215,14 @@ namespace NorroRa.WebUI.WebCombo
             {
                 info.AddValue("SearchButtonPosition", this.SearchButtonPosition);
             }
+            if (isAdjustResultBoxLeftSet())
+            {
+                info.AddValue("AdjustResultBoxLeft", AdjustResultBoxLeft);
+            }
+            if (isAlwaysUseCachedDataOnFirstLoadSet())
+            {
+                info.AddValue("AlwaysUseCachedDataOnFirstLoad", AlwaysUseCachedDataOnFirstLoad);
+            }
         }
 
         #endregion
@@ -1391,6 +1399,14 @@ namespace NorroRa.WebUI.WebCombo
                 return true;
             }
             if (isSearchButtonPositionSet())
+            {
+                return true;
+            }
+            if (isAdjustResultBoxLeftSet())
+            {
+                return true;
+            }
+            if (isAlwaysUseCachedDataOnFirstLoadSet())
             {
                 return true;
             }
@@ -1642,6 +1658,16 @@ namespace NorroRa.WebUI.WebCombo
         protected Boolean isSearchButtonPositionSet()
         {
             return (SearchButtonPosition != DEF_SEARCHBUTTONPOSITION);
+        }
+
+        protected Boolean isAdjustResultBoxLeftSet()
+        {
+            return (AdjustResultBoxLeft != 0);
+        }
+
+        protected Boolean isAlwaysUseCachedDataOnFirstLoadSet()
+        {
+            return (AlwaysUseCachedDataOnFirstLoad != DEF_ALWAYSUSECACHEDDATAONFIRSTLOAD);
         }
     }
 }

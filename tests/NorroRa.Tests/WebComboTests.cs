@@ -61,7 +61,9 @@ namespace NorroRa.Tests
 			layout.ItemHeight = Unit.Pixel(24);
 			layout.AlwaysShowHelpButton = false;
 			layout.TextSettings["Status"] = "Searching...";
-			Assert.Equal(new[] { "AlwaysSARODD", "AlwaysShowHelpButton", "ItemHeight", "TextBoxStyle", "TextSettings", "TextboxMode" }, Keys(layout));
+			layout.AdjustResultBoxLeft = 4;
+			layout.AlwaysUseCachedDataOnFirstLoad = true;
+			Assert.Equal(new[] { "AdjustResultBoxLeft", "AlwaysSARODD", "AlwaysShowHelpButton", "AlwaysUseCachedDataOnFirstLoad", "ItemHeight", "TextBoxStyle", "TextSettings", "TextboxMode" }, Keys(layout));
 			Assert.Equal("24px", Serialize(layout).GetString("ItemHeight"));
 		}
 
