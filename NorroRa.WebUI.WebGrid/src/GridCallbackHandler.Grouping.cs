@@ -340,7 +340,7 @@ internal partial class GridCallbackHandler
 	protected string JavaScriptStringEncoding(string strValue)
 	{
 		// "&" is replaced last, so the "%" signs just added are not encoded again. Decoding uses a
-		// different marker form and strips every "%".
+		// different marker form.
 		strValue = strValue.Replace("<", "%3c");
 		strValue = strValue.Replace(">", "%3e");
 		strValue = strValue.Replace("&", "%26");
@@ -354,8 +354,6 @@ internal partial class GridCallbackHandler
 		strValue = strValue.Replace("~!lt;", "<");
 		strValue = strValue.Replace("~!gt;", ">");
 		strValue = strValue.Replace("~!amp;", "&");
-		
-		strValue = strValue.Replace("%", "");
 
 		return strValue;
 

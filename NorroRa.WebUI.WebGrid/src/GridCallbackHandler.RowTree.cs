@@ -206,9 +206,9 @@ internal partial class GridCallbackHandler
             num1 = 99999;
         foreach (DataRowView dataRowView in view)
         {
-            // Each value is round-tripped through its string form, so DBNull or a non-date value
-            // makes Parse throw.
-            DateTime dateTime = DateTime.Parse(dataRowView[dataColumn.ColumnName].ToString());
+            // Each value is round-tripped through its string form, so a non-date value makes Parse
+            // throw; DBNull becomes MinValue, the "no date" that GetDateGroupName names "".
+            DateTime dateTime = dataRowView[dataColumn.ColumnName] is DBNull ? DateTime.MinValue : DateTime.Parse(dataRowView[dataColumn.ColumnName].ToString());
             string s3 = GetDateGroupName(dateTime);
             // The number changes only when the key differs from the previous row, so the view must
             // already be sorted by the date column for equal keys to share a number.
@@ -323,7 +323,8 @@ internal partial class GridCallbackHandler
             webGridGroup.Column.SortOrder = webGridGroup.SortOrder;
             webGridGroup.Column.IsSorted = true;
         }
-        foreach (WebGridGroup sortedColumn in table.SortedColumns)
+        // A copy is walked, so dropping an entry below does not skip the one after it.
+        foreach (WebGridGroup sortedColumn in new ArrayList(table.SortedColumns))
         {
             // A column that is already grouped takes its order from the group, so its separate
             // sort entry is dropped.

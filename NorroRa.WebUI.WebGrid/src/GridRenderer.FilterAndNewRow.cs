@@ -188,21 +188,21 @@ internal partial class GridRenderer : CssStyleWriter
         if (table.IsUseColumnSet)
         {
             this.Append("csRowPos=0 ");
-            this.Append("style='height:" + table.ColumnSets[0].FindLayout(0, 0).Height + "'");
+            this.Append("style='height:" + table.ColumnSets[0].FindLayout(0, 0).Height);
         }
         else if (this.Layout.FilterRowStyle.Height != Unit.Empty)
         {
-            this.Append("style='height:" + this.Layout.FilterRowStyle.Height + "'");
+            this.Append("style='height:" + this.Layout.FilterRowStyle.Height);
         }
         else
         {
-            this.Append("style='height:" + style.Height + "'");
+            this.Append("style='height:" + style.Height);
         }
         if (!this.Layout.FilterBarVisible)
         {
-            this.Append(" style='display:none'");
+            this.Append(";display:none");
         }
-        this.Append(">");
+        this.Append("'>");
         int prefixCount = this.RenderIndentCells(table, styleClass, style, "FilterRow");
         bool firstCellRendered = false;
         if (table.IsUseColumnSet)
@@ -213,12 +213,12 @@ internal partial class GridRenderer : CssStyleWriter
                 {
                     this.Append("<tr type='FilterRow' ");
                     this.Append("csRowPos=" + rowIndex);
-                    this.Append(" style='height:" + table.ColumnSets[0].FindLayout(rowIndex, 0).Height + "'");
+                    this.Append(" style='height:" + table.ColumnSets[0].FindLayout(rowIndex, 0).Height);
                     if (!this.Layout.FilterBarVisible)
                     {
-                        this.Append(" style='display:none'");
+                        this.Append(";display:none");
                     }
-                    this.Append(">");
+                    this.Append("'>");
                 }
                 foreach (WebGridColumnSet columnSet in table.ColumnSets)
                 {

@@ -332,7 +332,7 @@ using NorroRa.WebUI.WebGrid;
             else if (tb.ungroupedRowsRoot != null)
                 ParentCnt = tb.ungroupedRowsRoot.Count;
             else
-                ParentCnt = tr.parentCollectionRef.Count;
+                ParentCnt = tr.ParentCollection.Count;
 
             if (tr.positionValue == ParentCnt - 1 && tr.parentRow != null)
                 RenderGroupTotalRow(tr);

@@ -409,7 +409,7 @@ internal partial class GridRenderer : CssStyleWriter
                     this.Append(table.CalculateRowCount(false).ToString());
                     this.Append(" ");
                 }
-                this.Append("");
+                this.Append(">&nbsp;</td>");
             }
 
             if (this.Layout.Hierarchical)
@@ -440,7 +440,7 @@ internal partial class GridRenderer : CssStyleWriter
                 }
                 else
                 {
-                    rowCount = row.parentCollectionRef.Count;
+                    rowCount = row.ParentCollection.Count;
                 }
                 if (table.SelfReferencingSettings.Enabled)
                 {
@@ -565,7 +565,7 @@ internal partial class GridRenderer : CssStyleWriter
                     }
                     else
                     {
-                        siblingCount = row.parentCollectionRef.Count;
+                        siblingCount = row.ParentCollection.Count;
                     }
                 }
                 else if (row.parentCollectionRef == null)

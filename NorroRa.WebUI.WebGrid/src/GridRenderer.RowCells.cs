@@ -104,7 +104,7 @@ using NorroRa.WebUI.WebGrid;
 
 			Append("<td type='" + rowClass + "' class='" + tdType + "' style='");
 			WriteFormatRulesIfEmitted(viewTableStyleFinal);
-			Append("width:" + Layout.RowHeaderWidth.ToString() + " px;");
+			Append("width:" + Layout.RowHeaderWidth.ToString() + "px;");
 
 			if (rowClass == "RFHeader")
 				Append("border-left-width: 0;");

@@ -240,14 +240,14 @@ internal class GridReport : ActiveReport
 		  PageSettings.Orientation = DocumentOrientation.Portrait;
 
 	  float paperSize;
-	  if (PageSettings.Orientation == DocumentOrientation.Portrait)
+	  if (PageSettings.Orientation != DocumentOrientation.Landscape)
 		  paperSize = PageSettings.PaperWidth;
 	  else
 		  paperSize = PageSettings.PaperHeight;
 
 	  Margins mr =  PageSettings.Margins;
-	  // For a portrait page, the printable width is the paper width minus the left and right
-	  // margins. Otherwise the paper height is used, as the page is turned.
+	  // For a portrait or default page, the printable width is the paper width minus the left and
+	  // right margins. For landscape the paper height is used, as the page is turned.
 	  PrintWidth = paperSize - mr.Left - PageSettings.Margins.Right;
 	}
 

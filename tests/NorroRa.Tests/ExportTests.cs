@@ -144,7 +144,32 @@ namespace NorroRa.Tests
 			Assert.Contains("Region : East Chai 10", ReportWords(info));
 		}
 
+		// A default orientation prints portrait: across the paper's width, less the margins.
+		[Fact]
+		public void DefaultOrientationPrintsAcrossThePapersWidth()
+		{
+			DynARInfo info = new DynARInfo("text", Path.GetTempPath());
+			info.DynPageOrientation = PageOrientation.Default;
+			GridReport report = new GridReport(Orders(), ReportTable(), null, info);
+			Assert.Equal(report.PageSettings.PaperWidth - report.PageSettings.Margins.Left - report.PageSettings.Margins.Right, report.PrintWidth);
+		}
+
 		private static string ReportWords(DynARInfo info)
+		{
+			GridReport report = new GridReport(Orders(), ReportTable(), null, info);
+			report.Run();
+			string file = Path.Combine(Path.GetTempPath(), info.ReportName);
+			new TextExport().Export(report.Document, file);
+			string[] lines = File.ReadAllLines(file);
+			File.Delete(file);
+
+			List<string> words = new List<string>();
+			foreach (string line in lines)
+				words.AddRange(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+			return string.Join(" ", words);
+		}
+
+		private static WebGridTable ReportTable()
 		{
 			WebGrid grid = new WebGrid();
 			grid.LayoutSettings.Culture = System.Globalization.CultureInfo.InvariantCulture;
@@ -161,18 +186,7 @@ namespace NorroRa.Tests
 			table.ColumnFooters = ColumnVisibility.Yes;
 			table.Columns.GetNamedItem("Qty").AggregateFunction = AggregateFunctions.Sum;
 			table.GroupedColumns.Add(new WebGridGroup("Region", SortOrder.Ascending));
-
-			GridReport report = new GridReport(Orders(), table, null, info);
-			report.Run();
-			string file = Path.Combine(Path.GetTempPath(), info.ReportName);
-			new TextExport().Export(report.Document, file);
-			string[] lines = File.ReadAllLines(file);
-			File.Delete(file);
-
-			List<string> words = new List<string>();
-			foreach (string line in lines)
-				words.AddRange(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
-			return string.Join(" ", words);
+			return table;
 		}
 
 		[Fact]

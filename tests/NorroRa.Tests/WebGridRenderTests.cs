@@ -110,6 +110,19 @@ namespace NorroRa.Tests
 			Assert.Contains("G1_VS", html);
 			// Two of the three customers live in Berlin: their three cells each carry the rule.
 			Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(html, "class='[^']*G1-Customers-InBerlin").Count);
+			Assert.Contains("width:18px;", html);
+		}
+
+		// A hidden filter bar hides its row in the row's one style attribute.
+		[Fact]
+		public void HiddenFilterBarHidesTheFilterRow()
+		{
+			string html = BoundGrid(g =>
+			{
+				g.LayoutSettings.AllowFilter = Filter.Yes;
+				g.LayoutSettings.FilterBarVisible = false;
+			}).RenderPastGate();
+			Assert.Matches("<tr type='FilterRow' style='height:[^']*;display:none'>", html);
 		}
 
 		// An untouched table style is empty, so the table's headers take the layout's header style.
@@ -146,6 +159,17 @@ namespace NorroRa.Tests
 			Assert.Equal(RowType.GroupHeader, groups[0].Type);
 			Assert.Equal("Berlin", groups[0].Cells[0].Text);
 			Assert.Equal(2, groups[0].Children.Count);
+			// A group row's record rows sit in well-formed indent cells.
+			Assert.Contains("<td style='width: 16px' >&nbsp;</td>", grouped.RenderPastGate());
+
+			// The grouped column's sort entry is dropped, and the sort entry after it still marks its column.
+			LifecycleGrid both = BoundGrid(g =>
+			{
+				g.RootTable.GroupedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Ascending));
+				g.RootTable.SortedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Ascending));
+				g.RootTable.SortedColumns.Add(new WebGridGroup("Name", NorroRa.WebUI.WebGrid.SortOrder.Descending));
+			});
+			Assert.Contains("isSorted='True' sortOrder='Descending'", both.RenderPastGate());
 		}
 
 		// A filter keeps only the matching rows.
@@ -188,6 +212,11 @@ namespace NorroRa.Tests
 				g.RootTable.GroupedColumns.Add(new WebGridGroup("City", NorroRa.WebUI.WebGrid.SortOrder.Descending));
 				g.RootTable.PreviewRowSettings.DataMember = "Name";
 				g.RootTable.Columns[1].MaxHeight = System.Web.UI.WebControls.Unit.Pixel(40);
+				g.RootTable.Columns[0].Name = "Key";
+				g.RootTable.Columns[0].DataFormatString = "{0:d}";
+				g.RootTable.Columns[0].AllowMultiLine = true;
+				g.RootTable.Columns[0].WebComboID = "WebCombo1";
+				g.RootTable.Columns[0].ValueList.Prompt = "Pick a key";
 			});
 			string layoutFile = Path.GetTempFileName(), tablesFile = Path.GetTempFileName();
 			grid.SaveLayout(layoutFile);
@@ -210,7 +239,52 @@ namespace NorroRa.Tests
 			Assert.Equal(NorroRa.WebUI.WebGrid.SortOrder.Descending, loaded.RootTable.GroupedColumns[0].SortOrder);
 			Assert.Equal("Name", loaded.RootTable.PreviewRowSettings.DataMember);
 			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(40), loaded.RootTable.Columns[1].MaxHeight);
+			WebGridColumn key = loaded.RootTable.Columns[0];
+			Assert.Equal("Key|{0:d}|True|WebCombo1|Pick a key", key.Name + "|" + key.DataFormatString + "|" + key.AllowMultiLine + "|" + key.WebComboID + "|" + key.ValueList.Prompt);
+			Assert.Equal("City", loaded.RootTable.GroupedColumns[0].Clone().ColumnMember);
 			Assert.Equal("Orders", loaded.RootTable.ChildTables[0].DataMember);
+		}
+
+		// A column set cell follows its member from one column to another.
+		[Fact]
+		public void ColumnSetCellFollowsItsColumnMember()
+		{
+			LifecycleGrid grid = BoundGrid(null);
+			WebGridColumnSet set = new WebGridColumnSet();
+			grid.RootTable.ColumnSets.Add(set);
+			WebGridRowLayout cell = new WebGridRowLayout();
+			set.Layout.Add(cell);
+			cell.ColumnMember = "Name";
+			Assert.Equal("Name", cell.Column.Name);
+			cell.ColumnMember = "City";
+			Assert.Equal("City", cell.Column.Name);
+		}
+
+		// An Export handler that returns false cancels the export, and the name it gives is the result.
+		[Fact]
+		public void ExportHandlerMayCancelAndNameTheOutput()
+		{
+			LifecycleGrid grid = BoundGrid(null);
+			grid.Export += delegate(object sender, ExportEventArgs e) { e.OutputFileName = "Mine.html"; e.ReturnValue = false; };
+			DynARInfo info = new DynARInfo("html", Path.GetTempPath());
+			Assert.Equal("Mine.html", grid.ExportGrid(info));
+			Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), info.ReportName)));
+		}
+
+		// A postback seen by a request on another thread is not this request's.
+		[Fact]
+		public void PostBackStateStaysWithItsRequestsThread()
+		{
+			IntersoftControls.SetPostBack(false);
+			System.Threading.Thread other = new System.Threading.Thread(() =>
+			{
+				IntersoftControls.SetPostBack(true);
+				IntersoftControls.SetPostBackGrid(new WebGrid());
+			});
+			other.Start();
+			other.Join();
+			Assert.False(IntersoftControls.IsPostBack);
+			Assert.Null(IntersoftControls.PostBackGrid);
 		}
 
 		// A layout loaded from a stream keeps its grid line style and copies into another layout;

@@ -5,10 +5,12 @@ namespace NorroRa.WebUI.WebGrid
 	{
 		#region Private Fields
 		/// <summary>
-		/// These are static and shared by every grid and request in the application domain, not
-		/// kept per page.
+		/// These are kept per thread, so requests served at the same time on other threads do not
+		/// see them; they are not kept per page.
 		/// </summary>
+		[System.ThreadStatic]
 		private static bool	__IsPostBack		=	false;
+		[System.ThreadStatic]
 		private static WebGrid __PostBackGrid		=	null;
 		#endregion
 

@@ -2370,10 +2370,11 @@ namespace NorroRa.WebUI.WebGrid
 			{
 				gridRenderer.RenderGridTable(exportTable, exportTable.Columns, exportTable.Rows);
 			}
-			OnExport(exportTable, dataView, reportInfo, ref outputFile);
-
-			GridReportExporter exporter = new GridReportExporter(this, reportInfo);
-			outputFile = exporter.CreateReport();
+			if(OnExport(exportTable, dataView, reportInfo, ref outputFile))
+			{
+				GridReportExporter exporter = new GridReportExporter(this, reportInfo);
+				outputFile = exporter.CreateReport();
+			}
 			return outputFile;
 		}
 

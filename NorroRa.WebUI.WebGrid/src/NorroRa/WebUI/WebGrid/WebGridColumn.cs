@@ -2033,6 +2033,11 @@ namespace NorroRa.WebUI.WebGrid {
 			if(IsCustomEditorNameSet()) info.AddValue("CustomEditorName", this.CustomEditorName);
 			if(IsCustomEditorServerIdSet()) info.AddValue("CustomEditorServerId", this.CustomEditorServerId);
 			if(IsCustomEditorPropertiesSet()) info.AddValue("CustomEditorProperties", this.CustomEditorProperties);
+			if(IsNameSet()) info.AddValue("Name", this.Name);
+			if(IsDataFormatStringSet()) info.AddValue("DataFormatString", this.DataFormatString);
+			if(IsAllowMultiLineSet()) info.AddValue("AllowMultiLine", this.AllowMultiLine);
+			if(IsWebComboIDSet()) info.AddValue("WebComboID", this.WebComboID);
+			if(IsValueListSet()) info.AddValue("ValueList", this.ValueList);
 		}
 
 		/// <summary>
@@ -2301,6 +2306,18 @@ namespace NorroRa.WebUI.WebGrid {
 					case "CustomEditorProperties" : 
 						this.CustomEditorProperties = (string)enumerator.Value;
 						break;
+					case "Name" :
+						this.Name = (string)enumerator.Value;
+						break;
+					case "DataFormatString" :
+						this.DataFormatString = (string)enumerator.Value;
+						break;
+					case "AllowMultiLine" :
+						this.AllowMultiLine = (bool)enumerator.Value;
+						break;
+					case "WebComboID" :
+						this.WebComboID = (string)enumerator.Value;
+						break;
 					default : break;
 				}
 			}
@@ -2309,7 +2326,7 @@ namespace NorroRa.WebUI.WebGrid {
 		/// <summary>
 		/// Reports true as soon as any property differs from its default. Every Is*Set check below
 		/// uses the same default as the DEF_ constants, and the check list must stay in step with
-		/// GetObjectData.
+		/// GetObjectData, which also writes the column's Name.
 		/// </summary>
 		internal bool isPropModified() {
 			if(IsAggregateFunctionSet()) return true;
@@ -2371,6 +2388,9 @@ namespace NorroRa.WebUI.WebGrid {
 			if(IsCustomEditorNameSet()) return true;
 			if(IsCustomEditorServerIdSet()) return true;
 			if(IsCustomEditorPropertiesSet()) return true;
+			if(IsDataFormatStringSet()) return true;
+			if(IsAllowMultiLineSet()) return true;
+			if(IsWebComboIDSet()) return true;
 
 			return false;
 		}
@@ -2596,6 +2616,22 @@ namespace NorroRa.WebUI.WebGrid {
 
 		protected bool IsCustomEditorPropertiesSet() {
 			return CustomEditorProperties != "";
+		}
+
+		protected bool IsNameSet() {
+			return !string.IsNullOrEmpty(Name);
+		}
+
+		protected bool IsDataFormatStringSet() {
+			return DataFormatString != DEF_DATAFORMATSTRING;
+		}
+
+		protected bool IsAllowMultiLineSet() {
+			return AllowMultiLine != DEF_ALLOWMULTILINE;
+		}
+
+		protected bool IsWebComboIDSet() {
+			return WebComboID != "";
 		}
 	}
 }

@@ -236,10 +236,11 @@ namespace NorroRa.WebUI.WebGrid
 			}
 		}
 
-		public void Clone()
+		public WebGridGroup Clone()
 		{
 			WebGridGroup objNewGrp = new WebGridGroup();
 			objNewGrp.CopyFrom(this);
+			return objNewGrp;
 		}
 
 		/// <summary>

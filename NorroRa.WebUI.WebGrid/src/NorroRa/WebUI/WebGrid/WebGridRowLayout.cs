@@ -151,10 +151,8 @@ namespace NorroRa.WebUI.WebGrid
 					// the old and new names.
 					PreviousColumnMember = ColumnMemberName;
 					ColumnMemberName = value;
-					// When the member is cleared, the cached column is dropped so that Column does
-					// not keep returning the old one.
-					if(ColumnMemberName == PreferredColumnMember || ColumnMemberName == null)
-						CachedColumn = null;
+					// The cached column is dropped so that Column does not keep returning the old one.
+					CachedColumn = null;
 					OnColumnMemberChanged(EventArgs.Empty);
 					OnPropertyChanged(EventArgs.Empty);
 				}
